@@ -5,7 +5,7 @@ using Java.Interop;
 namespace Com.Revenuecat.Purchases {
 	// Metadata.xml XPath enum reference: path="/api/package[@name='com.revenuecat.purchases']/enum[@name='PurchasesErrorCode']"
 	[global::Android.Runtime.Register ("com/revenuecat/purchases/PurchasesErrorCode", DoNotGenerateAcw=true)]
-	public sealed class PurchasesErrorCode : global::Java.Lang.Enum {
+	public sealed unsafe class PurchasesErrorCode : global::Java.Lang.Enum {
 		static readonly JniPeerMembers _members = new XAPeerMembers ("com/revenuecat/purchases/PurchasesErrorCode", typeof (PurchasesErrorCode));
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.revenuecat.purchases']/enum[@name='PurchasesErrorCode']/field[@name='ConfigurationError']"

@@ -5,7 +5,7 @@ using System;
 namespace Com.Revenuecat.Purchases.Models
 {
     [global::Android.Runtime.RegisterAttribute("com/revenuecat/purchases/models/GoogleReplacementMode", DoNotGenerateAcw=true)]
-    public sealed class GoogleReplacementMode : global::Java.Lang.Enum, global::Com.Revenuecat.Purchases.Models.IReplacementMode, global::Android.OS.IParcelable
+    public sealed class GoogleReplacementMode : global::Java.Lang.Enum, global::Com.Revenuecat.Purchases.IReplacementMode, global::Android.OS.IParcelable
     {
 
         [Register ("CHARGE_FULL_PRICE")]

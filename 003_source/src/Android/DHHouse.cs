@@ -260,6 +260,7 @@ namespace BriroVia
 		{
 			return 1;
 		}
+		public static class DHDeviceType { public const int Tablet = 1; }	// the kind DeviceType() answers here
 
 		public static async void FetchIAPInfo()
 		{
@@ -2192,7 +2193,7 @@ namespace BriroVia
 			}
 		}
 
-		public DHRoom GetRoomAlongRightUp(DHRoom room, int right, int up)
+		public DHRoom GetRoomAlongRightUp(DHRoom room, int right, int up = 0)
 		{
 			if (right >= 1 && room.BlockRight) if (up == 0) return null;
 			if (right == -1 && room.BlockLeft) return null;

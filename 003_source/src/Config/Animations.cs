@@ -167,7 +167,7 @@ namespace BriroVia
 
 		public static void Hospital_bed(ObjectView bed)
 		{
-			if (bed.Object.GetObjectsOn("hospitalbed").Count > 0)
+			if (((NSArray)bed.Object.GetObjectsOn("hospitalbed")).Count > 0)
 			{
 				bed.Object.State = "occupied" ;
 			}
@@ -413,7 +413,7 @@ namespace BriroVia
 
 		public static void Xray_bed(ObjectView bed)
 		{
-			ObjectView blanketView = bed.FindObjectView((DHObject)bed.Object.GetObjectsOn("blanket")[0]);
+			ObjectView blanketView = bed.FindObjectView((DHObject)((NSArray)bed.Object.GetObjectsOn("blanket"))[0]);
 
 			ObjectView light = bed.RoomView.FindObjectViewWithName("darkness");
 			ObjectView flashView = bed.RoomView.FindObjectViewWithName("button flash");
@@ -470,7 +470,7 @@ namespace BriroVia
 
 				ObjectView printerView = bed.RoomView.FindObjectViewWithName("printer");
 
-				if (printerView.Object.GetObjectsOn("xrayprinter").Count > 0)
+				if (((NSArray)printerView.Object.GetObjectsOn("xrayprinter")).Count > 0)
 				{
 					flashView.Hidden = true;
 				}
@@ -812,7 +812,7 @@ namespace BriroVia
 		{
 			ObjectView bed = view.RoomView.FindObjectViewWithName("xray bed");
 
-			if (bed.Object.GetObjectsOn("xraybed").Count == 0)
+			if (((NSArray)bed.Object.GetObjectsOn("xraybed")).Count == 0)
 			{
 				return;
 			}
@@ -889,7 +889,7 @@ namespace BriroVia
 			ObjectView printerView = view.RoomView.FindObjectViewWithName("printer");
 			
 
-			if (printerView.Object.GetObjectsOn("xrayprinter").Count == 0)
+			if (((NSArray)printerView.Object.GetObjectsOn("xrayprinter")).Count == 0)
 			{
 				return;
 			}

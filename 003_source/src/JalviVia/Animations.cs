@@ -10,7 +10,7 @@ using ExtensionMethods;
 namespace BriroVia
 {
 	[Obfuscation(Exclude = true,ApplyToMembers = true)]
-	class Animations
+	partial class Animations
 	{
 		public static void Car_init_pickup(ObjectView car)
 		{

@@ -781,13 +781,13 @@ namespace BriroVia
 			if (bread.ConvertPointToView (new CCPoint (0, bread.Object.Height), toaster).Y > toaster.Object.Height / 2)
 				return false;
 
-			if (toaster.Object.GetObjectsOn("toaster").Count > 0 && toaster.Object.GetObjectsOn("toaster2").Count > 0)
+			if (((NSArray)toaster.Object.GetObjectsOn("toaster")).Count > 0 && ((NSArray)toaster.Object.GetObjectsOn("toaster2")).Count > 0)
 				return false;
 
 			string name;
 			CCPoint center;
 			float z;
-			if (toaster.Object.GetObjectsOn("toaster").Count > 0)
+			if (((NSArray)toaster.Object.GetObjectsOn("toaster")).Count > 0)
 			{
 				name = "toaster2";
 				center = new CCPoint(32,5);

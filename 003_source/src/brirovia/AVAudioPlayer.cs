@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Android.App;
-using Android.Bluetooth;
 using Android.Content.PM;
 using Android.Runtime;
 using Android.Views;
-using Android.Widget;
 using Android.Media;
 using IO = System.IO;
 

@@ -6,11 +6,10 @@ using CocosSharp;
 using ExtensionMethods;
 using Box2D.Dynamics;
 using Box2D.Dynamics.Contacts;
-using BriroVia.Database;
 namespace BriroVia
 {
 	[Obfuscation(Exclude=true, ApplyToMembers=true)]
-	public class Interactions
+	public partial class Interactions
 	{
 
 		public static void Cradle_ball(ObjectView ball, b2Contact contact, float impulse)
@@ -373,20 +372,20 @@ namespace BriroVia
 							ObjectView person = bag.RoomView.FindObjectView (bag.Object.held_by);
 							DHView.Animate(1.5, 0, UIViewAnimationOption.AllowUserInteraction | UIViewAnimationOption.CurveEaseIn, () => {	//moving for 1.5s
 								person.Center = person.Object.Center = person.ConvertPointToView (person.Center, bag);
-								person.Object.Center = person.Object.MyConvertPointFromView (person.Object.Center, bag);
+								person.Object.Center = person.ConvertPointFromView (person.Object.Center, bag);
 								person.Center = person.Object.Center;
 								bag.Object.PlaceAt (new CCPoint (500, bag.Object.Center.Y + 600));
 								bag.Rotation = 100f;
 								bag.Center = bag.Object.Center;
 							}, (bool obj) => {
-								person.Object.Room.ObjectList.Remove(person.Object);
+								person.Object.Room.RemoveObject(person.Object);
 								person.RemoveFromSuperview();
-								person.Object.MoveTo(bag.Object.Center);
+								person.Object.PlaceAt(bag.Object.Center);
 								DHHouse house = DHHouse.SharedDHHouse();
-								DHRoom school = house.FindRoomWithName("school_outside");
+								DHRoom school = DHHouse.GetRoomWithId(39);	// school_outside: the school entrance, where a locked school redirects
 								person.Object.Room = school;
 								school.AddObject(person.Object);
-								if (!person.subview) {
+								if (person.Superview == null) {
 									bag.RoomView.AddSubview(person);
 								}
 							});

@@ -357,7 +357,7 @@ namespace BriroVia
         /// <param name="sound"></param>
         /// <param name="finish"></param>
         /// <returns></returns>
-        public FISound PlaySoundMustFinish(string sound, bool finish)
+        public FISound PlaySoundMustFinish(string sound, bool finish = true)
         {
             FISound s = CreateSoundMustFinish(sound, finish);
             if (s != null) {

@@ -79,7 +79,7 @@ public class ParticleEmitter : DHView
         }
     }
 
-    public void StartAtParticle(CCPoint start, Type particle, int max, float maxrate, string soundfile)
+    public void StartAtParticle(CCPoint start, Type particle, int max, float maxrate, string soundfile = null)
     {
         StartAtParticle(start, particle, max, maxrate, soundfile, null);
     }

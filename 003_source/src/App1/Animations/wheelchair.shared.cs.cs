@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlTypes;
 using System.IO.IsolatedStorage;
 using System.Reflection;
-using NetCoreServer;
 using CocosSharp;
 using Claunia.PropertyList;
 using Microsoft.Xna.Framework;
@@ -106,7 +105,7 @@ namespace BriroVia
         {
             ObjectView wheel = null;
             ObjectView wheel2 = null;
-            foreach (var subview in wheelchair.Subviews)
+            foreach (ObjectView subview in wheelchair.Subviews)
             {
                 if (subview == null)
                     continue;
@@ -132,7 +131,7 @@ namespace BriroVia
             ObjectView wheel2 = null;
             ObjectView wheel3 = null;
             ObjectView wheel4 = null;
-            foreach (var subview in wheelchair.Subviews)
+            foreach (ObjectView subview in wheelchair.Subviews)
             {
                 if (subview == null)
                     continue;
@@ -269,7 +268,7 @@ namespace BriroVia
                     {
                         ObjectView bag = objectView.FindObjectViewWithName("stroller bag");
                         float width = bag.Object.Width;
-                        foreach (var subview in bag.Subviews)
+                        foreach (ObjectView subview in bag.Subviews)
                         {
                             subview.Object.Center = new CCPoint(width - subview.Object.Center.X, subview.Object.Center.Y);
                             subview.Center = subview.Object.Center;
@@ -337,9 +336,9 @@ namespace BriroVia
                 wheel.Layer.ZPosition = 1000;
                 if (wheel3 != null)
                     wheel3.Layer.ZPosition = 1000;
-                foreach (var subview in objectView.superview.Subviews)
+                foreach (ObjectView subview in objectView.superview.Subviews)
                 {
-                    if (subview != objectView && subview.Object.Height > 100 && subview.Object.IsType("person") && !subview.Object.IsType("pet") && !subview.Object.PersonType.Equals("baby") && subview.IntersectsWith(objectView))
+                    if (subview != objectView && subview.Object.Height > 100 && subview.Object.IsType("person") && !subview.Object.IsType("pet") && !subview.Object.PersonType.Equals("baby") && CGRect.IntersectsRect(subview.Frame, objectView.Frame))
                     {
                         float objectDepth = objectView.Frame.origin.Y + (objectView.Frame.size.Height);
                         float otherDepth = subview.Frame.origin.Y + (subview.Frame.size.Height);

@@ -8,9 +8,6 @@ using System.IO;
 using ExtensionMethods;
 using NAudio.Wave;
 using Java.IO;
-using Android.Annotation;
-using Smart.Drawing;
-using DHDrawing;
 using Claunia.PropertyList;
 using Box2D.Dynamics;
 using Box2D.Collision;
@@ -21,7 +18,7 @@ using Box2D.Dynamics.Joints;
 namespace BriroVia
 {
 	[Obfuscation(Exclude=true, ApplyToMembers = true)]
-	class Animations
+	partial class Animations
 	{
 		public static void Fork_fall(ObjectView fork)
 		{

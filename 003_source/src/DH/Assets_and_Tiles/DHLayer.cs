@@ -1,6 +1,5 @@
 using CocosSharp;
 
-using SceneKit;
 using ExtensionMethods;
 
 namespace BriroVia

@@ -2,7 +2,6 @@ using System;
 using Claunia.PropertyList;
 using CocosSharp;
 using Microsoft.Xna.Framework;
-using SceneKit;
 using Microsoft.Xna.Framework.Graphics;
 using System.Collections.Generic;
 

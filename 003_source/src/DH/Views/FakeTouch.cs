@@ -1,7 +1,6 @@
 using System.Text;
 using Claunia.PropertyList;
 using CocosSharp;
-using SceneKit;
  
 
 namespace BriroVia

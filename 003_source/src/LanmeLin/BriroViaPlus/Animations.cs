@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using System.Collections.Generic;
 using System.Linq;
-using DragonHouse;
 using Box2D.Dynamics;
 using Android.Graphics;
 using Box2D.Common;

@@ -102,7 +102,7 @@ public static class BriroViaViewport
 
             if (app.ApplicationDelegate is BriroViaAppDelegate del)
             {
-                del.viewController?.ApplyViewportResize(landscapeW, landscapeH);
+                ConfigureDhRootView(del.viewController?.View(), landscapeW, landscapeH);
             }
 
             DHHouse.Controller?.ClearFingers();

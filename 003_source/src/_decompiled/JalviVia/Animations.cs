@@ -124,7 +124,7 @@ internal partial class Animations
 		}
 		toaster.Object.State = "";
 		toaster.UpdateImage();
-		toaster.RoomView.PlaySoundMustFinish("toaster-up", bBackground: false);
+		toaster.RoomView.PlaySoundMustFinish("toaster-up", finish: false);
 		Bother_dog(toaster);
 	}
 
@@ -152,7 +152,7 @@ internal partial class Animations
 			overlaysprite.Visible = true;
 			if (justCooked)
 			{
-				bread.Object.BoolValue("dont_eat", bit: false);
+				bread.Object.BoolValue("dont_eat", val: false);
 				overlaysprite.Opacity = 0;
 				bread.ChangeSound("omnom");
 			}
@@ -302,11 +302,11 @@ internal partial class Animations
 		{
 			particleEmitter.Stop();
 			smokeEmitter.Stop();
-			bbq.Object.BoolValue("on", bit: false);
+			bbq.Object.BoolValue("on", val: false);
 		}
 		else
 		{
-			bbq.Object.BoolValue("on", bit: true);
+			bbq.Object.BoolValue("on", val: true);
 			particleEmitter.Start();
 			smokeEmitter.Start();
 		}
@@ -426,7 +426,7 @@ internal partial class Animations
 		prototypeView.Hidden = true;
 		prototypeView.UserInteractionEnabled = false;
 		int count = 0;
-		using (IEnumerator enumerator = items.GetEnumerator())
+		using (IEnumerator<NSObject> enumerator = items.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
 			{
@@ -663,7 +663,7 @@ internal partial class Animations
 		if (music.String("roomsound").IsEqualToString("silence.wav"))
 		{
 			music.StringValue("roomsound", "Bach_Prelude.mp3");
-			((StageView)v.RoomView.Superview).PlayBackgroundSound("Bach_Prelude.mp3", bLoop: false);
+			((StageView)v.RoomView.Superview).PlayBackgroundSound("Bach_Prelude.mp3", resume: false);
 		}
 		else
 		{

@@ -10,7 +10,6 @@ using Claunia.PropertyList;
 using CocosSharp;
 using ExtensionMethods;
 using Microsoft.AppCenter.Analytics;
-using Serilog;
 using BriroVia;
 
 
@@ -351,12 +350,12 @@ namespace BriroVia
             {
                 DHObject parent = balloon.Object.Held_by;
                 String placement = parent.WhereHolding(balloon.Object);
-                ObjectView p = (ObjectView)balloon.Superview;
-                p.Drop(balloon);
+                ObjectView pv = (ObjectView)balloon.Superview;
+                pv.Drop(balloon);
                 if (balloonend.Object.Held) ((ObjectView)balloonend.Superview).Drop(balloonend);
                 balloonend.Object.Center = balloon.Object.Center;
                 balloonend.Center = balloonend.Object.Center;
-                p.Hold(balloonend, placement);
+                pv.Hold(balloonend, placement);
                 return;
             }
 

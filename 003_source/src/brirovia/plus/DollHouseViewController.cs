@@ -4,9 +4,6 @@ using System.Collections;
 using System.Linq;
 using ExtensionMethods;
 
-using CoreGraphics;
-using UIKit;
-using Framework;
 using Claunia.PropertyList;
 using System.Threading;
 using System.Drawing;

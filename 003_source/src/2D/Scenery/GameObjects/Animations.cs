@@ -7,7 +7,6 @@ using CocosSharp;
 using Box2D.Common;
 using Claunia.PropertyList;
 using static System.Math;
-using static Android.Icu.Text.Transliterator;
 
 #pragma warning disable CS0168 // The variable 'ex' is declared but never used
 

@@ -8,7 +8,7 @@ using ExtensionMethods;
 namespace BriroVia
 {
 	[Obfuscation( Exclude = true, ApplyToMembers = true)]
-	public class Interactions
+	public partial class Interactions
 	{
 	public static bool Hold_money( ObjectView Object, ObjectView subject)
 	{

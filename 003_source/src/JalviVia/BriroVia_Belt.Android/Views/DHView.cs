@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using Zeroconf;
 using ExtensionMethods;
 
 #if __ANDROID__ && !WINDOWS
@@ -1158,7 +1157,7 @@ namespace BriroVia {
 			Animate (duration, 0, UIViewAnimationOption.CurveEaseInOut, animations, completion);
 		}
 
-        public static void Animate(double duration, double delay, UIViewAnimationOption options, Action animations, Action<bool> completion)
+        public static void Animate(double duration, double delay, UIViewAnimationOption options, Action animations, Action<bool> completion = null)
         {
 
             if (delay > 0)

@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.OS;
 using Android.Views;
-using Android.Widget;
 
 public static class LocaleHelper
 {

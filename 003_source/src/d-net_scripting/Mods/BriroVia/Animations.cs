@@ -42,7 +42,7 @@ namespace BriroVia
                 liftview.Alpha = 0;
             }
 
-            foreach (var subview in view.Subviews)
+            foreach (ObjectView subview in view.Subviews)
             {
                 subview.Layer.ZPosition = -1;
                 if (subview.Object.Value("liftid") > 0)
@@ -231,18 +231,18 @@ namespace BriroVia
             var lift2Stand = false;
 
             var lift1Floor = lift1.GetObjectOn("floor");
-            if (lift1Floor.GetObjectsOn("surface").Count > 0 && lift1Floor.Held_by.Bool("newperson"))
+            if (((NSArray)lift1Floor.GetObjectsOn("surface")).Count > 0 && lift1Floor.Held_by.Bool("newperson"))
             {
                 lift1Stand = true;
             }
             var lift2Floor = lift2.GetObjectOn("floor");
-            if (lift2Floor.GetObjectsOn("surface").Count > 0 && lift2Floor.Held_by.Bool("newperson"))
+            if (((NSArray)lift2Floor.GetObjectsOn("surface")).Count > 0 && lift2Floor.Held_by.Bool("newperson"))
             {
                 lift2Stand = true;
             }
 
             if (!lift1Stand && lift1.String("moveto") == null && lift2.String("moveto") != null &&
-                lift1Floor.GetObjectsOn("surface").Count == 0)
+                ((NSArray)lift1Floor.GetObjectsOn("surface")).Count == 0)
             {
                 if (lift1.Room.RoomNumFromGround == (lift2.String("moveto").IsEqualToString("floor1") ? 100: 101))
                 {
@@ -251,7 +251,7 @@ namespace BriroVia
                 }
             }
             if (!lift2Stand && lift2.String("moveto") == null && lift1.String("moveto") != null &&
-                lift2Floor.GetObjectsOn("surface").Count == 0)
+                ((NSArray)lift2Floor.GetObjectsOn("surface")).Count == 0)
             {
                 if (lift2.Room.RoomNumFromGround == (lift1.String("moveto").IsEqualToString("floor1") ? 100: 101))
                 {
@@ -264,7 +264,7 @@ namespace BriroVia
             if (lift1.Room == lift2.Room && 
                 lift1.String("moveto") == null && lift2.String("moveto") == null)
             {
-                if (lift1Floor.GetObjectsOn("surface").Count == 0)
+                if (((NSArray)lift1Floor.GetObjectsOn("surface")).Count == 0)
                 {
                     lift1Stand = true;
                     if (((NSDate)lift1.ObjectValue("nextmove")).Date > DateTime.UtcNow.AddSeconds(5))
@@ -272,7 +272,7 @@ namespace BriroVia
                         lift1.ObjectValue("nextmove", new NSDate(DateTime.UtcNow.AddSeconds(5)));
                     }
                 }
-                else if (lift2Floor.GetObjectsOn("surface").Count == 0)
+                else if (((NSArray)lift2Floor.GetObjectsOn("surface")).Count == 0)
                 {
                     lift2Stand = true;
                     if (((NSDate)lift2.ObjectValue("nextmove")).Date > DateTime.UtcNow.AddSeconds(5))
@@ -578,7 +578,7 @@ namespace BriroVia
                             var lastMoved = DHHouse.LastMoved;
                             var floor = lift.GetObjectOn("floor");
                             var found = false;
-                            foreach (DHObject obj in floor.GetObjectsOn("surface"))
+                            foreach (DHObject obj in (NSArray)floor.GetObjectsOn("surface"))
                             {
                                 if (obj == lastMoved)
                                 {
@@ -663,7 +663,7 @@ namespace BriroVia
                             var lastMoved = DHHouse.LastMoved;
                             var floor = lift.GetObjectOn("floor");
                             var found = false;
-                            foreach (DHObject obj in floor.GetObjectsOn("surface"))
+                            foreach (DHObject obj in (NSArray)floor.GetObjectsOn("surface"))
                             {
                                 if (obj == lastMoved)
                                 {
@@ -727,7 +727,7 @@ namespace BriroVia
                     floor.Object.Held_by.StringValue("doors", "opening");
                 }
             }
-            foreach (var subview in floor.Subviews)
+            foreach (ObjectView subview in floor.Subviews)
             {
                 var obj = subview.Object;
                 if (obj.GetBottomCenterPoint().Y > 0)

@@ -11,7 +11,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Collections.Concurrent;
 using System.Linq;
-using JalviVia;
 
 namespace BriroVia
 {

@@ -2,7 +2,6 @@ using Android;
 using Com.Revenuecat.Purchases;
 using Xamarin.Essentials;
 using Com.Revenuecat.Purchases.Interfaces;
-using JalviVia;
 
 namespace BriroVia
 {

@@ -7,7 +7,7 @@ using Claunia.PropertyList;
 namespace BriroVia
 {
 	[System.Reflection.Obfuscation (Exclude = true, ApplyToMembers = true)]
-	public class Interactions
+	public partial class Interactions
 	{
 		public static bool Return_plate(ObjectView tray, ObjectView holder)
 		{

@@ -1,0 +1,14 @@
+using System;
+using CocosSharp;
+
+namespace BriroVia
+{
+	// A solid-colour rectangle node of the given size, from its origin (the black masks around the stage).
+	public class DHLayerColor : CCDrawNode
+	{
+		public DHLayerColor(CCColor4B color, float width, float height)
+		{
+			DrawRect(new CCRect(0, 0, width, height), color);
+		}
+	}
+}

@@ -1,0 +1,111 @@
+// Stand-in for Mono.Android's android.content.Context (Android.Content): the app's services on this device.
+// Every context of the app shares one sandbox (Stubs.Sandbox): its folders, its package, its assets,
+// resources and preferences. Only the app's own package is installed here.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Android.Content.PM;
+using Android.Content.Res;
+using Android.Runtime;
+
+namespace Android.Content
+{
+	[Register("android/content/Context", DoNotGenerateAcw = true)]
+	public abstract class Context : Java.Lang.Object
+	{
+		static readonly Dictionary<string, SharedPreferences> _preferences = new Dictionary<string, SharedPreferences>();
+		static PackageManager _packageManager;
+		static AssetManager _assets;
+		static Resources _resources;
+		static ContentResolver _contentResolver;
+
+		readonly Resources _ownResources;
+
+		protected Context(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+		protected Context() { }
+
+		Context(Resources resources) { _ownResources = resources; }
+
+		public virtual Context ApplicationContext => Android.App.Application.Context;
+
+		public virtual string PackageName => Stubs.Sandbox.PackageName;
+
+		public virtual PackageManager PackageManager => _packageManager ??= new PackageManager();
+
+		public virtual AssetManager Assets => _assets ??= new AssetManager(Stubs.Sandbox.AssetsFolder);
+
+		public virtual Resources Resources => _ownResources ?? (_resources ??= new Resources(new Configuration()));
+
+		public virtual ContentResolver ContentResolver => _contentResolver ??= new ContentResolver();
+
+		public virtual Java.IO.File FilesDir => new Java.IO.File(Stubs.Sandbox.FilesFolder);
+
+		public virtual Java.IO.File CacheDir => new Java.IO.File(Stubs.Sandbox.CacheFolder);
+
+		public string GetString(int resId) => Resources.GetString(resId);
+
+		// One preferences object per name for the whole app, kept in shared_prefs/<name>.xml.
+		public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
+		{
+			lock (_preferences)
+			{
+				if (!_preferences.TryGetValue(name, out SharedPreferences prefs))
+				{
+					prefs = new SharedPreferences(Path.Combine(Stubs.Sandbox.SharedPrefsFolder, name + ".xml"));
+					_preferences[name] = prefs;
+				}
+				return prefs;
+			}
+		}
+
+		// Android starts the activity after the caller returns to the main loop.
+		public virtual void StartActivity(Intent intent)
+		{
+			if (intent?.Component == null)
+				throw new ActivityNotFoundException("No Activity found to handle " + intent?.Action);
+			Stubs.MainThread.Post(() => Stubs.Activities.Start(intent));
+		}
+
+		// No other package is installed here to receive the grant: it is checked and kept nowhere.
+		public virtual void GrantUriPermission(string toPackage, Android.Net.Uri uri, ActivityFlags modeFlags)
+		{
+			if (uri == null) throw new ArgumentNullException(nameof(uri));
+		}
+
+		public virtual Context CreatePackageContext(string packageName, PackageContextFlags flags)
+		{
+			if (packageName != PackageName)
+				throw new PackageManager.NameNotFoundException(packageName);
+			return new PackageContext(null);
+		}
+
+		public virtual Context CreateConfigurationContext(Configuration overrideConfiguration)
+			=> new PackageContext(new Resources(new Configuration(overrideConfiguration)));
+
+		sealed class PackageContext : Context
+		{
+			public PackageContext(Resources resources) : base(resources) { }
+		}
+	}
+
+	[Flags]
+	public enum ActivityFlags
+	{
+		GrantReadUriPermission = 0x1,
+		GrantWriteUriPermission = 0x2,
+		SingleTop = 0x20000000,
+		LaunchedFromHistory = 0x100000,
+	}
+
+	public enum FileCreationMode
+	{
+		Private = 0,
+	}
+
+	[Flags]
+	public enum PackageContextFlags
+	{
+		IgnoreSecurity = 2,
+	}
+}

@@ -1,0 +1,42 @@
+// Stand-in for Mono.Android's android.net.Uri (Android.Net) and java.net.URL (Java.Net): a URI kept as its string.
+using System;
+using Android.Runtime;
+
+namespace Android.Net
+{
+	[Register("android/net/Uri", DoNotGenerateAcw = true)]
+	public class Uri : Java.Lang.Object
+	{
+		readonly string _text;
+
+		protected Uri(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+		Uri(string text) { _text = text; }
+
+		public static Uri Parse(string uriString) => new Uri(uriString ?? throw new ArgumentNullException(nameof(uriString)));
+
+		// scheme://authority/path: the part between "//" and the next '/', '?' or '#'.
+		public string Authority
+		{
+			get
+			{
+				int start = _text.IndexOf("//", StringComparison.Ordinal);
+				if (start < 0) return null;
+				start += 2;
+				int end = _text.IndexOfAny(new[] { '/', '?', '#' }, start);
+				return end < 0 ? _text.Substring(start) : _text.Substring(start, end - start);
+			}
+		}
+
+		public override string ToString() => _text;
+	}
+}
+
+namespace Java.Net
+{
+	[Register("java/net/URL", DoNotGenerateAcw = true)]
+	public sealed class URL : Java.Lang.Object
+	{
+		internal URL(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
+}

@@ -4,7 +4,6 @@ using System.IO;
 using Android.App;
 using Android.Content;
 using Claunia.PropertyList;
-using ExtensionMethods;
 
 namespace BriroVia
 {
@@ -30,14 +29,11 @@ namespace BriroVia
 		public static void Log(string message)
 		{
 			Android.Util.Log.Debug("BriroVia", message ?? "");
-			Context context = Application.Context;
-			if (context == null)
-				return;
 			lock (logLock)
 			{
 				try
 				{
-					File.AppendAllText(context.CacheDir.AbsolutePath + "/log.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " " + message + "\n");
+					File.AppendAllText(Application.Context.CacheDir.AbsolutePath + "/log.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " " + message + "\n");
 				}
 				catch (IOException)
 				{

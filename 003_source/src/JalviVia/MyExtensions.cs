@@ -1,3 +1,4 @@
+global using ExtensionMethods;	// the Animations pieces and ObjectView call these without a using of their own
 using System;
 using System.Globalization;
 using Claunia.PropertyList;

@@ -56,13 +56,17 @@ namespace BriroVia
 			Start();
 		}
 
+		static bool Recording
+		{
+			get
+			{
+				MPCHandler h = singleton;
+				return h != null && h.Connected;
+			}
+		}
+
 		static void Record(params object[] change)
 		{
-			MPCHandler h = singleton;
-			if (h == null || !h.Connected)
-			{
-				return;
-			}
 			lock (changes)
 			{
 				changes.Add(change);
@@ -95,102 +99,122 @@ namespace BriroVia
 
 		public static void SendKey(string key, object value)
 		{
-			Record("key", key, value);
+			if (Recording)
+				Record("key", key, value);
 		}
 
 		public static void SendData(NSDictionary data)
 		{
-			Record("data", data);
+			if (Recording)
+				Record("data", data);
 		}
 
 		public void SendTouch(FakeTouch touch)
 		{
-			Record("touch", touch);
+			if (Recording)
+				Record("touch", touch);
 		}
 
 		public void SendTouchWithUpdateData(FakeTouch touch, NSDictionary data)
 		{
-			Record("touch", touch, data);
+			if (Recording)
+				Record("touch", touch, data);
 		}
 
 		public static void ObjectChanged(DHObject o, bool force = false)
 		{
-			Record("object", o, force);
+			if (Recording)
+				Record("object", o, force);
 		}
 
 		public static void ObjectAdded(DHObject o)
 		{
-			Record("objectadded", o);
+			if (Recording)
+				Record("objectadded", o);
 		}
 
 		public static void ObjectDeleted(DHObject o)
 		{
-			Record("objectdeleted", o);
+			if (Recording)
+				Record("objectdeleted", o);
 		}
 
 		public static void ViewChanged(DHView v)
 		{
-			Record("view", v);
+			if (Recording)
+				Record("view", v);
 		}
 
 		public static void ViewAdded(DHView v, DHView parent)
 		{
-			Record("viewadded", v, parent);
+			if (Recording)
+				Record("viewadded", v, parent);
 		}
 
 		public static void ViewDeleted(DHView v)
 		{
-			Record("viewdeleted", v);
+			if (Recording)
+				Record("viewdeleted", v);
 		}
 
 		public static void ViewUUIDChanged(string oldId, string newId)
 		{
-			Record("viewuuid", oldId, newId);
+			if (Recording)
+				Record("viewuuid", oldId, newId);
 		}
 
 		public static void BoardChanged(DHBlackboard board, bool full)
 		{
-			Record("board", board, full);
+			if (Recording)
+				Record("board", board, full);
 		}
 
 		public static void RoomChanged(DHRoom room)
 		{
-			Record("room", room);
+			if (Recording)
+				Record("room", room);
 		}
 
 		public static void SoundChanged(string uuid)
 		{
-			Record("sound", uuid);
+			if (Recording)
+				Record("sound", uuid);
 		}
 
 		public static void StartAnimBlock()
 		{
-			Record("animstart");
+			if (Recording)
+				Record("animstart");
 		}
 
 		public static void EndAnimBlock(double duration, double delay, UIViewAnimationOption options)
 		{
-			Record("animend", duration, delay, options);
+			if (Recording)
+				Record("animend", duration, delay, options);
 		}
 
 		public static void EmitterStartAtParticleWithRateSoundParent(ParticleEmitter emitter, CCPoint point, Type particle, int max, float rate, string sound, ObjectView parent)
 		{
-			Record("emitter", emitter, point, particle, max, rate, sound, parent);
+			if (Recording)
+				Record("emitter", emitter, point, particle, max, rate, sound, parent);
 		}
 
 		public static void EmitterStart(ParticleEmitter emitter)
 		{
-			Record("emitterstart", emitter);
+			if (Recording)
+				Record("emitterstart", emitter);
 		}
 
 		public static void EmitterStop(ParticleEmitter emitter)
 		{
-			Record("emitterstop", emitter);
+			if (Recording)
+				Record("emitterstop", emitter);
 		}
 
 		public static void EmitterSource(ParticleEmitter emitter, CCPoint point)
 		{
-			Record("emittersource", emitter, point);
+			if (Recording)
+				Record("emittersource", emitter, point);
 		}
 	}
 }

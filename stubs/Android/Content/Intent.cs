@@ -27,10 +27,28 @@ namespace Android.Content
 			Component = type ?? throw new ArgumentNullException(nameof(type));
 		}
 
-		public virtual string Action { get; private set; }
+		// A copy of o.
+		public Intent(Intent o)
+		{
+			Action = o.Action;
+			Component = o.Component;
+			Flags = o.Flags;
+			_data = o._data;
+			lock (o._extras)
+				foreach (KeyValuePair<string, string> extra in o._extras)
+					_extras.Add(extra.Key, extra.Value);
+		}
+
+		public virtual string Action { get; }
 
 		// The activity class the intent starts (null: implicit).
-		public Type Component { get; private set; }
+		internal Type Component { get; private set; }
+
+		public virtual Intent SetClass(Context packageContext, Type type)
+		{
+			Component = type ?? throw new ArgumentNullException(nameof(type));
+			return this;
+		}
 
 		public virtual ActivityFlags Flags { get; private set; }
 

@@ -1,7 +1,8 @@
 // Stand-in for the Java library bindings the RevenueCat binding (002) names beside Mono.Android: Kotlin's stdlib
-// (Xamarin.Kotlin.StdLib: the Function1/Function2 lambdas the game implements, DefaultConstructorMarker), Android's
-// org.json.JSONObject and Google Play Billing's ProductDetails. Peers of Java objects; the Java side of an SDK
-// creates the objects and calls the lambdas (JavaSide.Call "invoke.(Ljava/lang/Object;)Ljava/lang/Object;").
+// (Xamarin.Kotlin.StdLib: the Function1/Function2 lambdas the game implements, DefaultConstructorMarker) and
+// Android's org.json.JSONObject (Google Play Billing's ProductDetails is in stubs/Android/BillingClient). Peers of
+// Java objects; the Java side of an SDK creates the objects and calls the lambdas
+// (JavaSide.Call "invoke.(Ljava/lang/Object;)Ljava/lang/Object;").
 using System;
 using Android.Runtime;
 
@@ -37,14 +38,5 @@ namespace Org.Json
 	public class JSONObject : Java.Lang.Object
 	{
 		protected JSONObject(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-	}
-}
-
-namespace Android.BillingClient.Api
-{
-	[Register("com/android/billingclient/api/ProductDetails", DoNotGenerateAcw = true)]
-	public sealed class ProductDetails : Java.Lang.Object
-	{
-		internal ProductDetails(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 	}
 }

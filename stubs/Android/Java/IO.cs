@@ -25,16 +25,22 @@ namespace Java.IO
 			_path = pathname ?? throw new ArgumentNullException(nameof(pathname));
 		}
 
-		public string AbsolutePath => Path.GetFullPath(_path);
+		public string AbsolutePath => System.IO.Path.GetFullPath(_path);
 	}
 
 	// An open file, or a part of one (an asset): the stream is read from where it stands.
 	[Register("java/io/FileDescriptor", DoNotGenerateAcw = true)]
 	public sealed class FileDescriptor : Java.Lang.Object
 	{
-		internal FileDescriptor(FileStream stream) { Stream = stream; }
+		internal FileDescriptor(FileStream stream)
+		{
+			Stream = stream;
+			Path = stream.Name;
+		}
 
 		internal FileStream Stream { get; }
+
+		internal string Path { get; }
 
 		internal void Close() => Stream.Dispose();
 	}

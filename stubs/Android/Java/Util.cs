@@ -10,6 +10,12 @@ namespace Java.Util
 	public class Date : Java.Lang.Object
 	{
 		protected Date(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+		// new Date(milliseconds since 1970-01-01 UTC): the Java object holds the milliseconds (001's README example).
+		public Date(long date) : base(Stubs.JavaSide.NewJava("java/util/Date", date), JniHandleOwnership.TransferLocalRef) { }
+
+		// getTime()
+		public long Time => (long)Stubs.JavaSide.Get(Handle).State;
 	}
 
 	[Register("java/util/UUID", DoNotGenerateAcw = true)]
@@ -68,7 +74,7 @@ namespace Java.Util
 		public string Language => _language;
 
 		// java.util.Locale.toString(): language, then _COUNTRY when there is one.
-		public override string ToString() => _country.Length == 0 ? _language : _language + "_" + _country;
+		public override string ToString() => _language == null ? base.ToString() : _country.Length == 0 ? _language : _language + "_" + _country;
 	}
 }
 

@@ -47,7 +47,7 @@ namespace Android.Media
 
 		public virtual void SetDataSource(Java.IO.FileDescriptor fd, long offset, long length)
 		{
-			string path = fd.Stream.Name;
+			string path = fd.Path;
 			SetSource(() =>
 			{
 				using (FileStream file = System.IO.File.OpenRead(path))

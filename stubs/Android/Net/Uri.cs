@@ -15,20 +15,7 @@ namespace Android.Net
 
 		public static Uri Parse(string uriString) => new Uri(uriString ?? throw new ArgumentNullException(nameof(uriString)));
 
-		// scheme://authority/path: the part between "//" and the next '/', '?' or '#'.
-		public string Authority
-		{
-			get
-			{
-				int start = _text.IndexOf("//", StringComparison.Ordinal);
-				if (start < 0) return null;
-				start += 2;
-				int end = _text.IndexOfAny(new[] { '/', '?', '#' }, start);
-				return end < 0 ? _text.Substring(start) : _text.Substring(start, end - start);
-			}
-		}
-
-		public override string ToString() => _text;
+		public override string ToString() => _text ?? base.ToString();
 	}
 }
 

@@ -28,9 +28,7 @@ namespace Android.Views
 
 		protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-		public View(Context context) { Context = context; }
-
-		public Context Context { get; }
+		public View(Context context) { }
 
 		public int Id { get; set; }
 
@@ -49,10 +47,11 @@ namespace Android.Views
 		// The single child a frame (decor or content) holds.
 		internal View Child { get; private set; }
 
-		internal void SetChild(View child, ViewTreeObserver observer)
+		// The child shares the tree's observer and fills the frame.
+		internal void SetChild(View child)
 		{
 			Child = child;
-			child._observer = observer;
+			child._observer = ViewTreeObserver;
 			child.Layout(0, 0, Width, Height);
 		}
 
@@ -65,8 +64,6 @@ namespace Android.Views
 		}
 
 		public ViewTreeObserver ViewTreeObserver => _observer ??= new ViewTreeObserver();
-
-		internal void AttachObserver(ViewTreeObserver observer) => _observer = observer;
 
 		// Android tells the listener when the visibility changes, from the main loop.
 		public virtual StatusBarVisibility SystemUiVisibility
@@ -131,19 +128,17 @@ namespace Android.Views
 		// A full-screen window: the decor view holds the content frame, which holds the content view.
 		internal Window(Context context)
 		{
-			var observer = new ViewTreeObserver();
 			_decor = new View(context);
-			_decor.AttachObserver(observer);
 			_decor.Layout(0, 0, Stubs.Sandbox.ScreenWidth, Stubs.Sandbox.ScreenHeight);
 			_content = new View(context) { Id = Android.Resource.Id.Content };
-			_decor.SetChild(_content, observer);
+			_decor.SetChild(_content);
 		}
 
 		public virtual View DecorView => _decor;
 
 		public virtual WindowManagerLayoutParams Attributes { get; } = new WindowManagerLayoutParams();
 
-		internal void SetContentView(View view) => _content.SetChild(view, _decor.ViewTreeObserver);
+		internal void SetContentView(View view) => _content.SetChild(view);
 
 		public virtual void AddFlags(WindowManagerFlags flags) => Attributes.Flags |= flags;
 

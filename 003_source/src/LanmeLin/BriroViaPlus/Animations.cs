@@ -9,7 +9,6 @@ using Box2D.Common;
 using Box2D.Dynamics.Joints;
 using Box2D.Collision.Shapes;
 using CocosSharp;
-using MonoGame.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Java.IO;
 using Android.Content;

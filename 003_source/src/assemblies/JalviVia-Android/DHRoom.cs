@@ -695,7 +695,7 @@ namespace BriroVia{
 			house = DHHouse.SharedDHHouse();
 			objects = new List<DHObject>();
 			
-			NSObject tidyObjectsTemp = DHHouse.LoadPlist(p.ObjectForKey("tidyObjects"));
+			NSObject tidyObjectsTemp = (NSObject)DHHouse.LoadPlist(p.ObjectForKey("tidyObjects"));
 			tidyObjects = tidyObjectsTemp as NSArray;
 
 			CompleteInit();

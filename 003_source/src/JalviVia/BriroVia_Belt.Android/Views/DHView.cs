@@ -10,7 +10,6 @@ using ExtensionMethods;
 #if __ANDROID__ && !WINDOWS
 using Android.Net;
 using Android.Graphics;
-using MonoGame.Framework;
 using Android.OS;
 using Android.App;
 using Android.Content;

@@ -1,0 +1,193 @@
+// The device: the host's part of the phone the app in 003_source runs on. It installs the package (its folder is
+// baked in at build time), lays out the app's sandbox, starts the launcher activity as Android does and runs the
+// engine's frames at a fixed 1/60 s, paced to the wall clock, on one main thread that also runs the work posted
+// to it. The user's touches, back button, leaving and coming back, and dialog buttons come from Program's script
+// or from a test. The app's log (logcat) goes to standard output and is kept in Log.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using CocosSharp;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Input.Touch;
+
+namespace Stubs
+{
+	public class Device
+	{
+		const string AppAssembly = "BriroVia";
+		const double FrameSeconds = 1 / 60.0;
+
+		static Logcat logcat;
+
+		readonly Stopwatch wallClock = new Stopwatch();
+		double nextFrameAt;
+		int logStart;
+		int touchId;
+
+		public Device(string dataFolder)
+		{
+			DataFolder = dataFolder ?? throw new ArgumentNullException(nameof(dataFolder));
+		}
+
+		// The installed package: Assets/, Resources/ and Properties/AndroidManifest.xml.
+		public static string AppFolder => typeof(Device).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>()
+			.Single(a => a.Key == "AppFolder").Value;
+
+		// The app's private data folder: files/, cache/, shared_prefs/.
+		public string DataFolder { get; }
+
+		// What was logged since this device started.
+		public string Log => logcat.Since(logStart);
+
+		// Installs the app and starts its launcher activity; the calling thread becomes the main thread.
+		public void Start()
+		{
+			if (logcat == null)
+			{
+				logcat = new Logcat(Console.Out);
+				Console.SetOut(logcat);
+			}
+			logStart = logcat.Length;
+			MainThread.Bind();
+			Sandbox.AppFolder = AppFolder;
+			Sandbox.DataFolder = DataFolder;
+			Directory.CreateDirectory(DataFolder);
+			CCContentManager.AssetsFolder = Sandbox.AssetsFolder;
+			CCApplication.ScreenSizeInPixels = new CCSize(Sandbox.ScreenWidth, Sandbox.ScreenHeight);
+
+			string version = (string)Sandbox.Manifest.Root.Attribute(Sandbox.AndroidNs + "versionName");
+			Type launcher = Assembly.Load(AppAssembly).GetTypes()
+				.Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+			Console.WriteLine("I/Device: " + Sandbox.PackageName + " " + version + " from " + Sandbox.AppFolder + ", data in " + DataFolder);
+			Console.WriteLine("I/Device: starting " + launcher.FullName);
+			wallClock.Restart();
+			nextFrameAt = 0;
+			Activities.Start(new Intent(Application.Context, launcher));
+		}
+
+		// One frame: posted work, the engine's step, the frame clock; then waits for the next frame's time.
+		void Frame()
+		{
+			MainThread.RunPending();
+			CCApplication.SharedApplication?.StepFrame((float)FrameSeconds);
+			Sandbox.AdvanceClock(FrameSeconds);
+			nextFrameAt += FrameSeconds;
+			double ahead = nextFrameAt - wallClock.Elapsed.TotalSeconds;
+			if (ahead > 0)
+				Thread.Sleep(TimeSpan.FromSeconds(ahead));
+			else
+				nextFrameAt -= ahead;    // late: the next frame is due a frame from now
+		}
+
+		public void Wait(double seconds)
+		{
+			for (long n = (long)Math.Round(seconds / FrameSeconds); n > 0; n--)
+				Frame();
+		}
+
+		// Screen pixels, origin at the top left.
+		public void Tap(float x, float y)
+		{
+			int id = ++touchId;
+			TouchPanel.AddTouch(id, TouchLocationState.Pressed, x, y);
+			Frame();
+			TouchPanel.AddTouch(id, TouchLocationState.Released, x, y);
+			Frame();
+		}
+
+		public void Drag(float x1, float y1, float x2, float y2, double seconds = 0.5)
+		{
+			int id = ++touchId;
+			int steps = Math.Max(1, (int)Math.Round(seconds / FrameSeconds));
+			TouchPanel.AddTouch(id, TouchLocationState.Pressed, x1, y1);
+			Frame();
+			for (int i = 1; i <= steps; i++)
+			{
+				float f = (float)i / steps;
+				TouchPanel.AddTouch(id, TouchLocationState.Moved, x1 + (x2 - x1) * f, y1 + (y2 - y1) * f);
+				Frame();
+			}
+			TouchPanel.AddTouch(id, TouchLocationState.Released, x2, y2);
+			Frame();
+		}
+
+		public void Back()
+		{
+			GamePad.PressBack();
+			Frame();
+		}
+
+		// The user leaves the app (home button) and comes back to it.
+		public void Background()
+		{
+			Activities.Background();
+			Frame();
+		}
+
+		public void Foreground()
+		{
+			Activities.Foreground();
+			Frame();
+		}
+
+		// Presses button n (0 = leftmost) of the alert dialog on screen.
+		public void Dialog(int n)
+		{
+			AlertDialog dialog = AlertDialog.Showing ?? throw new InvalidOperationException("no dialog on screen");
+			dialog.Press(n);
+			Frame();
+		}
+
+		// What the last frame drew, in draw order.
+		public List<CCDrawnItem> Screen() => CCApplication.SharedApplication?.MainWindow.Screen ?? new List<CCDrawnItem>();
+
+		// The app is closed: its activities are paused, stopped and destroyed.
+		public void Quit()
+		{
+			Activities.Quit();
+			MainThread.RunPending();
+		}
+
+		// Standard output, kept as the device's log.
+		sealed class Logcat : TextWriter
+		{
+			readonly TextWriter output;
+			readonly StringBuilder text = new StringBuilder();
+
+			public Logcat(TextWriter output) { this.output = output; }
+
+			public override Encoding Encoding => output.Encoding;
+
+			public int Length { get { lock (text) return text.Length; } }
+
+			public string Since(int start) { lock (text) return text.ToString(start, text.Length - start); }
+
+			public override void Write(char value)
+			{
+				lock (text)
+				{
+					text.Append(value);
+					output.Write(value);
+				}
+			}
+
+			public override void Write(string value)
+			{
+				lock (text)
+				{
+					text.Append(value);
+					output.Write(value);
+				}
+			}
+
+			public override void Flush() => output.Flush();
+		}
+	}
+}

@@ -1126,7 +1126,7 @@ namespace BriroVia
 				rooms.Add(room);
 			}
 
-			for (int i = 0; i < top; i++)
+			for (int i = 0; i <= top; i++)
 			{
 				Roomids.Add(null);
 			}

@@ -51,6 +51,10 @@ namespace BriroVia
 												maxImpulse,
 											});
 					}
+				}
+			}
+			if(objB != null)
+			{
 					foreach(DHInteraction dhi2 in objB.Object.Interactions)
 					{
 						if(dhi2.Collision == true)
@@ -64,7 +68,6 @@ namespace BriroVia
 							});
 						}
 					}
-				}
 			}
 		}
 	}

@@ -136,6 +136,7 @@ namespace BriroVia
 		protected override void OnCreate(Android.OS.Bundle bundle)
 		{
 			AppDomain.CurrentDomain.UnhandledException += CurrentDomainOnUnhandledException;
+			TaskScheduler.UnobservedTaskException += TaskSchedulerOnUnobservedTaskException;
 			Android.Runtime.AndroidEnvironment.UnhandledExceptionRaiser += new EventHandler<Android.Runtime.RaiseThrowableEventArgs>( HandleAndroidException );
 
 			base.OnCreate(bundle);

@@ -145,8 +145,13 @@ namespace Stubs
 			Frame();
 		}
 
-		// What the last frame drew, in draw order.
-		public List<CCDrawnItem> Screen() => CCApplication.SharedApplication?.MainWindow.Screen ?? new List<CCDrawnItem>();
+		// What the last frame drew, in draw order; nothing of the app while it is in the background.
+		public List<CCDrawnItem> Screen()
+		{
+			if (Activities.InBackground || CCApplication.SharedApplication == null)
+				return new List<CCDrawnItem>();
+			return CCApplication.SharedApplication.MainWindow.Screen;
+		}
 
 		// The app is closed: its activities are paused, stopped and destroyed.
 		public void Quit()

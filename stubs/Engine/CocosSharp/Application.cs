@@ -33,7 +33,8 @@ namespace CocosSharp
 		public static CCApplication SharedApplication { get; private set; }
 		public static GraphicsDeviceManager XnaDeviceManager { get; private set; }
 
-		bool started, launched, exited, inBackground;
+		// The game starts inactive: the activity's first OnResume activates it (ApplicationWillEnterForeground), as MonoGame does.
+		bool started, launched, exited, inBackground = true;
 
 		public CCApplication(bool isFullScreen = true, CCSize? mainWindowSizeInPixels = null)
 		{

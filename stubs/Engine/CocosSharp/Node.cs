@@ -23,7 +23,7 @@ namespace CocosSharp
 		static long arrivalCounter;
 
 		CCPoint position;
-		CCPoint anchorPoint;
+		internal CCPoint anchorPoint;    // set directly by constructors: the game's views override AnchorPoint
 		CCSize contentSize;
 		float rotation, scaleX = 1, scaleY = 1, skewX, skewY;
 		bool ignoreAnchorPointForPosition;

@@ -15,7 +15,7 @@ namespace CocosSharp
 
 		public CCSprite()
 		{
-			AnchorPoint = new CCPoint(0.5f, 0.5f);
+			anchorPoint = new CCPoint(0.5f, 0.5f);
 		}
 
 		public CCSprite(CCSpriteFrame spriteFrame) : this()

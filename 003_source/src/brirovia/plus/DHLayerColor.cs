@@ -8,6 +8,7 @@ namespace BriroVia
 	{
 		public DHLayerColor(CCColor4B color, float width, float height)
 		{
+			ContentSize = new CCSize(width, height);
 			DrawRect(new CCRect(0, 0, width, height), color);
 		}
 	}

@@ -1,0 +1,123 @@
+// The device's command line: dotnet run --project stubs/Device -- [--data DIR] [SCRIPT]
+// Starts the app with its data in DIR (default: a new temp folder) and plays the commands of SCRIPT (or standard
+// input), one a line: wait S, tap X Y, drag X1 Y1 X2 Y2 [S], back, background, foreground, dialog N, screen, quit.
+using System;
+using System.Globalization;
+using System.IO;
+using Android.App;
+using CocosSharp;
+
+namespace Stubs
+{
+	static class Program
+	{
+		static int Main(string[] args)
+		{
+			string data = null, script = null;
+			for (int i = 0; i < args.Length; i++)
+			{
+				if (args[i] == "--data" && i + 1 < args.Length)
+					data = args[++i];
+				else if (script == null && !args[i].StartsWith("--"))
+					script = args[i];
+				else
+				{
+					Console.Error.WriteLine("usage: Device [--data DIR] [SCRIPT]");
+					return 2;
+				}
+			}
+			data ??= Directory.CreateTempSubdirectory("brirovia-").FullName;
+			TextReader input = script == null ? Console.In : new StreamReader(script);
+
+			var device = new Device(data);
+			try
+			{
+				device.Start();
+				string line;
+				while ((line = input.ReadLine()) != null)
+				{
+					line = line.Trim();
+					if (line.Length == 0 || line.StartsWith("#"))
+						continue;
+					Console.WriteLine("> " + line);
+					try
+					{
+						if (!Run(device, line.Split(' ', StringSplitOptions.RemoveEmptyEntries)))
+							return 0;
+					}
+					catch (FormatException e)
+					{
+						Console.WriteLine(e.Message);
+					}
+				}
+				device.Quit();
+				return 0;
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine("E/AndroidRuntime: FATAL EXCEPTION: main\n" + e);
+				return 1;
+			}
+		}
+
+		// Runs one command; false after quit.
+		static bool Run(Device device, string[] w)
+		{
+			switch (w[0])
+			{
+				case "wait": device.Wait(Number(w, 1)); break;
+				case "tap": device.Tap(Number(w, 1), Number(w, 2)); break;
+				case "drag": device.Drag(Number(w, 1), Number(w, 2), Number(w, 3), Number(w, 4), w.Length > 5 ? Number(w, 5) : 0.5); break;
+				case "back": device.Back(); break;
+				case "background": device.Background(); break;
+				case "foreground": device.Foreground(); break;
+				case "dialog":
+					if (AlertDialog.Showing == null)
+						Console.WriteLine("no dialog on screen");
+					else
+						device.Dialog((int)Number(w, 1));
+					break;
+				case "screen": PrintScreen(device); break;
+				case "quit": device.Quit(); return false;
+				default: Console.WriteLine("unknown command: " + string.Join(" ", w)); break;
+			}
+			return true;
+		}
+
+		static float Number(string[] w, int i)
+		{
+			if (i >= w.Length || !float.TryParse(w[i], NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
+				throw new FormatException("'" + string.Join(" ", w) + "' needs a number at place " + i);
+			return value;
+		}
+
+		// The app's view that drew the item: the nearest of the node and its parents that is not an engine type.
+		static string ViewType(CCNode node)
+		{
+			for (CCNode n = node; n != null; n = n.Parent)
+			{
+				if (n.GetType().Assembly != typeof(CCNode).Assembly)
+					return n.GetType().Name;
+			}
+			return node.GetType().Name;
+		}
+
+		// One line per drawn view: type, frame on screen (x y width height, pixels from the top left), image, text.
+		static void PrintScreen(Device device)
+		{
+			if (Activities.InBackground)
+				Console.WriteLine("  (the home screen: the app is in the background)");
+			Console.WriteLine("  view                    x      y  width height  image \"text\"");
+			foreach (CCDrawnItem item in device.Screen())
+			{
+				CCRect f = item.ScreenFrame;
+				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {0,-19}{1,6:0} {2,6:0} {3,6:0} {4,6:0}  {5}{6}",
+					ViewType(item.Node), f.Origin.X, f.Origin.Y, f.Size.Width, f.Size.Height,
+					item.TextureName ?? "", item.Text == null ? "" : " \"" + item.Text + "\""));
+			}
+			AlertDialog dialog = AlertDialog.Showing;
+			if (dialog != null)
+				Console.WriteLine("  AlertDialog \"" + dialog.Title + "\" \"" + dialog.Message + "\" buttons: " + string.Join(" | ", dialog.Buttons));
+		}
+	}
+}

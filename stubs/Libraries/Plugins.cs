@@ -15,11 +15,9 @@ namespace Plugin.CurrentActivity
 
 	public class CurrentActivityImplementation
 	{
-		public Activity Activity { get; private set; }
-
+		// The plugin keeps the activity for other plugins to read; none here reads it.
 		public void Init(Activity activity, Bundle bundle)
 		{
-			Activity = activity;
 		}
 	}
 }

@@ -124,11 +124,6 @@ namespace Claunia.PropertyList
 			return new NSNumber(value);
 		}
 
-		public static implicit operator NSObject(long value)
-		{
-			return new NSNumber(value);
-		}
-
 		public static implicit operator NSObject(float value)
 		{
 			return new NSNumber(value);
@@ -311,11 +306,6 @@ namespace Claunia.PropertyList
 			dict[key] = value;
 		}
 
-		public void Add(string key, object obj)
-		{
-			dict[key] = Wrap(obj);
-		}
-
 		public void Add(string key, double obj)
 		{
 			dict[key] = Wrap(obj);
@@ -396,11 +386,6 @@ namespace Claunia.PropertyList
 		public void Insert(int index, NSObject item)
 		{
 			list.Insert(index, item);
-		}
-
-		public void Insert(int index, object item)
-		{
-			list.Insert(index, Wrap(item));
 		}
 
 		public bool Contains(NSObject item)

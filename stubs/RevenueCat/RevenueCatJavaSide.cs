@@ -17,15 +17,15 @@ namespace Stubs
 	public static class RevenueCatJavaSide
 	{
 		// The store's product list, as RevenueCat's dashboard and Google Play would serve it: the offering a
-		// product is in, its product id (the name of its entry in Content/Store/catalog.plist), title, price in
-		// micros of US dollars and the entitlement a purchase of it makes active (the entry's "entitlement").
+		// product is in, its product id (the name of its entry in Content/Store/catalog.plist), title and price in
+		// micros of US dollars.
 		static readonly Product[] Products =
 		{
-			new Product("PaidAreas", "access_homes", "Homes", 2_990_000, "AccessHomes"),
-			new Product("PaidAreas", "access_stores", "Stores", 2_990_000, "AccessStores"),
-			new Product("PaidAreas", "access_school", "School", 2_990_000, "AccessSchool"),
-			new Product("PaidAreas", "access_hospital", "Hospital", 2_990_000, "AccessHospital"),
-			new Product("PaidAreas", "access_mall_food", "Mall", 3_990_000, "AccessMallFood"),
+			new Product("PaidAreas", "access_homes", "Homes", 2_990_000),
+			new Product("PaidAreas", "access_stores", "Stores", 2_990_000),
+			new Product("PaidAreas", "access_school", "School", 2_990_000),
+			new Product("PaidAreas", "access_hospital", "Hospital", 2_990_000),
+			new Product("PaidAreas", "access_mall_food", "Mall", 3_990_000),
 		};
 
 		const string Pkg = "com/revenuecat/purchases/";
@@ -36,7 +36,7 @@ namespace Stubs
 		const string ErrorCodeClass = Pkg + "PurchasesErrorCode";
 		const string AnonymousPrefix = "$RCAnonymousID:";
 
-		sealed record Product(string Offering, string Sku, string Title, long AmountMicros, string Entitlement);
+		sealed record Product(string Offering, string Sku, string Title, long AmountMicros);
 
 		sealed class Configuration
 		{
@@ -56,26 +56,13 @@ namespace Stubs
 		}
 
 		sealed record StoreProductState(Product Product, JavaInstance Price);
-		sealed record CustomerInfoState(string OriginalAppUserId, HashSet<string> PurchasedSkus, JavaInstance Entitlements);
+		sealed record CustomerInfoState(string OriginalAppUserId, JavaInstance Entitlements);
 		sealed record ErrorState(JavaInstance Code, string Message, string UnderlyingErrorMessage);
 
 		static readonly object gate = new object();
 		static JavaInstance sharedInstance;
 		static JavaInstance logHandler;
 		static JavaInstance offerings;
-		// The Google Play account behind this device: what it bought, and what a test has let it buy.
-		static readonly List<string> purchasedSkus = new List<string>();
-		static readonly HashSet<string> grantedForTest = new HashSet<string>();
-
-		// Tests only: lets the next purchase of productId go through, as a payment the store accepted would.
-		// Nothing in the program, the device or a setting calls this; without it every purchase is refused.
-		public static void GrantForTest(string productId)
-		{
-			if (!Products.Any(p => p.Sku == productId))
-				throw new ArgumentException("No product " + productId + " in the store's product list", nameof(productId));
-			lock (gate)
-				grantedForTest.Add(productId);
-		}
 
 		[ModuleInitializer]
 		internal static void Register()
@@ -135,17 +122,11 @@ namespace Stubs
 			{
 				Client client = (Client)self.State;
 				JavaInstance callback = (JavaInstance)args[0];
-				int count;
-				lock (gate)
-					count = purchasedSkus.Count;
-				if (count == 0)
-					Log('w', "Restoring purchases: the store account has no purchases to restore");
-				else
-					Log('i', "Restoring purchases: " + count + " found");
+				Log('w', "Restoring purchases: the store account has no purchases to restore");
 				MainThread.Post(() => JavaSide.Call(callback, "onReceived.(L" + Pkg + "CustomerInfo;)V", NewCustomerInfo(client)));
 			});
 			JavaSide.Register(PurchasesClass, "purchasePackage.(Landroid/app/Activity;L" + Pkg + "Package;L" + Pkg + "interfaces/PurchaseCallback;)V", (self, args) =>
-				PurchasePackage((Client)self.State, (JavaInstance)args[1], (JavaInstance)args[2]));
+				PurchasePackage((JavaInstance)args[1], (JavaInstance)args[2]));
 
 			// Offerings, offerings, packages, products and prices.
 			JavaSide.Register(Pkg + "Offerings", "getAll.()Ljava/util/Map;", (self, args) => self.State);
@@ -159,16 +140,15 @@ namespace Stubs
 			JavaSide.Register(Pkg + "models/Price", "getAmountMicros.()J", (self, args) => ((Product)self.State).AmountMicros);
 
 			// Customer info and entitlements.
-			JavaSide.Register(Pkg + "CustomerInfo", "getAllPurchasedSkus.()Ljava/util/Set;", (self, args) => ((CustomerInfoState)self.State).PurchasedSkus);
+			JavaSide.Register(Pkg + "CustomerInfo", "getAllPurchasedSkus.()Ljava/util/Set;", (self, args) => new HashSet<string>());
 			JavaSide.Register(Pkg + "CustomerInfo", "getOriginalAppUserId.()Ljava/lang/String;", (self, args) => ((CustomerInfoState)self.State).OriginalAppUserId);
 			JavaSide.Register(Pkg + "CustomerInfo", "getEntitlements.()L" + Pkg + "EntitlementInfos;", (self, args) => ((CustomerInfoState)self.State).Entitlements);
 			JavaSide.Register(Pkg + "EntitlementInfos", "getActive.()Ljava/util/Map;", (self, args) => self.State);
 
-			// Errors and the result of a purchase.
+			// Errors.
 			JavaSide.Register(Pkg + "PurchasesError", "getCode.()L" + ErrorCodeClass + ";", (self, args) => ((ErrorState)self.State).Code);
 			JavaSide.Register(Pkg + "PurchasesError", "getMessage.()Ljava/lang/String;", (self, args) => ((ErrorState)self.State).Message);
 			JavaSide.Register(Pkg + "PurchasesError", "getUnderlyingErrorMessage.()Ljava/lang/String;", (self, args) => ((ErrorState)self.State).UnderlyingErrorMessage);
-			JavaSide.Register(Pkg + "models/StoreTransaction", "getSkus.()Ljava/util/List;", (self, args) => self.State);
 		}
 
 		static JavaInstance Configure(Configuration configuration)
@@ -223,17 +203,11 @@ namespace Stubs
 			}
 		}
 
-		// A snapshot of the account: what it bought and the entitlements those purchases make active.
+		// A snapshot of the account: nothing bought, so no entitlement is active.
 		static JavaInstance NewCustomerInfo(Client client)
 		{
-			HashSet<string> skus;
-			lock (gate)
-				skus = new HashSet<string>(purchasedSkus);
-			Dictionary<string, JavaInstance> active = new Dictionary<string, JavaInstance>();
-			foreach (string entitlement in Products.Where(p => skus.Contains(p.Sku)).Select(p => p.Entitlement))
-				active[entitlement] = JavaSide.New(Pkg + "EntitlementInfo", entitlement);
-			JavaInstance entitlements = JavaSide.New(Pkg + "EntitlementInfos", active);
-			return JavaSide.New(Pkg + "CustomerInfo", new CustomerInfoState(client.AppUserId, skus, entitlements));
+			JavaInstance entitlements = JavaSide.New(Pkg + "EntitlementInfos", new Dictionary<string, JavaInstance>());
+			return JavaSide.New(Pkg + "CustomerInfo", new CustomerInfoState(client.AppUserId, entitlements));
 		}
 
 		static void SendToListener(Client client)
@@ -247,32 +221,14 @@ namespace Stubs
 			JavaSide.Call(listener, "onReceived.(L" + Pkg + "CustomerInfo;)V", NewCustomerInfo(client));
 		}
 
-		static void PurchasePackage(Client client, JavaInstance package, JavaInstance callback)
+		static void PurchasePackage(JavaInstance package, JavaInstance callback)
 		{
 			Product product = ((StoreProductState)((JavaInstance)package.State).State).Product;
-			bool accepted;
-			lock (gate)
-			{
-				accepted = grantedForTest.Remove(product.Sku);
-				if (accepted)
-					purchasedSkus.Add(product.Sku);
-			}
-			if (!accepted)
-			{
-				ErrorState error = new ErrorState(JavaSide.EnumConstant(ErrorCodeClass, "PurchaseNotAllowedError"),
-					"Billing is not available on this device.",
-					"BILLING_UNAVAILABLE: Google Play Billing is not available on this device");
-				Log('e', "Purchase of " + product.Sku + " failed: " + error.Message);
-				MainThread.Post(() => JavaSide.Call(callback, "onError.(L" + Pkg + "PurchasesError;Z)V", JavaSide.New(Pkg + "PurchasesError", error), false));
-				return;
-			}
-			Log('i', "Purchase of " + product.Sku + " completed");
-			MainThread.Post(() =>
-			{
-				JavaInstance transaction = JavaSide.New(Pkg + "models/StoreTransaction", new List<string> { product.Sku });
-				JavaSide.Call(callback, "onCompleted.(L" + Pkg + "models/StoreTransaction;L" + Pkg + "CustomerInfo;)V", transaction, NewCustomerInfo(client));
-				SendToListener(client);
-			});
+			ErrorState error = new ErrorState(JavaSide.EnumConstant(ErrorCodeClass, "PurchaseNotAllowedError"),
+				"Billing is not available on this device.",
+				"BILLING_UNAVAILABLE: Google Play Billing is not available on this device");
+			Log('e', "Purchase of " + product.Sku + " failed: " + error.Message);
+			MainThread.Post(() => JavaSide.Call(callback, "onError.(L" + Pkg + "PurchasesError;Z)V", JavaSide.New(Pkg + "PurchasesError", error), false));
 		}
 
 		// Through the app's LogHandler when it set one (d, i, w, e as the SDK's levels), else to logcat.

@@ -1,4 +1,3 @@
-using System.Text;
 using Claunia.PropertyList;
 using CocosSharp;
 
@@ -37,29 +36,9 @@ namespace BriroVia
 			point = DHObject.LoadPoint(d);
 		}
 
-		#region implemented abstract members of NSObject
-
-		internal override void ToXml(StringBuilder xml, int level)
-		{
-		}
-
-		internal override void ToBinary(BinaryPropertyListWriter outPlist)
-		{
-		}
-
-		internal override void ToASCII(StringBuilder ascii, int level)
-		{
-		}
-
-		internal override void ToASCIIGnuStep(StringBuilder ascii, int level)
-		{
-		}
-
 		public override bool Equals(NSObject obj)
 		{
 			return obj is DHPoint other && other.point.X == point.X && other.point.Y == point.Y;
 		}
-
-		#endregion
 	}
 }

@@ -16,8 +16,6 @@ namespace Android.App
 		Window _window;
 		Intent _intent;
 
-		protected Activity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		public Activity() { }
 
 		public virtual Intent Intent
@@ -98,8 +96,6 @@ namespace Android.App
 	public class Application : Context
 	{
 		static Application _context;
-
-		protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
 		Application() { }
 

@@ -13,8 +13,6 @@ namespace Android.App
 	{
 		readonly Window _window;
 
-		protected Dialog(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		protected Dialog(Context context) { _window = new Window(context); }
 
 		public Window Window => _window;
@@ -39,11 +37,9 @@ namespace Android.App
 	public class AlertDialog : Dialog
 	{
 		// Android's ids of the dialog's buttons, as DialogClickEventArgs.Which gives them.
-		const int ButtonPositive = -1, ButtonNegative = -2, ButtonNeutral = -3;
+		const int ButtonPositive = -1;
 
 		readonly List<(string Text, int Which, EventHandler<DialogClickEventArgs> Handler)> _buttons = new List<(string, int, EventHandler<DialogClickEventArgs>)>();
-
-		protected AlertDialog(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
 		AlertDialog(Context context) : base(context) { }
 
@@ -93,8 +89,6 @@ namespace Android.App
 			}
 
 			public virtual Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(text, ButtonPositive, handler);
-			public virtual Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(text, ButtonNegative, handler);
-			public virtual Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(text, ButtonNeutral, handler);
 
 			Builder SetButton(string text, int which, EventHandler<DialogClickEventArgs> handler)
 			{

@@ -13,8 +13,6 @@ namespace Android.App.Backup
 	[Register("android/app/backup/BackupAgent", DoNotGenerateAcw = true)]
 	public abstract class BackupAgent : Context
 	{
-		protected BackupAgent(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		protected BackupAgent() { }
 
 		public virtual void OnCreate() { }
@@ -26,8 +24,6 @@ namespace Android.App.Backup
 	public class BackupAgentHelper : BackupAgent
 	{
 		readonly Dictionary<string, IBackupHelper> _helpers = new Dictionary<string, IBackupHelper>();
-
-		protected BackupAgentHelper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
 		public BackupAgentHelper() { }
 

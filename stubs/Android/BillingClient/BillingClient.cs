@@ -96,8 +96,6 @@ namespace Android.BillingClient.Api
 
 	public sealed class PurchaseHistoryRecord
 	{
-		internal PurchaseHistoryRecord(string purchaseToken) { PurchaseToken = purchaseToken; }
-
 		public string PurchaseToken { get; }
 	}
 
@@ -108,13 +106,6 @@ namespace Android.BillingClient.Api
 
 	public sealed class Purchase
 	{
-		internal Purchase(string purchaseToken, PurchaseState purchaseState, bool isAcknowledged)
-		{
-			PurchaseToken = purchaseToken;
-			PurchaseState = purchaseState;
-			IsAcknowledged = isAcknowledged;
-		}
-
 		public string PurchaseToken { get; }
 		public PurchaseState PurchaseState { get; }
 		public bool IsAcknowledged { get; }

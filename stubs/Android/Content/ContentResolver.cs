@@ -10,8 +10,6 @@ namespace Android.Content
 	[Register("android/content/ContentResolver", DoNotGenerateAcw = true)]
 	public class ContentResolver : Java.Lang.Object
 	{
-		protected ContentResolver(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		internal ContentResolver() { }
 
 		public Stream OpenInputStream(Android.Net.Uri uri) => Open(uri);

@@ -21,8 +21,6 @@ namespace Android.Content
 
 		readonly Resources _ownResources;
 
-		protected Context(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		protected Context() { }
 
 		Context(Resources resources) { _ownResources = resources; }
@@ -42,8 +40,6 @@ namespace Android.Content
 		public virtual Java.IO.File FilesDir => new Java.IO.File(Stubs.Sandbox.FilesFolder);
 
 		public virtual Java.IO.File CacheDir => new Java.IO.File(Stubs.Sandbox.CacheFolder);
-
-		public string GetString(int resId) => Resources.GetString(resId);
 
 		// One preferences object per name for the whole app, kept in shared_prefs/<name>.xml.
 		public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)

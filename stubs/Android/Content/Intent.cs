@@ -15,8 +15,6 @@ namespace Android.Content
 		readonly Dictionary<string, string> _extras = new Dictionary<string, string>();
 		Android.Net.Uri _data;
 
-		protected Intent(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		public Intent() { }
 
 		public Intent(string action) { Action = action; }

@@ -3,7 +3,6 @@
 // outlive the run as they do on a device.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Xml.Linq;
 using Android.Runtime;
 
@@ -22,7 +21,6 @@ namespace Android.Content
 		ISharedPreferencesEditor PutBoolean(string key, bool value);
 		ISharedPreferencesEditor PutInt(string key, int value);
 		ISharedPreferencesEditor PutString(string key, string value);
-		ISharedPreferencesEditor Remove(string key);
 		bool Commit();
 		void Apply();
 	}
@@ -111,7 +109,6 @@ namespace Android.Content
 			public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
 			public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
 			public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
-			public ISharedPreferencesEditor Remove(string key) => Put(key, null);
 
 			public bool Commit()
 			{

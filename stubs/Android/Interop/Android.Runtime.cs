@@ -20,7 +20,6 @@ namespace Android.Runtime
 	{
 		DoNotTransfer = 0,
 		TransferLocalRef = 1,
-		TransferGlobalRef = 2,
 	}
 
 	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor
@@ -66,13 +65,9 @@ namespace Android.Runtime
 	public struct JValue
 	{
 		[FieldOffset(0)] bool z;
-		[FieldOffset(0)] int i;
-		[FieldOffset(0)] long j;
 		[FieldOffset(0)] IntPtr l;
 
 		public JValue(bool value) : this() { z = value; }
-		public JValue(int value) : this() { i = value; }
-		public JValue(long value) : this() { j = value; }
 		public JValue(IntPtr value) : this() { l = value; }
 		public JValue(IJavaObject value) : this() { l = value?.Handle ?? IntPtr.Zero; }
 	}
@@ -109,8 +104,6 @@ namespace Android.Runtime
 		public static unsafe void CallVoidMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => Call(jobject, jmethod, parms);
 
 		public static unsafe IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod) => JavaSide.ToHandle(Call(jobject, jmethod, null));
-
-		public static unsafe IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => JavaSide.ToHandle(Call(jobject, jmethod, parms));
 
 		static unsafe object Call(IntPtr jobject, IntPtr jmethod, JValue* parms)
 		{

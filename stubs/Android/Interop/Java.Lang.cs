@@ -92,8 +92,6 @@ namespace Java.Lang
 
 		IntPtr handle;
 
-		public Throwable() : this((string)null) { }
-
 		public Throwable(string message)
 		{
 			Type type = GetType();
@@ -149,8 +147,6 @@ namespace Java.Lang
 	[Register("java/lang/Exception", DoNotGenerateAcw = true)]
 	public class Exception : Throwable
 	{
-		public Exception() { }
-
 		public Exception(string message) : base(message) { }
 
 		protected Exception(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -172,12 +168,10 @@ namespace Java.Lang
 	[Register("java/lang/Float", DoNotGenerateAcw = true)]
 	public sealed class Float : Object
 	{
-		internal Float(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 	}
 
 	[Register("java/lang/Double", DoNotGenerateAcw = true)]
 	public sealed class Double : Object
 	{
-		internal Double(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 	}
 }

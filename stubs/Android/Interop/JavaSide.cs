@@ -17,7 +17,6 @@
 //       The result is converted by the return signature: string, JavaInstance, a managed peer, a C# number or bool,
 //       an IList / IDictionary / ISet<T> (a new java.util ArrayList / HashMap / HashSet), an array, or null.
 //   JavaSide.New(cls, state)            a fake Java object of class `cls` holding any C# state.
-//   JavaSide.SetStaticField(cls, name, value)   a static field value (read by StaticFields.GetObjectValue).
 //   JavaSide.EnumConstant(cls, name)    the enum constant cls.name: the same instance a binding reads through its
 //       static field (no registration needed); its State and toString() are its name. `name` is the field name the
 //       binding reads, e.g. ("com/revenuecat/purchases/Store", "PLAY_STORE") but
@@ -39,7 +38,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Android.Runtime;
-using Java.Interop;
 
 namespace Stubs
 {
@@ -119,12 +117,6 @@ namespace Stubs
 		public static void Register(string cls, string id, Action<JavaInstance, object[]> handler)
 		{
 			Register(cls, id, (self, args) => { handler(self, args); return null; });
-		}
-
-		public static void SetStaticField(string cls, string name, object value)
-		{
-			lock (gate)
-				staticFields[(cls, name)] = value;
 		}
 
 		public static JavaInstance EnumConstant(string cls, string name)

@@ -28,7 +28,6 @@ namespace Kotlin.Jvm.Internal
 	[Register("kotlin/jvm/internal/DefaultConstructorMarker", DoNotGenerateAcw = true)]
 	public sealed class DefaultConstructorMarker : Java.Lang.Object
 	{
-		internal DefaultConstructorMarker(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 	}
 }
 

@@ -18,8 +18,6 @@ namespace Java.IO
 	{
 		readonly string _path;
 
-		protected File(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		public File(string pathname)
 		{
 			_path = pathname ?? throw new ArgumentNullException(nameof(pathname));

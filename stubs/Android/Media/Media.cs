@@ -29,8 +29,6 @@ namespace Android.Media
 		IOnCompletionListener _completionListener;
 		MediaPlayer _next;
 
-		protected MediaPlayer(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		public MediaPlayer() { }
 
 		// A raw resource: this app ships none (its sounds are assets), so Android's answer is null.
@@ -268,8 +266,6 @@ namespace Android.Media
 		int _lastStream;
 		bool _released;
 
-		protected SoundPool(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		public SoundPool(int maxStreams, Stream streamType, int srcQuality) { _maxStreams = Math.Max(1, maxStreams); }
 
 		// Loading finishes on the main loop, where the listener hears of it.
@@ -386,8 +382,6 @@ namespace Android.Media
 	{
 		readonly Stopwatch _recording = new Stopwatch();
 		long _framesRead;
-
-		protected AudioRecord(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
 		public AudioRecord(AudioSource audioSource, int sampleRateInHz, ChannelIn channelConfig, Encoding audioFormat, int bufferSizeInBytes)
 		{

@@ -1,6 +1,5 @@
 // Stand-in for Mono.Android's android.os types the game uses (Android.OS): Build for a tablet at SDK 34,
 // Bundle, and ParcelFileDescriptor over an open file.
-using System;
 using Android.Runtime;
 
 namespace Android.OS
@@ -27,14 +26,11 @@ namespace Android.OS
 	[Register("android/os/Bundle", DoNotGenerateAcw = true)]
 	public sealed class Bundle : Java.Lang.Object
 	{
-		internal Bundle(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 	}
 
 	[Register("android/os/ParcelFileDescriptor", DoNotGenerateAcw = true)]
 	public class ParcelFileDescriptor : Java.Lang.Object
 	{
-		protected ParcelFileDescriptor(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		internal ParcelFileDescriptor(Java.IO.FileDescriptor fd) { FileDescriptor = fd; }
 
 		public virtual Java.IO.FileDescriptor FileDescriptor { get; }

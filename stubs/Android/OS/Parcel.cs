@@ -15,13 +15,10 @@ namespace Android.OS
 	[Register("android/os/Parcel", DoNotGenerateAcw = true)]
 	public sealed class Parcel : Java.Lang.Object
 	{
-		internal Parcel(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 	}
 
 	[Flags]
 	public enum ParcelableWriteFlags
 	{
-		None = 0,
-		ReturnValue = 1,
 	}
 }

@@ -26,8 +26,6 @@ namespace Android.Views
 		IOnSystemUiVisibilityChangeListener _systemUiListener;
 		ViewTreeObserver _observer;
 
-		protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		public View(Context context) { }
 
 		public int Id { get; set; }
@@ -93,23 +91,8 @@ namespace Android.Views
 	{
 		internal ViewTreeObserver() { }
 
-		public event EventHandler<PreDrawEventArgs> PreDraw;
-
-		// Before a frame is drawn: false when a listener asks to skip this frame.
-		public bool DispatchOnPreDraw()
-		{
-			bool draw = true;
-			EventHandler<PreDrawEventArgs> handlers = PreDraw;
-			if (handlers == null)
-				return true;
-			foreach (EventHandler<PreDrawEventArgs> handler in handlers.GetInvocationList())
-			{
-				var e = new PreDrawEventArgs();
-				handler(this, e);
-				draw &= e.Handled;
-			}
-			return draw;
-		}
+		// No view tree is drawn here, so no pre-draw pass asks the listeners.
+		public event EventHandler<PreDrawEventArgs> PreDraw { add { } remove { } }
 
 		public class PreDrawEventArgs : EventArgs
 		{
@@ -122,8 +105,6 @@ namespace Android.Views
 	{
 		readonly View _decor;
 		readonly View _content;
-
-		protected Window(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
 		// A full-screen window: the decor view holds the content frame, which holds the content view.
 		internal Window(Context context)
@@ -188,7 +169,6 @@ namespace Android.Views
 	[Flags]
 	public enum StatusBarVisibility
 	{
-		Visible = 0,
 	}
 
 	[Flags]

@@ -113,7 +113,7 @@ namespace Box2D.Dynamics
 			ResetMassData();
 		}
 
-		public b2World World { get; private set; }
+		public b2World World { get; }
 
 		public b2Body Next { get; internal set; }
 

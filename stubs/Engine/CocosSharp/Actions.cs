@@ -25,7 +25,7 @@ namespace CocosSharp
 			Target = target;
 		}
 
-		public CCNode Target { get; protected set; }
+		public CCNode Target { get; }
 
 		public virtual bool IsDone => true;
 

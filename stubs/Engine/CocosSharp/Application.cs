@@ -27,7 +27,7 @@ namespace CocosSharp
 
 	public class CCApplication : GameComponent
 	{
-		// The device's screen, used when the game gives no window size.
+		// The device's screen: the main window's size.
 		public static CCSize ScreenSizeInPixels { get; set; } = new CCSize(1024, 768);
 
 		public static CCApplication SharedApplication { get; private set; }
@@ -36,11 +36,11 @@ namespace CocosSharp
 		// The game starts inactive: the activity's first OnResume activates it (ApplicationWillEnterForeground), as MonoGame does.
 		bool started, launched, exited, inBackground = true;
 
-		public CCApplication(bool isFullScreen = true, CCSize? mainWindowSizeInPixels = null)
+		public CCApplication(bool isFullScreen = true)
 		{
 			SharedApplication = this;
 			XnaDeviceManager = new GraphicsDeviceManager();
-			MainWindow = new CCWindow(this, mainWindowSizeInPixels ?? ScreenSizeInPixels);
+			MainWindow = new CCWindow(this, ScreenSizeInPixels);
 			AndroidContentView = new Android.Views.View(Game.Activity);
 			AndroidGameActivity.Paused += OnActivityPaused;
 			AndroidGameActivity.Resumed += OnActivityResumed;

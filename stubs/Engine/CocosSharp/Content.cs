@@ -85,7 +85,7 @@ namespace CocosSharp
 		}
 
 		// Encoded image bytes: the size comes from the header; the pixels are not decoded.
-		public CCTexture2D(byte[] data, CCSurfaceFormat pixelFormat = CCSurfaceFormat.Color, bool mipMap = false)
+		public CCTexture2D(byte[] data)
 		{
 			ImageHeader.TryReadSize(data, out int w, out int h);
 			PixelsWide = w;
@@ -173,7 +173,7 @@ namespace CocosSharp
 			TextureRectInPixels = rectInPixels;
 		}
 
-		public CCTexture2D Texture { get; set; }
+		public CCTexture2D Texture { get; }
 		internal CCRect TextureRectInPixels;
 	}
 

@@ -45,7 +45,7 @@ namespace CocosSharp
 
 		public string Name { get; set; }
 		public CCNode Parent { get; private set; }
-		public CCRawList<CCNode> Children { get; protected set; }
+		public CCRawList<CCNode> Children { get; }
 		public int ChildrenCount => Children.Count;
 
 		public virtual CCPoint Position
@@ -57,7 +57,6 @@ namespace CocosSharp
 		public virtual float PositionX
 		{
 			get { return position.X; }
-			set { Position = new CCPoint(value, position.Y); }
 		}
 
 		public virtual CCPoint AnchorPoint
@@ -160,7 +159,6 @@ namespace CocosSharp
 		public virtual CCCamera Camera
 		{
 			get { return camera ??= new CCCamera(); }
-			set { camera = value; }
 		}
 
 		public virtual CCWindow Window
@@ -404,9 +402,9 @@ namespace CocosSharp
 
 		// Touches
 
-		public void AddEventListener(CCEventListener listener, CCNode node = null)
+		public void AddEventListener(CCEventListener listener)
 		{
-			CCEventListener.Register(listener, node ?? this);
+			CCEventListener.Register(listener, this);
 		}
 
 		// Disposal

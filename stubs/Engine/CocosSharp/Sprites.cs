@@ -29,14 +29,14 @@ namespace CocosSharp
 		}
 
 		// An image from the content folders, else a frame of that name from the sprite frame cache.
-		public CCSprite(string fileName, CCRect? texRectInPixels = null) : this()
+		public CCSprite(string fileName) : this()
 		{
 			CCTexture2D tex = CCTextureCache.SharedTextureCache.AddImage(fileName);
 			CCSpriteFrame frame;
 			if (tex.PixelsWide == 0 && (frame = CCSpriteFrameCache.SharedSpriteFrameCache[fileName]) != null)
 				SpriteFrame = frame;
 			else
-				InitWithTexture(tex, texRectInPixels);
+				InitWithTexture(tex, null);
 		}
 
 		void InitWithTexture(CCTexture2D tex, CCRect? rect)
@@ -109,7 +109,7 @@ namespace CocosSharp
 		{
 		}
 
-		public CCSprite3D(string fileName, CCRect? texRectInPixels = null) : base(fileName, texRectInPixels)
+		public CCSprite3D(string fileName) : base(fileName)
 		{
 		}
 
@@ -162,7 +162,6 @@ namespace CocosSharp
 		public CCLabel(string str, string fntFile, CCSize dimensions, CCLabelFormat labelFormat)
 		{
 			text = str ?? "";
-			FontName = fntFile;
 			this.dimensions = dimensions;
 			AnchorPoint = new CCPoint(0.5f, 0.5f);
 		}
@@ -170,13 +169,10 @@ namespace CocosSharp
 		public CCLabel(string str, string fntFile, float size, CCTextAlignment alignment)
 		{
 			text = str ?? "";
-			FontName = fntFile;
 			fontSize = size;
 			HorizontalAlignment = alignment;
 			AnchorPoint = new CCPoint(0.5f, 0.5f);
 		}
-
-		internal string FontName { get; }
 
 		public virtual string Text
 		{
@@ -281,7 +277,7 @@ namespace CocosSharp
 		public static CCRenderTexture LastFrameBuffer => lastFrameBuffer;
 
 		public CCRenderTexture(CCSize contentSize, CCSize textureSizeInPixels, CCSurfaceFormat colorFormat = CCSurfaceFormat.Color,
-			CCDepthFormat depthFormat = CCDepthFormat.None, CCRenderTargetUsage usage = CCRenderTargetUsage.DiscardContents)
+			CCDepthFormat depthFormat = CCDepthFormat.None)
 		{
 			ContentSize = contentSize;
 			Texture = new CCTexture2D(new Texture2D(null, (int)textureSizeInPixels.Width, (int)textureSizeInPixels.Height, false, SurfaceFormat.Color));
@@ -347,11 +343,9 @@ namespace CocosSharp
 	public class CCDrawnItem
 	{
 		public CCNode Node { get; internal set; }
-		public CCRect WorldFrame { get; internal set; }    // world points, origin bottom left
 		public CCRect ScreenFrame { get; internal set; }   // screen pixels, origin top left
 		public string TextureName { get; internal set; }
 		public string Text { get; internal set; }
-		public byte Opacity { get; internal set; }
 	}
 
 	static class CCDrawing
@@ -457,8 +451,8 @@ namespace CocosSharp
 			CCRect frame = world.Transform(new CCRect(0, 0, node.ContentSize.Width, node.ContentSize.Height));
 			Screen.Add(new CCDrawnItem
 			{
-				Node = node, WorldFrame = frame, ScreenFrame = ScreenWindow.WorldToScreen(frame),
-				TextureName = textureName, Text = text, Opacity = opacity
+				Node = node, ScreenFrame = ScreenWindow.WorldToScreen(frame),
+				TextureName = textureName, Text = text
 			});
 		}
 

@@ -26,11 +26,6 @@ namespace CocosSharp
 			return obj is CCPoint p && Equals(p);
 		}
 
-		public override int GetHashCode()
-		{
-			return HashCode.Combine(X, Y);
-		}
-
 		public override string ToString()
 		{
 			return string.Format("CCPoint : (x={0}, y={1})", X, Y);
@@ -83,21 +78,6 @@ namespace CocosSharp
 		{
 			return Width == s.Width && Height == s.Height;
 		}
-
-		public override bool Equals(object obj)
-		{
-			return obj is CCSize s && Equals(s);
-		}
-
-		public override int GetHashCode()
-		{
-			return HashCode.Combine(Width, Height);
-		}
-
-		public override string ToString()
-		{
-			return string.Format("{0} x {1}", Width, Height);
-		}
 	}
 
 	public struct CCRect
@@ -115,11 +95,6 @@ namespace CocosSharp
 		internal float MinY => Origin.Y;
 		internal float MaxX => Origin.X + Size.Width;
 		internal float MaxY => Origin.Y + Size.Height;
-
-		public override string ToString()
-		{
-			return string.Format("({0}, {1}, {2}, {3})", Origin.X, Origin.Y, Size.Width, Size.Height);
-		}
 	}
 
 	public struct CCColor3B
@@ -143,10 +118,10 @@ namespace CocosSharp
 		public static readonly CCColor4B Black = new CCColor4B(0, 0, 0, 255);
 		public static readonly CCColor4B Transparent = new CCColor4B(0, 0, 0, 0);
 
-		public byte R { get; set; }
-		public byte G { get; set; }
-		public byte B { get; set; }
-		public byte A { get; set; }
+		public byte R { get; }
+		public byte G { get; }
+		public byte B { get; }
+		public byte A { get; }
 
 		public CCColor4B(byte red, byte green, byte blue) : this(red, green, blue, 255)
 		{
@@ -170,16 +145,6 @@ namespace CocosSharp
 			return (byte)Math.Clamp(f * 255f, 0f, 255f);
 		}
 
-		public override bool Equals(object obj)
-		{
-			return obj is CCColor4B c && c == this;
-		}
-
-		public override int GetHashCode()
-		{
-			return HashCode.Combine(R, G, B, A);
-		}
-
 		public static bool operator ==(CCColor4B p1, CCColor4B p2)
 		{
 			return p1.R == p2.R && p1.G == p2.G && p1.B == p2.B && p1.A == p2.A;
@@ -193,9 +158,9 @@ namespace CocosSharp
 
 	public struct CCColor4F
 	{
-		public float R { get; set; }
-		public float G { get; set; }
-		public float B { get; set; }
+		public float R { get; }
+		public float G { get; }
+		public float B { get; }
 		public float A { get; set; }
 
 		public CCColor4F(float red, float green, float blue, float alpha)
@@ -209,16 +174,6 @@ namespace CocosSharp
 		public bool Equals(CCColor4F other)
 		{
 			return R == other.R && G == other.G && B == other.B && A == other.A;
-		}
-
-		public override bool Equals(object obj)
-		{
-			return obj is CCColor4F c && Equals(c);
-		}
-
-		public override int GetHashCode()
-		{
-			return HashCode.Combine(R, G, B, A);
 		}
 
 		public static implicit operator CCColor4B(CCColor4F point)
@@ -328,11 +283,6 @@ namespace CocosSharp
 		None
 	}
 
-	public enum CCRenderTargetUsage
-	{
-		DiscardContents
-	}
-
 	public enum CCLineCap
 	{
 		Butt, Round
@@ -374,18 +324,7 @@ namespace CocosSharp
 
 		public T[] Elements => elements;
 
-		public int Count
-		{
-			get { return count; }
-			set
-			{
-				if (value > elements.Length)
-					Array.Resize(ref elements, value);
-				else if (value < count)
-					Array.Clear(elements, value, count - value);
-				count = value;
-			}
-		}
+		public int Count => count;
 
 		public bool IsReadOnly => false;
 

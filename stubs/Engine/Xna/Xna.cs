@@ -1,6 +1,6 @@
 // Stand-in for the MonoGame Android fork (Microsoft.Xna.Framework) under the game's CocosSharp: no graphics or
-// audio device. Textures are sized from the image header and hold a plain RGBA pixel array; sound effects hold
-// their PCM and play silently for its duration on the engine's frame clock; the back button and touches are
+// audio device. Textures are sized from the image header and hold a plain RGBA pixel array; sound effects take
+// their length from their PCM and play silently for it on the engine's frame clock; the back button and touches are
 // fed by the device (GamePad.PressBack, TouchPanel.AddTouch).
 using System;
 using System.Collections.Generic;
@@ -14,7 +14,7 @@ namespace Microsoft.Xna.Framework
 	{
 		byte r, g, b, a;    // the pixel's bytes in memory order
 
-		public byte A { get { return a; } set { a = value; } }
+		public byte A { get { return a; } }
 	}
 
 	public enum PlayerIndex
@@ -201,14 +201,11 @@ namespace Microsoft.Xna.Framework.Audio
 
 	public class SoundEffect : IDisposable
 	{
-		readonly byte[] pcm;
-
 		public static float MasterVolume { get; set; } = 1;
 
 		// 16-bit PCM, as the game decodes its Ogg files.
 		public SoundEffect(byte[] buffer, int sampleRate, AudioChannels channels)
 		{
-			pcm = buffer;
 			Duration = TimeSpan.FromSeconds(buffer.Length / (2.0 * (int)channels * sampleRate));
 		}
 

@@ -1,4 +1,3 @@
-using System;
 using CocosSharp;
 
 namespace BriroVia

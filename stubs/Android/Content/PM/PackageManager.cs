@@ -12,8 +12,6 @@ namespace Android.Content.PM
 	[Register("android/content/pm/PackageManager", DoNotGenerateAcw = true)]
 	public class PackageManager : Java.Lang.Object
 	{
-		protected PackageManager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		internal PackageManager() { }
 
 		public virtual PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)

@@ -36,22 +36,11 @@ namespace Android.Content.Res
 			FileStream stream = System.IO.File.OpenRead(PathOf(fileName));
 			return new AssetFileDescriptor(new Java.IO.FileDescriptor(stream), 0, stream.Length);
 		}
-
-		// The names in an asset folder ("" is the root), as Android lists them: files and folders, sorted.
-		public string[] List(string path)
-		{
-			string folder = Path.GetFullPath(Path.Combine(_root, path));
-			if (!folder.StartsWith(_root, StringComparison.Ordinal) || !Directory.Exists(folder))
-				return new string[0];
-			return Directory.EnumerateFileSystemEntries(folder).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray();
-		}
 	}
 
 	[Register("android/content/res/AssetFileDescriptor", DoNotGenerateAcw = true)]
 	public class AssetFileDescriptor : Java.Lang.Object
 	{
-		protected AssetFileDescriptor(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		internal AssetFileDescriptor(Java.IO.FileDescriptor fd, long startOffset, long length)
 		{
 			FileDescriptor = fd;
@@ -71,8 +60,6 @@ namespace Android.Content.Res
 	{
 		static readonly string[] RtlLanguages = { "ar", "fa", "he", "iw", "ur", "yi" };
 
-		protected Configuration(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
 		internal Configuration() { Locale = Java.Util.Locale.Default; }
 
 		public Configuration(Configuration o) { Locale = o.Locale; }
@@ -90,8 +77,6 @@ namespace Android.Content.Res
 		static Dictionary<int, string> _stringNames;
 		Configuration _configuration;
 		Dictionary<string, string> _strings;
-
-		protected Resources(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
 		internal Resources(Configuration configuration) { _configuration = configuration; }
 

@@ -83,7 +83,6 @@ namespace CocosSharp
 			}
 			if (Paused)
 				return;
-			FrameClock.Seconds += dt;
 			MainWindow.DispatchTouches(TouchPanel.TakeTouches());
 			CCScheduler.Shared.Update(dt);
 			MainWindow.Render();

@@ -70,12 +70,6 @@ namespace Microsoft.Xna.Framework
 		}
 	}
 
-	// Time of the frames run so far, advanced by the engine's frame step (sounds play against it).
-	internal static class FrameClock
-	{
-		internal static double Seconds;
-	}
-
 	// Width and height of a PNG (standard or Apple CgBI) or JPEG from its header.
 	internal static class ImageHeader
 	{
@@ -247,7 +241,7 @@ namespace Microsoft.Xna.Framework.Audio
 		{
 			get
 			{
-				if (playing && !IsLooped && FrameClock.Seconds - startedAt >= effect.Duration.TotalSeconds)
+				if (playing && !IsLooped && Stubs.Sandbox.Clock - startedAt >= effect.Duration.TotalSeconds)
 					playing = false;
 				return playing ? SoundState.Playing : SoundState.Stopped;
 			}
@@ -257,7 +251,7 @@ namespace Microsoft.Xna.Framework.Audio
 		{
 			if (State == SoundState.Playing)
 				return;
-			startedAt = FrameClock.Seconds;
+			startedAt = Stubs.Sandbox.Clock;
 			playing = true;
 		}
 

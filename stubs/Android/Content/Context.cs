@@ -41,15 +41,16 @@ namespace Android.Content
 
 		public virtual Java.IO.File CacheDir => new Java.IO.File(Stubs.Sandbox.CacheFolder);
 
-		// One preferences object per name for the whole app, kept in shared_prefs/<name>.xml.
+		// One preferences object per file for the whole app, kept in shared_prefs/<name>.xml.
 		public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
 		{
+			string path = Path.Combine(Stubs.Sandbox.SharedPrefsFolder, name + ".xml");
 			lock (_preferences)
 			{
-				if (!_preferences.TryGetValue(name, out SharedPreferences prefs))
+				if (!_preferences.TryGetValue(path, out SharedPreferences prefs))
 				{
-					prefs = new SharedPreferences(Path.Combine(Stubs.Sandbox.SharedPrefsFolder, name + ".xml"));
-					_preferences[name] = prefs;
+					prefs = new SharedPreferences(path);
+					_preferences[path] = prefs;
 				}
 				return prefs;
 			}

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using CocosSharp;
 using Stubs;
 using Xunit;
@@ -14,15 +13,10 @@ namespace BriroVia.Tests
 	// loads behind the title screen, and a tap on the house picture starts play in the room at grid (3,0).
 	public class StartTests
 	{
-		// This machine has no route to the game's servers: the catalog download fails and the game logs why.
-		static readonly string[] offline = { "System.Net.WebException", "System.Net.Http.HttpRequestException", "System.Net.Sockets.SocketException" };
-
 		[Fact]
 		public void TapOnTheHousePictureStartsPlayInTheRoomAtGrid30()
 		{
-			var device = new Device(Directory.CreateTempSubdirectory("brirovia-start-").FullName);
-			device.Start();
-			device.Wait(5);
+			Device device = Play.Start();
 
 			// The title screen: the house is loaded and shown as a small tilted picture at (765, 236).
 			DollHouseViewController controller = DHHouse.Controller;
@@ -50,23 +44,13 @@ namespace BriroVia.Tests
 			CCRect full = screen.Single(i => i.Node == controller.CurrentRoomView.Sprite).ScreenFrame;
 			Assert.Equal(new[] { 0f, 0f, 1024f, 768f }, new[] { full.Origin.X, full.Origin.Y, full.Size.Width, full.Size.Height });
 			Assert.DoesNotContain(screen, i => i.TextureName == "start_store_button.png");
-			var objects = screen.Where(i => View<ObjectView>(i.Node)?.Object.Room == room).ToList();
-			Assert.Subset(objects.Select(i => View<ObjectView>(i.Node).Object.Name).ToHashSet(),
+			var objects = screen.Where(i => Play.View<ObjectView>(i.Node)?.Object.Room == room).ToList();
+			Assert.Subset(objects.Select(i => Play.View<ObjectView>(i.Node).Object.Name).ToHashSet(),
 				new[] { "switch", "clock", "minute hand", "second hand", "blackboard", "ball" }.ToHashSet());
 			Assert.All(objects, i => Assert.True(i.ScreenFrame.Origin.X >= 0 && i.ScreenFrame.Origin.X < 1024
 				&& i.ScreenFrame.Origin.Y >= 0 && i.ScreenFrame.Origin.Y < 768, i.TextureName + " is off screen"));
 
-			device.Quit();
-			var thrown = Regex.Matches(device.Log, @"[\w.]*Exception\b").Select(m => m.Value).Distinct();
-			Assert.All(thrown, name => Assert.Contains(name, offline));
-		}
-
-		// The app's view that drew a node: the node or its nearest parent of that type.
-		static T View<T>(CCNode node) where T : CCNode
-		{
-			while (node != null && !(node is T))
-				node = node.Parent;
-			return (T)node;
+			Play.Quit(device);
 		}
 	}
 }

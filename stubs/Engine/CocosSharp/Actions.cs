@@ -74,7 +74,7 @@ namespace CocosSharp
 		}
 
 		public virtual float Duration { get; set; }
-		public float Elapsed { get; private set; }
+		public float Elapsed { get; internal set; }
 
 		public override bool IsDone => Elapsed >= Duration;
 
@@ -339,6 +339,14 @@ namespace CocosSharp
 		{
 			ease = action;
 			inner = action.Inner.Start(target);
+		}
+
+		// the inner action's time runs with the ease's, so it is done when the ease is
+		public override void Step(float dt)
+		{
+			base.Step(dt);
+			if (inner is CCFiniteTimeActionState state)
+				state.Elapsed = Elapsed;
 		}
 
 		public override void Update(float time)

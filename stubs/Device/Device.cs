@@ -46,8 +46,9 @@ namespace Stubs
 		// What was logged since this device started.
 		public string Log => logcat.Since(logStart);
 
-		// Installs the app and starts its launcher activity; the calling thread becomes the main thread.
-		public void Start()
+		// Installs the app and starts its launcher activity, with the extras a sibling app or launcher puts on its
+		// intent; the calling thread becomes the main thread.
+		public void Start(IDictionary<string, string> extras = null)
 		{
 			if (logcat == null)
 			{
@@ -69,7 +70,10 @@ namespace Stubs
 			Console.WriteLine("I/Device: starting " + launcher.FullName);
 			wallClock.Restart();
 			nextFrameAt = 0;
-			Activities.Start(new Intent(Application.Context, launcher));
+			var intent = new Intent(Application.Context, launcher);
+			foreach (KeyValuePair<string, string> extra in extras ?? new Dictionary<string, string>())
+				intent.PutExtra(extra.Key, extra.Value);
+			Activities.Start(intent);
 		}
 
 		// One frame: posted work, the engine's step, the frame clock; then waits for the next frame's time.

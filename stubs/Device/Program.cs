@@ -1,7 +1,8 @@
-// The device's command line: dotnet run --project stubs/Device -- [--data DIR] [SCRIPT]
-// Starts the app with its data in DIR (default: a new temp folder) and plays the commands of SCRIPT (or standard
-// input), one a line: wait S, tap X Y, drag X1 Y1 X2 Y2 [S], back, background, foreground, dialog N, screen, quit.
+// The device's command line: dotnet run --project stubs/Device -- [--data DIR] [--extra KEY=VALUE]... [SCRIPT]
+// Starts the app with its data in DIR (default: a new temp folder) and the extras on the launcher's intent, and
+// plays the commands of SCRIPT (or standard input), one a line: wait S, tap X Y, drag X1 Y1 X2 Y2 [S], back, background, foreground, dialog N, screen, quit.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using Android.App;
@@ -14,15 +15,21 @@ namespace Stubs
 		static int Main(string[] args)
 		{
 			string data = null, script = null;
+			var extras = new Dictionary<string, string>();
 			for (int i = 0; i < args.Length; i++)
 			{
 				if (args[i] == "--data" && i + 1 < args.Length)
 					data = args[++i];
+				else if (args[i] == "--extra" && i + 1 < args.Length && args[i + 1].Contains('='))
+				{
+					string[] extra = args[++i].Split('=', 2);
+					extras[extra[0]] = extra[1];
+				}
 				else if (script == null && !args[i].StartsWith("--"))
 					script = args[i];
 				else
 				{
-					Console.Error.WriteLine("usage: Device [--data DIR] [SCRIPT]");
+					Console.Error.WriteLine("usage: Device [--data DIR] [--extra KEY=VALUE]... [SCRIPT]");
 					return 2;
 				}
 			}
@@ -32,7 +39,7 @@ namespace Stubs
 			var device = new Device(data);
 			try
 			{
-				device.Start();
+				device.Start(extras);
 				string line;
 				while ((line = input.ReadLine()) != null)
 				{

@@ -1,6 +1,7 @@
 // The device's command line: dotnet run --project stubs/Device -- [--data DIR] [--extra KEY=VALUE]... [SCRIPT]
 // Starts the app with its data in DIR (default: a new temp folder) and the extras on the launcher's intent, and
-// plays the commands of SCRIPT (or standard input), one a line: wait S, tap X Y, drag X1 Y1 X2 Y2 [S], back, background, foreground, dialog N, screen, quit.
+// plays the commands of SCRIPT (or standard input), one a line: wait S, tap X Y, drag X1 Y1 X2 Y2 [S], back,
+// background, foreground, dialog N, screen, quit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,0 +1,49 @@
+using System.Linq;
+using CocosSharp;
+using Stubs;
+using Xunit;
+
+namespace BriroVia.Tests
+{
+	// Moves in play (issue 13): a dragged object follows the finger, the title comes back small, the ball throws
+	// again and again.
+	public class DragTests
+	{
+		// The frame on screen of the object's view with that name.
+		static CCRect Frame(Device device, string name)
+			=> device.Screen().First(i => Play.View<ObjectView>(i.Node)?.Object.Name == name).ScreenFrame;
+
+		[Fact]
+		public void ADragOverHalfASecondEndsWithTheObjectAtTheFinger()
+		{
+			Device device = Play.Start();
+			Play.Enter(device);
+			device.Tap(990, 300);    // the arrow to the kitchen
+			device.Wait(2);
+
+			device.Drag(320, 580, 600, 300, 0.5);
+
+			// At the release the apple is drawn at the finger, lifted 45 px plus half its height above it.
+			CCRect apple = Frame(device, "apple");
+			Assert.InRange(apple.Origin.X + apple.Size.Width / 2, 598, 602);
+			Assert.InRange(apple.Origin.Y + apple.Size.Height / 2, 300 - 65 - 2, 300 - 65 + 2);
+			Play.Quit(device);
+		}
+
+		[Fact]
+		public void BackInPlayShowsTheHouseSmallOnTheTitle()
+		{
+			Device device = Play.Start();
+			Play.Enter(device);
+
+			device.Back();
+			device.Wait(2);
+
+			Assert.True(DHHouse.Controller.StartViewController.Paused);
+			CCRect picture = device.Screen().Single(i => i.Node == DHHouse.Controller.CurrentRoomView.Sprite).ScreenFrame;
+			Assert.Equal(new[] { 569, 84, 392, 304 }, new[] { picture.Origin.X, picture.Origin.Y, picture.Size.Width, picture.Size.Height }
+				.Select(v => (int)System.Math.Round(v)));
+			Play.Quit(device);
+		}
+	}
+}

@@ -45,5 +45,25 @@ namespace BriroVia.Tests
 				.Select(v => (int)System.Math.Round(v)));
 			Play.Quit(device);
 		}
+
+		[Fact]
+		public void TheBallThrownTwiceMovesBothTimes()
+		{
+			Device device = Play.Start();
+			Play.Enter(device);
+
+			for (int i = 0; i < 2; i++)
+			{
+				device.Wait(3);
+				CCRect ball = Frame(device, "ball");
+				device.Drag(ball.Origin.X + ball.Size.Width / 2, ball.Origin.Y + ball.Size.Height / 2, 500, 300, 0.3);
+
+				// The finger pulls the ball up into the air, where it is at the release.
+				ball = Frame(device, "ball");
+				Assert.InRange(ball.Origin.X + ball.Size.Width / 2, 400, 600);
+				Assert.InRange(ball.Origin.Y + ball.Size.Height / 2, 200, 400);
+			}
+			Play.Quit(device);
+		}
 	}
 }

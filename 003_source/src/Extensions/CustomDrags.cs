@@ -73,7 +73,7 @@ namespace BriroVia
 			else if (touch.Phase == UITouchPhase.Ended || touch.Phase == UITouchPhase.Cancelled)
 			{
 				b2world.DestroyJoint(mousejoint);
-				view.Object.ObjectValue("mousejoint", (object)null);
+				view.Object.TempObject("mousejoint", null);
 				view.Object.StopMoving();
 				return true;
 			}

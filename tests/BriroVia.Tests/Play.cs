@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -40,6 +41,13 @@ namespace BriroVia.Tests
 			device.Quit();
 			var thrown = Regex.Matches(device.Log, @"[\w.]*Exception\b").Select(m => m.Value).Distinct();
 			Assert.All(thrown, name => Assert.Contains(name, offline));
+		}
+
+		// A tap on the middle of the one drawn item that matches.
+		public static void Tap(Device device, Func<CCDrawnItem, bool> which)
+		{
+			CCRect frame = device.Screen().Single(which).ScreenFrame;
+			device.Tap(frame.Origin.X + frame.Size.Width / 2, frame.Origin.Y + frame.Size.Height / 2);
 		}
 
 		// The app's view that drew a node: the node or its nearest parent of that type.

@@ -215,6 +215,11 @@ namespace BriroVia
 					} else {
 						room = DHHouse.GetRoomWithId (20);
 					}
+					if (room == null) {
+						movingRoom = false;
+						fetcher.SetRoom (currentRoomView);
+						return;
+					}
 				}
 			}
 			

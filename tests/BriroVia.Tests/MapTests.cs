@@ -1,0 +1,59 @@
+using System.Linq;
+using Stubs;
+using Xunit;
+
+namespace BriroVia.Tests
+{
+	// The map (issue 14): the map button shows the jump map with its markers; a free marker jumps to its room,
+	// the marker of a paid area that is not bought leaves the player where they are.
+	public class MapTests
+	{
+		// Play in the kitchen at grid (4,0), with the map open.
+		static Device MapInTheKitchen()
+		{
+			Device device = Play.Start();
+			Play.Enter(device);
+			device.Tap(990, 300);    // the right arrow
+			device.Wait(3);
+			Assert.Equal(4, DHHouse.Controller.CurrentRoomView.Room.RoomNumFromLeft);
+			device.Tap(130, 40);     // the map button
+			device.Wait(2);
+			return device;
+		}
+
+		[Fact]
+		public void AFreeMarkerJumpsToItsRoom()
+		{
+			Device device = MapInTheKitchen();
+			var screen = device.Screen();
+			Assert.Contains(screen, i => i.TextureName == "jump-map.jpg");
+			Assert.Equal(10, screen.Count(i => i.TextureName == "map-marker-blocked.png"));
+
+			Play.Tap(device, i => i.TextureName == "map-marker.png");
+			device.Wait(4);
+
+			DHRoom room = DHHouse.Controller.CurrentRoomView.Room;
+			Assert.Equal((3, 0), (room.RoomNumFromLeft, room.RoomNumFromGround));
+			screen = device.Screen();
+			Assert.Contains(screen, i => i.TextureName == "Rooms/living.png" && i.ScreenFrame.Origin.X == 0 && i.ScreenFrame.Size.Width == 1024);
+			Assert.DoesNotContain(screen, i => i.TextureName == "jump-map.jpg");
+			Play.Quit(device);
+		}
+
+		[Fact]
+		public void TheUnpaidStoresMarkerLeavesThePlayerInTheRoom()
+		{
+			Device device = MapInTheKitchen();
+			DHRoom kitchen = DHHouse.Controller.CurrentRoomView.Room;
+
+			Play.Tap(device, i => i.TextureName == "map-marker-blocked.png" && Play.View<DHButton>(i.Node).Tag == 15);
+			device.Wait(4);
+
+			Assert.Same(kitchen, DHHouse.Controller.CurrentRoomView.Room);
+			var screen = device.Screen();
+			Assert.Contains(screen, i => i.TextureName == "Rooms/kitchen.png");
+			Assert.DoesNotContain(screen, i => i.TextureName == "Rooms/shop.png");
+			Play.Quit(device);
+		}
+	}
+}

@@ -5,7 +5,7 @@ using Xunit;
 namespace BriroVia.Tests
 {
 	// The map (issue 14): the map button shows the jump map with its markers; a free marker jumps to its room,
-	// the marker of a paid area that is not bought leaves the player where they are.
+	// the marker of a paid area that is not bought goes to the area's free room, here the house's start room.
 	public class MapTests
 	{
 		// Play in the kitchen at grid (4,0), with the map open.
@@ -41,17 +41,17 @@ namespace BriroVia.Tests
 		}
 
 		[Fact]
-		public void TheUnpaidStoresMarkerLeavesThePlayerInTheRoom()
+		public void TheUnpaidStoresMarkerGoesToTheStartRoomNotTheShop()
 		{
 			Device device = MapInTheKitchen();
-			DHRoom kitchen = DHHouse.Controller.CurrentRoomView.Room;
 
 			Play.Tap(device, i => i.TextureName == "map-marker-blocked.png" && Play.View<DHButton>(i.Node).Tag == 15);
 			device.Wait(4);
 
-			Assert.Same(kitchen, DHHouse.Controller.CurrentRoomView.Room);
+			DHRoom room = DHHouse.Controller.CurrentRoomView.Room;
+			Assert.Equal((3, 0), (room.RoomNumFromLeft, room.RoomNumFromGround));
 			var screen = device.Screen();
-			Assert.Contains(screen, i => i.TextureName == "Rooms/kitchen.png");
+			Assert.Contains(screen, i => i.TextureName == "Rooms/living.png");
 			Assert.DoesNotContain(screen, i => i.TextureName == "Rooms/shop.png");
 			Play.Quit(device);
 		}

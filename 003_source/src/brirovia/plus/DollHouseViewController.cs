@@ -216,9 +216,7 @@ namespace BriroVia
 						room = DHHouse.GetRoomWithId (20);
 					}
 					if (room == null) {
-						movingRoom = false;
-						fetcher.SetRoom (currentRoomView);
-						return;
+						room = house.GetRoomAtPositionLeftHeight (3, 0);
 					}
 				}
 			}

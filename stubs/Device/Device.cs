@@ -25,6 +25,7 @@ namespace Stubs
 		const double FrameSeconds = 1 / 60.0;
 
 		static Logcat logcat;
+		static bool started;
 
 		readonly Stopwatch wallClock = new Stopwatch();
 		double nextFrameAt;
@@ -64,8 +65,11 @@ namespace Stubs
 			CCApplication.ScreenSizeInPixels = new CCSize(Sandbox.ScreenWidth, Sandbox.ScreenHeight);
 
 			string version = (string)Sandbox.Manifest.Root.Attribute(Sandbox.AndroidNs + "versionName");
-			Type launcher = Assembly.Load(AppAssembly).GetTypes()
-				.Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+			Assembly app = Assembly.Load(AppAssembly);
+			if (started)
+				NewProcess(app);
+			started = true;
+			Type launcher = app.GetTypes().Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
 			Console.WriteLine("I/Device: " + Sandbox.PackageName + " " + version + " from " + Sandbox.AppFolder + ", data in " + DataFolder);
 			Console.WriteLine("I/Device: starting " + launcher.FullName);
 			wallClock.Restart();
@@ -74,6 +78,19 @@ namespace Stubs
 			foreach (KeyValuePair<string, string> extra in extras ?? new Dictionary<string, string>())
 				intent.PutExtra(extra.Key, extra.Value);
 			Activities.Start(intent);
+		}
+
+		// A later start in this process (a test's) begins as in a new process: the app's static properties are unset.
+		static void NewProcess(Assembly app)
+		{
+			foreach (Type type in app.GetTypes().Where(t => !t.ContainsGenericParameters))
+			{
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (field.Name.EndsWith(">k__BackingField") && !field.IsInitOnly)
+						field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+				}
+			}
 		}
 
 		// One frame: posted work, the engine's step, the frame clock; then waits for the next frame's time.

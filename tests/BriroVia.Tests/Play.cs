@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using CocosSharp;
 using Stubs;
 using Xunit;
@@ -35,10 +36,14 @@ namespace BriroVia.Tests
 			Assert.False(DHHouse.Controller.StartViewController.Paused);
 		}
 
-		// The device is closed; the log holds no exception but the failed downloads.
+		// The device is closed; the save that closing starts on its own thread ends before the next start, as it does
+		// on a phone; the log holds no exception but the failed downloads.
 		public static void Quit(Device device)
 		{
+			int closed = device.Log.Length;
 			device.Quit();
+			for (int i = 0; i < 60 && !device.Log.Substring(closed).Contains("unlock pastedboard"); i++)
+				Thread.Sleep(50);
 			var thrown = Regex.Matches(device.Log, @"[\w.]*Exception\b").Select(m => m.Value).Distinct();
 			Assert.All(thrown, name => Assert.Contains(name, offline));
 		}

@@ -215,9 +215,6 @@ namespace BriroVia
 					} else {
 						room = DHHouse.GetRoomWithId (20);
 					}
-					if (room == null) {
-						room = house.GetRoomAtPositionLeftHeight (3, 0);
-					}
 				}
 			}
 			

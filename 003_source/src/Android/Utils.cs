@@ -71,6 +71,11 @@ namespace BriroVia
 			return Prefs().GetBoolean(key, false);
 		}
 
+		public static string GetStringPref(string key)
+		{
+			return Prefs().GetString(key, null);
+		}
+
 		// An asset of the app, or null when there is none.
 		public static Stream getAsset(string path)
 		{

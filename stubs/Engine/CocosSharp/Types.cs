@@ -328,20 +328,11 @@ namespace CocosSharp
 
 		public bool IsReadOnly => false;
 
+		// As the engine's: the backing array within its capacity, whatever the count.
 		public T this[int index]
 		{
-			get
-			{
-				if ((uint)index >= (uint)count)
-					throw new ArgumentOutOfRangeException(nameof(index));
-				return elements[index];
-			}
-			set
-			{
-				if ((uint)index >= (uint)count)
-					throw new ArgumentOutOfRangeException(nameof(index));
-				elements[index] = value;
-			}
+			get { return elements[index]; }
+			set { elements[index] = value; }
 		}
 
 		public void Add(T item)

@@ -162,6 +162,7 @@ namespace BriroVia
 			try
 			{
 				listening = true;
+				Utils.Log("MPC: waiting for the peer on " + listener.LocalEndpoint);
 				while (gen == generation && !listener.Pending())
 					Thread.Sleep(50);
 				return gen == generation ? listener.AcceptTcpClient() : null;
@@ -184,6 +185,13 @@ namespace BriroVia
 
 		void LinkUp()
 		{
+			lock (entries)
+				entries = new NSArray();
+			objects.Clear();
+			views.Clear();
+			boards.Clear();
+			sounds.Clear();
+			emitters.Clear();
 			Connected = true;
 			arriving = false;
 			room = DHHouse.Controller.CurrentRoomView?.Room;
@@ -197,8 +205,6 @@ namespace BriroVia
 			Utils.Log("MPC: link down");
 			Connected = IsRoomServer = IsRoomClient = false;
 			PeerRoom = null;
-			lock (entries)
-				entries = new NSArray();
 			DHHouse.Controller.MPCdisconnected();
 			DHHouse.Controller.HideConnectButton();
 			DHHouse.Controller.ClearFingers();

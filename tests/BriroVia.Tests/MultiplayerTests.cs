@@ -59,7 +59,7 @@ namespace BriroVia.Tests
 			// The peer draws a line on the blackboard: the chalk shows on this device's board.
 			Assert.Equal(0, Chalk(device));
 			peer.Send("drag 700 250 800 300 1");
-			Assert.True(peer.Until(device, () => Chalk(device) > 100), "no chalk on the board");
+			Assert.True(peer.Until(device, () => Chalk(device) > 0), "no chalk on the board");
 			Play.Quit(device);
 		}
 

@@ -713,6 +713,7 @@ namespace BriroVia
 		{
 			if (board == null)
 				return;
+			board.CGImageRef();    // a board just arrived takes its picture first, then the chalk
 			foreach (NSArray op in ops)
 			{
 				var n = (NSArray)op[1];

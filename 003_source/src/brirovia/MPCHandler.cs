@@ -62,16 +62,15 @@ namespace BriroVia
 			if (running || DHHouse.Controller == null || !DHHouse.SharedDHHouse().HouseLoaded)
 				return;
 			string setting = DHHouse.Activity.Intent?.GetStringExtra("mpc") ?? Utils.GetStringPref("mpc");
-			if (setting == null || setting.LastIndexOf(':') < 1)
+			int colon = setting?.LastIndexOf(':') ?? -1;
+			if (colon < 1 || !int.TryParse(setting.Substring(colon + 1), out int port))
 			{
 				Utils.Log("MPC: no peer");
 				return;
 			}
 			running = true;
 			int gen = ++generation;
-			string host = setting.Substring(0, setting.LastIndexOf(':'));
-			int port = int.Parse(setting.Substring(setting.LastIndexOf(':') + 1));
-			new Thread(() => Run(gen, host, port)) { IsBackground = true, Name = "MPC" }.Start();
+			new Thread(() => Run(gen, setting.Substring(0, colon), port)) { IsBackground = true, Name = "MPC" }.Start();
 		}
 
 		public void Stop()
@@ -113,10 +112,11 @@ namespace BriroVia
 						client.Connect(address, port);
 					}
 					lock (linkLock)
+						link = gen == generation ? client : null;
+					if (link != client)
 					{
-						if (gen != generation)
-							break;
-						link = client;
+						client.Close();
+						break;
 					}
 					Utils.Log("MPC: linked to " + client.Client.RemoteEndPoint);
 					inbox.Enqueue(true);
@@ -130,7 +130,7 @@ namespace BriroVia
 						inbox.Enqueue(Encoding.UTF8.GetString(body));
 					}
 				}
-				catch (Exception e) when (e is SocketException || e is System.IO.IOException || e is ObjectDisposedException)
+				catch (Exception e) when (e is SocketException || e is System.IO.IOException || e is ObjectDisposedException || e is InvalidOperationException)
 				{
 				}
 				client?.Close();
@@ -450,13 +450,13 @@ namespace BriroVia
 
 		public static void StartAnimBlock()
 		{
-			if (singleton != null && Thread.CurrentThread == singleton.mainThread)
+			if (Recording(true))
 				blocks.Push(new HashSet<DHView>());
 		}
 
 		public static void EndAnimBlock(double duration, double delay, UIViewAnimationOption options)
 		{
-			if (singleton == null || Thread.CurrentThread != singleton.mainThread || blocks.Count == 0)
+			if (blocks.Count == 0 || Thread.CurrentThread != singleton.mainThread)
 				return;
 			HashSet<DHView> block = blocks.Pop();
 			var changed = new NSArray();

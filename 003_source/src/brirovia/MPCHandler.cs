@@ -572,6 +572,7 @@ namespace BriroVia
 			var d = value as NSDictionary;
 			string id = a != null ? a[0].ToString() : d != null ? d["id"].ToString() : value.ToString();
 			var view = id == null ? null : house.GetView(id, true);
+			FISound sound = house.GetSound(id);
 			switch (key)
 			{
 				case "room":
@@ -659,30 +660,30 @@ namespace BriroVia
 						player.Volume = a[1].FloatValue();
 					break;
 				case "regsound":
-					FISound sound = roomView?.CreateSoundMustFinish(d["s"].ToString(), d["f"].BoolValue());
-					if (sound != null)
+					FISound made = roomView?.CreateSoundMustFinish(d["s"].ToString(), d["f"].BoolValue());
+					if (made != null)
 					{
-						sound.Uuid = id;
-						DHHouse.RegisterSound(sound);
+						made.Uuid = id;
+						DHHouse.RegisterSound(made);
 					}
 					break;
 				case "soundplay":
-					house.GetSound(id)?.Play();
+					sound?.Play();
 					break;
 				case "soundstop":
-					house.GetSound(id)?.Stop();
+					sound?.Stop();
 					break;
 				case "soundloop":
-					if (house.GetSound(id) != null)
-						house.GetSound(id).Loop = a[1].BoolValue();
+					if (sound != null)
+						sound.Loop = a[1].BoolValue();
 					break;
 				case "sg":
-					if (house.GetSound(id) != null)
-						house.GetSound(id).Gain = a[1].FloatValue();
+					if (sound != null)
+						sound.Gain = a[1].FloatValue();
 					break;
 				case "sp":
-					if (house.GetSound(id) != null)
-						house.GetSound(id).Pitch = a[1].FloatValue();
+					if (sound != null)
+						sound.Pitch = a[1].FloatValue();
 					break;
 				case "backgroundsound":
 					(roomView?.Superview as StageView)?.PlayBackgroundSound(value.ToString());

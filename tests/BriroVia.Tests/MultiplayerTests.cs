@@ -35,7 +35,7 @@ namespace BriroVia.Tests
 			peer.Send("tap 213 40");
 			peer.Send("wait 1");
 			peer.Send("tap 213 108");
-			Assert.True(peer.Until(device, () => Shows(device, "moon.png") && !Shows(device, "day.png")), "the weather stayed: " + string.Join(" ", device.Screen().Select(i => i.TextureName)));
+			Assert.True(peer.Until(device, () => Shows(device, "moon.png") && !Shows(device, "day.png")), "the weather stayed");
 
 			// The peer leaves the app: the connected icon leaves the screen here.
 			peer.Send("background");

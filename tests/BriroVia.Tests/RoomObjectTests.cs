@@ -1,0 +1,41 @@
+using System.Linq;
+using Stubs;
+using Xunit;
+
+namespace BriroVia.Tests
+{
+	// The objects of issue 15 that reach the house's jobs: holders, particles, room music, TV video, gas prices.
+	public class RoomObjectTests
+	{
+		// Play entered in the living room, then the right arrow to the kitchen at grid (4,0).
+		static Device Kitchen()
+		{
+			Device device = Play.Start();
+			Play.Enter(device);
+			device.Tap(993, 300);
+			device.Wait(2);
+			Assert.Equal(4, DHHouse.Controller.CurrentRoomView.Room.RoomNumFromLeft);
+			return device;
+		}
+
+		static ObjectView Find(string name) => DHHouse.Controller.CurrentRoomView.FindObjectViewWithName(name);
+
+		[Fact]
+		public void SkatesTakenOffTheHookHangBackOnIt()
+		{
+			Device device = Kitchen();
+			DHObject hook = Find("hook").Object, skates = Find("skates").Object;
+
+			device.Drag(920, 300, 600, 600);
+			device.Wait(2);
+			Assert.Null(skates.held_by);
+			device.Drag(600, 540, 920, 335, 2);    // slowly, so it is not thrown; a dragged thing rides above the finger
+			device.Wait(1);
+
+			Assert.Same(hook, skates.held_by);
+			Assert.Contains(skates, hook.GetObjectsOn("hook") as Claunia.PropertyList.NSArray);
+			Assert.Contains("creating sfx instance hanger.ogg", device.Log);    // its sound is shipped
+			Play.Quit(device);
+		}
+	}
+}

@@ -37,5 +37,23 @@ namespace BriroVia.Tests
 			Assert.Contains("creating sfx instance hanger.ogg", device.Log);    // its sound is shipped
 			Play.Quit(device);
 		}
+
+		[Fact]
+		public void TheSinksDropsFall()
+		{
+			Device device = Kitchen();
+			ObjectView sink = Find("sink");
+
+			var drops = device.Screen().Where(i => i.Node is SinkParticle).ToList();
+			Assert.NotEmpty(drops);
+			Assert.All(drops, i => Assert.Same(sink, Play.View<ObjectView>(i.Node)));
+			var before = drops.ToDictionary(i => i.Node, i => i.ScreenFrame.Origin.Y);
+			device.Wait(1 / 60.0);
+
+			var after = device.Screen().Where(i => before.ContainsKey(i.Node)).ToList();
+			Assert.Contains(after, i => i.ScreenFrame.Origin.Y > before[i.Node]);
+			Assert.Contains("creating sfx instance water.ogg", device.Log);    // the running water
+			Play.Quit(device);
+		}
 	}
 }

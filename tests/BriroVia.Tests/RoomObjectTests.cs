@@ -55,5 +55,23 @@ namespace BriroVia.Tests
 			Assert.Contains("creating sfx instance water.ogg", device.Log);    // the running water
 			Play.Quit(device);
 		}
+
+		[Fact]
+		public void TheKitchensMusicPlaysInItAndStopsOnLeaving()
+		{
+			Device device = Kitchen();
+			var stage = (StageView)DHHouse.Controller.CurrentRoomView.superview;
+			AVAudioPlayer music = stage.BackgroundSound;
+			Assert.Equal("kitchen-music.ogg", music.SoundFile);
+			Assert.True(music.IsPlaying);
+
+			device.Tap(30, 300);    // the left arrow, back to the living room
+			device.Wait(3);
+
+			Assert.Equal(3, DHHouse.Controller.CurrentRoomView.Room.RoomNumFromLeft);
+			Assert.False(music.IsPlaying);
+			Assert.Equal("silence.ogg", stage.BackgroundSound.SoundFile);
+			Play.Quit(device);
+		}
 	}
 }

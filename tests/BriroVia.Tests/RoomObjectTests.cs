@@ -1,4 +1,6 @@
 using System.Linq;
+using CocosSharp;
+using Microsoft.Xna.Framework.Graphics;
 using Stubs;
 using Xunit;
 
@@ -71,6 +73,35 @@ namespace BriroVia.Tests
 			Assert.Equal(3, DHHouse.Controller.CurrentRoomView.Room.RoomNumFromLeft);
 			Assert.False(music.IsPlaying);
 			Assert.Equal("silence.ogg", stage.BackgroundSound.SoundFile);
+			Play.Quit(device);
+		}
+
+		[Fact]
+		public void ATapOnTheTvPlaysItsVideo()
+		{
+			Device device = Play.Start();
+			Play.Enter(device);
+			ObjectView tv = Find("tv");
+			// The TV as the screen draws it (it clips its video to itself): how many of its pixels show something.
+			int Shown()
+			{
+				var drawn = (CCSprite)device.Screen().Single(i => Play.View<ObjectView>(i.Node) == tv).Node;
+				var pixels = new byte[drawn.Texture.PixelsWide * drawn.Texture.PixelsHigh * 4];
+				drawn.Texture.XNATexture.GetData(pixels);
+				return Enumerable.Range(0, pixels.Length / 4).Count(p => pixels[p * 4 + 3] > 0);
+			}
+			Assert.Equal(0, Shown());    // off: its blank art
+
+			device.Tap(560, 475);
+			device.Wait(1);
+
+			var frame = (Texture2D)tv.Object.TempObject("tex");
+			Assert.Equal(new[] { 64, 48 }, new[] { frame.Width, frame.Height });    // the stream's picture size
+			Assert.False(((DHView)tv.Object.TempObject("vidview")).Hidden);
+			Assert.InRange(Shown(), 120 * 88, 120 * 90);    // the video fills the TV (to the pixel rows it rounds to)
+			device.Tap(560, 475);
+			device.Wait(0.5);
+			Assert.True(((DHView)tv.Object.TempObject("vidview")).Hidden);
 			Play.Quit(device);
 		}
 	}

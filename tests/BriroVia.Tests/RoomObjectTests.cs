@@ -104,5 +104,16 @@ namespace BriroVia.Tests
 			Assert.True(((DHView)tv.Object.TempObject("vidview")).Hidden);
 			Play.Quit(device);
 		}
+
+		[Fact]
+		public void ThePriceDisplayShowsTheFallbackGasPrice()
+		{
+			Device device = Kitchen();
+
+			// The download of today's prices fails here: the display shows the game's own price at its priceidx.
+			var price = device.Screen().Single(i => i.Text != null && Play.View<ObjectView>(i.Node) == Find("price display"));
+			Assert.Equal("3.920", price.Text);
+			Play.Quit(device);
+		}
 	}
 }

@@ -97,11 +97,10 @@ namespace BriroVia.Tests
 
 			var frame = (Texture2D)tv.Object.TempObject("tex");
 			Assert.Equal(new[] { 64, 48 }, new[] { frame.Width, frame.Height });    // the stream's picture size
-			Assert.False(((DHView)tv.Object.TempObject("vidview")).Hidden);
 			Assert.InRange(Shown(), 120 * 88, 120 * 90);    // the video fills the TV (to the pixel rows it rounds to)
 			device.Tap(560, 475);
 			device.Wait(0.5);
-			Assert.True(((DHView)tv.Object.TempObject("vidview")).Hidden);
+			Assert.Equal(0, Shown());    // off again
 			Play.Quit(device);
 		}
 

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using CocosSharp;
 using Stubs;
 using Xunit;
@@ -37,7 +38,11 @@ namespace BriroVia.Tests
 		// The device is closed; the log holds no exception but the failed downloads.
 		public static void Quit(Device device)
 		{
+			int closing = device.Log.Length;
 			device.Quit();
+			// Closing saves the house on a thread: the next test's device starts once that save is done.
+			for (int i = 0; i < 100 && !device.Log.Substring(closing).Contains("unlock pastedboard"); i++)
+				Thread.Sleep(50);
 			var thrown = Regex.Matches(device.Log, @"[\w.]*Exception\b").Select(m => m.Value).Distinct();
 			Assert.All(thrown, name => Assert.Contains(name, offline));
 		}

@@ -74,7 +74,7 @@ namespace BriroVia {
             SetNeedsLayout();
         }
         public override void DrawRect(CGRect rect) {
-            if (!DHHouse.SharedDHHouse().HouseLoaded)
+            if (!DHHouse.SharedDHHouse().HouseLoaded || DHHouse.SharedDHHouse().HouseLoading)
                 return;
             Utils.Log("FetcherView DrawRect");
             foreach (DHView dv in new List<DHView>(Subviews)) {

@@ -1,6 +1,9 @@
+using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Claunia.PropertyList;
 using CocosSharp;
 using Stubs;
 using Xunit;
@@ -40,6 +43,43 @@ namespace BriroVia.Tests
 			device.Quit();
 			var thrown = Regex.Matches(device.Log, @"[\w.]*Exception\b").Select(m => m.Value).Distinct();
 			Assert.All(thrown, name => Assert.Contains(name, offline));
+		}
+
+		// Runs frames until the condition holds (at most the given seconds).
+		public static void Until(Device device, Func<bool> condition, double seconds = 10)
+		{
+			for (int i = 0; i < seconds * 20 && !condition(); i++)
+				device.Wait(0.05);
+			Assert.True(condition(), "still not so after " + seconds + " s");
+		}
+
+		// The saved house: files/savegame/savegame.plist, a gzipped plist.
+		public static string SaveFile(Device device) => Path.Combine(device.DataFolder, "files", "savegame", "savegame.plist");
+
+		public static NSDictionary Save(Device device)
+		{
+			using var data = new MemoryStream();
+			using (var gzip = new GZipStream(File.OpenRead(SaveFile(device)), CompressionMode.Decompress))
+				gzip.CopyTo(data);
+			return (NSDictionary)PropertyListParser.Parse(data.ToArray());
+		}
+
+		// The game saves at most once in 5 s of the clock: waits until the last save is older.
+		public static void SaveDue(Device device)
+		{
+			Until(device, () => DateTime.Now - File.GetLastWriteTime(SaveFile(device)) > TimeSpan.FromSeconds(5.2), 6);
+		}
+
+		// What the screen shows of the object with that name, and the grid position of the room shown.
+		public static CCDrawnItem Object(Device device, string name)
+		{
+			return device.Screen().First(i => View<ObjectView>(i.Node)?.Object.Name == name);
+		}
+
+		public static (int left, int ground) Room()
+		{
+			DHRoom room = DHHouse.Controller.CurrentRoomView.Room;
+			return (room.RoomNumFromLeft, room.RoomNumFromGround);
 		}
 
 		// The app's view that drew a node: the node or its nearest parent of that type.

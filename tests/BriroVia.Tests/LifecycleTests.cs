@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Claunia.PropertyList;
 using CocosSharp;
 using Stubs;
@@ -20,12 +19,12 @@ namespace BriroVia.Tests
 			Assert.Equal((4, 0), Play.Room());
 		}
 
-		// The app is closed; its last save runs on a thread of its own, until the save folder is unlocked.
+		// The app is closed and its last save done.
 		static void Close(Device device)
 		{
 			int log = device.Log.Length;
 			Play.Quit(device);
-			Assert.True(SpinWait.SpinUntil(() => device.Log.Substring(log).Contains("unlock pastedboard"), 5000));
+			Play.Saved(device, log);
 		}
 
 		static CCPoint Place(Device device, string name)

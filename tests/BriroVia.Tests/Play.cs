@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Claunia.PropertyList;
 using CocosSharp;
 using Stubs;
@@ -68,6 +69,13 @@ namespace BriroVia.Tests
 		public static void SaveDue(Device device)
 		{
 			Until(device, () => DateTime.Now - File.GetLastWriteTime(SaveFile(device)) > TimeSpan.FromSeconds(5.2), 6);
+		}
+
+		// The save that leaving the app started (logged after log) runs on a thread of its own: waits until it has
+		// unlocked the save folder again.
+		public static void Saved(Device device, int log)
+		{
+			Assert.True(SpinWait.SpinUntil(() => device.Log.Substring(log).Contains("unlock pastedboard"), 5000));
 		}
 
 		// What the screen shows of the object with that name, and the grid position of the room shown.

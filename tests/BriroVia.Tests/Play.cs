@@ -38,11 +38,12 @@ namespace BriroVia.Tests
 			Assert.False(DHHouse.Controller.StartViewController.Paused);
 		}
 
-		// The device is closed; the log holds no exception but the failed downloads.
+		// The device is closed; the log holds no exception but the failed downloads (a named one: the purchases log
+		// handler writes an error as "…, Exception: " and the throwable, none for a refused purchase).
 		public static void Quit(Device device)
 		{
 			device.Quit();
-			var thrown = Regex.Matches(device.Log, @"[\w.]*Exception\b").Select(m => m.Value).Distinct();
+			var thrown = Regex.Matches(device.Log, @"[\w.]+Exception\b").Select(m => m.Value).Distinct();
 			Assert.All(thrown, name => Assert.Contains(name, offline));
 		}
 

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Claunia.PropertyList;
 using CocosSharp;
 using Stubs;
 using Xunit;
@@ -38,14 +40,15 @@ namespace BriroVia.Tests
 		}
 
 		// The device is closed; the save that closing starts on its own thread ends before the next start, as it does
-		// on a phone; the log holds no exception but the failed downloads.
+		// on a phone; the log holds no exception but the failed downloads (a named one: the purchases log handler
+		// writes an error as "…, Exception: " and the throwable, none for a refused purchase).
 		public static void Quit(Device device)
 		{
 			int closed = device.Log.Length;
 			device.Quit();
 			for (int i = 0; i < 60 && !device.Log.Substring(closed).Contains("unlock pastedboard"); i++)
 				Thread.Sleep(50);
-			var thrown = Regex.Matches(device.Log, @"[\w.]*Exception\b").Select(m => m.Value).Distinct();
+			var thrown = Regex.Matches(device.Log, @"[\w.]+Exception\b").Select(m => m.Value).Distinct();
 			Assert.All(thrown, name => Assert.Contains(name, offline));
 		}
 
@@ -54,6 +57,50 @@ namespace BriroVia.Tests
 		{
 			CCRect frame = device.Screen().Single(which).ScreenFrame;
 			device.Tap(frame.Origin.X + frame.Size.Width / 2, frame.Origin.Y + frame.Size.Height / 2);
+		}
+
+		// Runs frames until the condition holds (at most the given seconds).
+		public static void Until(Device device, Func<bool> condition, double seconds = 10)
+		{
+			for (int i = 0; i < seconds * 20 && !condition(); i++)
+				device.Wait(0.05);
+			Assert.True(condition(), "still not so after " + seconds + " s");
+		}
+
+		// The saved house: files/savegame/savegame.plist, a gzipped plist.
+		public static string SaveFile(Device device) => Path.Combine(device.DataFolder, "files", "savegame", "savegame.plist");
+
+		public static NSDictionary Save(Device device)
+		{
+			using var data = new MemoryStream();
+			using (var gzip = new GZipStream(File.OpenRead(SaveFile(device)), CompressionMode.Decompress))
+				gzip.CopyTo(data);
+			return (NSDictionary)PropertyListParser.Parse(data.ToArray());
+		}
+
+		// The game saves at most once in 5 s of the clock: waits until the last save is older.
+		public static void SaveDue(Device device)
+		{
+			Until(device, () => DateTime.Now - File.GetLastWriteTime(SaveFile(device)) > TimeSpan.FromSeconds(5.2), 6);
+		}
+
+		// The save that leaving the app started (logged after log) runs on a thread of its own: waits until it has
+		// unlocked the save folder again.
+		public static void Saved(Device device, int log)
+		{
+			Assert.True(SpinWait.SpinUntil(() => device.Log.Substring(log).Contains("unlock pastedboard"), 5000));
+		}
+
+		// What the screen shows of the object with that name, and the grid position of the room shown.
+		public static CCDrawnItem Object(Device device, string name)
+		{
+			return device.Screen().First(i => View<ObjectView>(i.Node)?.Object.Name == name);
+		}
+
+		public static (int left, int ground) Room()
+		{
+			DHRoom room = DHHouse.Controller.CurrentRoomView.Room;
+			return (room.RoomNumFromLeft, room.RoomNumFromGround);
 		}
 
 		// The app's view that drew a node: the node or its nearest parent of that type.

@@ -38,5 +38,23 @@ namespace BriroVia.Tests
 			Assert.False(Chalk(pixels, 125, 50));
 			Play.Quit(device);
 		}
+
+		[Fact]
+		public void ADrawingLastsTwoRestartsWithoutDrawing()
+		{
+			string data = null;
+			for (int start = 1; start <= 3; start++)
+			{
+				Device device = Play.Start(data);
+				data = device.DataFolder;
+				Play.Enter(device);
+				CCRect board = Board(device).Frame;
+				if (start == 1)
+					device.Drag(board.Origin.X + 50, board.Origin.Y + 100, board.Origin.X + 200, board.Origin.Y + 100, 0.5);
+				device.Wait(5);    // the game saves at most once in 5 s: the quit saves this start's board
+				Assert.True(Chalk(Board(device).Pixels, 125, 100), "the drawing is gone on start " + start);
+				Play.Quit(device);
+			}
+		}
 	}
 }

@@ -121,6 +121,7 @@ public class DHBlackboard : NSObject
                 {
                     Utils.Log("loading raw texture to blackboard");
                     renderTexture.Texture.XNATexture.SetData<byte>(buffer);
+                    texdata = buffer;
                 }
                 rawdata = null;
                 Dirty = false;

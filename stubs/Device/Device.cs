@@ -9,10 +9,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
 using Android.App;
 using Android.Content;
+using Android.Runtime;
 using CocosSharp;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -155,6 +157,14 @@ namespace Stubs
 			if (Activities.InBackground || CCApplication.SharedApplication == null)
 				return new List<CCDrawnItem>();
 			return CCApplication.SharedApplication.MainWindow.Screen;
+		}
+
+		// An exception escaped the main thread: as Android does before the process dies, the app's unhandled-exception
+		// handlers hear of it, first at the Java boundary, then the domain's.
+		public void Crash(Exception e)
+		{
+			AndroidEnvironment.RaiseUnhandled(e);
+			ExceptionHandling.RaiseAppDomainUnhandledExceptionEvent(e);
 		}
 
 		// The app is closed: its activities are paused, stopped and destroyed.

@@ -63,6 +63,7 @@ namespace Stubs
 			}
 			catch (Exception e)
 			{
+				device.Crash(e);
 				Console.WriteLine("E/AndroidRuntime: FATAL EXCEPTION: main\n" + e);
 				return 1;
 			}

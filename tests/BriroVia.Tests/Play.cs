@@ -34,12 +34,12 @@ namespace BriroVia.Tests
 			Assert.False(DHHouse.Controller.StartViewController.Paused);
 		}
 
-		// The device is closed; the log holds no exception but the failed downloads.
-		public static void Quit(Device device)
+		// The device is closed; the log holds no exception but the failed downloads (and the one a test expects).
+		public static void Quit(Device device, string expected = null)
 		{
 			device.Quit();
 			var thrown = Regex.Matches(device.Log, @"[\w.]*Exception\b").Select(m => m.Value).Distinct();
-			Assert.All(thrown, name => Assert.Contains(name, offline));
+			Assert.All(thrown.Where(name => name != expected), name => Assert.Contains(name, offline));
 		}
 
 		// The app's view that drew a node: the node or its nearest parent of that type.

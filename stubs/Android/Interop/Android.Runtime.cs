@@ -1,7 +1,8 @@
 // Stand-in for Mono.Android's Android.Runtime: JNIEnv (strings, references, arrays and the raw JNI calls of the
 // old-style Invokers, all over the fake Java heap of Stubs.JavaSide), JValue, JniHandleOwnership,
 // RegisterAttribute, XAPeerMembers, JNINativeWrapper, IJavaObject, GeneratedEnumAttribute and
-// AndroidEnvironment.UnhandledExceptionRaiser (raised when a Java-side call into managed code throws).
+// AndroidEnvironment.UnhandledExceptionRaiser (raised when a Java-side call into managed code throws, and by the
+// device when an exception escapes the main thread).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -146,7 +147,7 @@ namespace Android.Runtime
 		// Told of every exception a managed method throws back into Java, before the app goes down with it.
 		public static event EventHandler<RaiseThrowableEventArgs> UnhandledExceptionRaiser;
 
-		internal static void RaiseUnhandled(Exception e)
+		public static void RaiseUnhandled(Exception e)
 		{
 			UnhandledExceptionRaiser?.Invoke(null, new RaiseThrowableEventArgs(e));
 		}

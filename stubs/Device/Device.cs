@@ -1,7 +1,7 @@
 // The device: the host's part of the phone the app in 003_source runs on. It installs the package (its folder is
 // baked in at build time), lays out the app's sandbox, starts the launcher activity as Android does and runs the
 // engine's frames at a fixed 1/60 s, paced to the wall clock, on one main thread that also runs the work posted
-// to it. The user's touches, back button, leaving and coming back, and dialog buttons come from Program's script
+// to it. The user's touches, back button, tilt, leaving and coming back, and dialog buttons come from Program's script
 // or from a test. The app's log (logcat) goes to standard output and is kept in Log.
 using System;
 using System.Collections.Generic;
@@ -14,6 +14,7 @@ using System.Text;
 using System.Threading;
 using Android.App;
 using Android.Content;
+using Android.Hardware;
 using Android.Runtime;
 using CocosSharp;
 using Microsoft.Xna.Framework.Input;
@@ -127,6 +128,13 @@ namespace Stubs
 		public void Back()
 		{
 			GamePad.PressBack();
+			Frame();
+		}
+
+		// The user holds the device so that its accelerometer reads x, y, z (m/s², as Android reports it).
+		public void Tilt(float x, float y, float z)
+		{
+			SensorManager.Tilt(x, y, z);
 			Frame();
 		}
 

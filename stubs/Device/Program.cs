@@ -1,7 +1,7 @@
 // The device's command line: dotnet run --project stubs/Device -- [--data DIR] [--extra KEY=VALUE]... [SCRIPT]
 // Starts the app with its data in DIR (default: a new temp folder) and the extras on the launcher's intent, and
 // plays the commands of SCRIPT (or standard input), one a line: wait S, tap X Y, drag X1 Y1 X2 Y2 [S], back,
-// background, foreground, dialog N, screen, quit.
+// tilt X Y Z, background, foreground, dialog N, screen, quit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -78,6 +78,7 @@ namespace Stubs
 				case "tap": device.Tap(Number(w, 1), Number(w, 2)); break;
 				case "drag": device.Drag(Number(w, 1), Number(w, 2), Number(w, 3), Number(w, 4), w.Length > 5 ? Number(w, 5) : 0.5); break;
 				case "back": device.Back(); break;
+				case "tilt": device.Tilt(Number(w, 1), Number(w, 2), Number(w, 3)); break;
 				case "background": device.Background(); break;
 				case "foreground": device.Foreground(); break;
 				case "dialog":

@@ -1,4 +1,5 @@
-// Stand-in for Mono.Android's android.content.Context (Android.Content): the app's services on this device.
+// Stand-in for Mono.Android's android.content.Context (Android.Content): the app's services on this device
+// (its sensor manager among the system services).
 // Every context of the app shares one sandbox (Stubs.Sandbox): its folders, its package, its assets,
 // resources and preferences. Only the app's own package is installed here.
 using System;
@@ -18,6 +19,9 @@ namespace Android.Content
 		static AssetManager _assets;
 		static Resources _resources;
 		static ContentResolver _contentResolver;
+		static Android.Hardware.SensorManager _sensorManager;
+
+		public const string SensorService = "sensor";
 
 		readonly Resources _ownResources;
 
@@ -40,6 +44,10 @@ namespace Android.Content
 		public virtual Java.IO.File FilesDir => new Java.IO.File(Stubs.Sandbox.FilesFolder);
 
 		public virtual Java.IO.File CacheDir => new Java.IO.File(Stubs.Sandbox.CacheFolder);
+
+		// The device's system services: its sensors.
+		public virtual Java.Lang.Object GetSystemService(string name)
+			=> name == SensorService ? _sensorManager ??= new Android.Hardware.SensorManager() : null;
 
 		// One preferences object per file for the whole app, kept in shared_prefs/<name>.xml.
 		public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)

@@ -16,7 +16,7 @@ namespace BriroVia
 {
 	[Android.App.Activity(Label = "MyJalviVia", Icon = "@drawable/icon", MainLauncher = false, Theme = "@style/Theme.Splash", ResizeableActivity = true, AlwaysRetainTaskState = true, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
     
-	public class AndroidActivity : AndroidGameActivity, Android.Views.View.IOnSystemUiVisibilityChangeListener
+	public class AndroidActivity : AndroidGameActivity, Android.Views.View.IOnSystemUiVisibilityChangeListener, Android.Hardware.ISensorEventListener
 	{
 		public static CCApplication application;
 
@@ -42,7 +42,23 @@ namespace BriroVia
 
 			DHHouse.FetchSubscriberInfo();
 
+			var sensors = (Android.Hardware.SensorManager)GetSystemService(SensorService);
+			sensors.RegisterListener(this, sensors.GetDefaultSensor(Android.Hardware.SensorType.Accelerometer), Android.Hardware.SensorDelay.Game);
+
 			base.OnResume();
+		}
+
+		// The tilt in g (Android reads m/s²): y runs along the landscape screen, positive with its right side low.
+		public void OnSensorChanged(Android.Hardware.SensorEvent e)
+		{
+			DHHouse house = DHHouse.SharedDHHouse();
+			house.Accelerationx = e.Values[0] / Android.Hardware.SensorManager.GravityEarth;
+			house.Accelerationy = e.Values[1] / Android.Hardware.SensorManager.GravityEarth;
+			house.Accelerationz = e.Values[2] / Android.Hardware.SensorManager.GravityEarth;
+		}
+
+		public void OnAccuracyChanged(Android.Hardware.Sensor sensor, Android.Hardware.SensorStatus accuracy)
+		{
 		}
 
 		protected override void OnPause()
@@ -51,6 +67,7 @@ namespace BriroVia
 			MPCHandler mpc = MPCHandler.Singleton();
 			if (mpc != null)
 				mpc.Stop();
+			((Android.Hardware.SensorManager)GetSystemService(SensorService)).UnregisterListener(this);
 
 			base.OnPause();
 		}

@@ -3,7 +3,8 @@
 // stand-in (Stubs.JavaSide), the calls the game makes through the 002 binding: the configuration, offerings from
 // the product list below, the customer info of an unpaid user (no entitlements, no purchased SKUs, an anonymous
 // app user id kept in the app's preferences), and purchases refused because billing is not available on this
-// device. Callbacks arrive as the SDK delivers them: on the app's main thread, after the call has returned.
+// device. Only a test's own call (LetNextPurchaseSucceed) lets the next purchase of a product go through: that
+// customer's entitlements then hold the product's area and its SKU is among the purchased. Callbacks arrive as the SDK delivers them: on the app's main thread, after the call has returned.
 // The handlers are registered by a module initializer, so they are in place as soon as the Stubs assembly loads.
 using System;
 using System.Collections.Generic;
@@ -18,14 +19,14 @@ namespace Stubs
 	{
 		// The store's product list, as RevenueCat's dashboard and Google Play would serve it: the offering a
 		// product is in, its product id (the name of its entry in Content/Store/catalog.plist), title and price in
-		// micros of US dollars.
+		// micros of US dollars, and the entitlement (the area) it grants.
 		static readonly Product[] Products =
 		{
-			new Product("PaidAreas", "access_homes", "Homes", 2_990_000),
-			new Product("PaidAreas", "access_stores", "Stores", 2_990_000),
-			new Product("PaidAreas", "access_school", "School", 2_990_000),
-			new Product("PaidAreas", "access_hospital", "Hospital", 2_990_000),
-			new Product("PaidAreas", "access_mall_food", "Mall", 3_990_000),
+			new Product("PaidAreas", "access_homes", "Homes", 2_990_000, "AccessHomes"),
+			new Product("PaidAreas", "access_stores", "Stores", 2_990_000, "AccessStores"),
+			new Product("PaidAreas", "access_school", "School", 2_990_000, "AccessSchool"),
+			new Product("PaidAreas", "access_hospital", "Hospital", 2_990_000, "AccessHospital"),
+			new Product("PaidAreas", "access_mall_food", "Mall", 3_990_000, "AccessMallFood"),
 		};
 
 		const string Pkg = "com/revenuecat/purchases/";
@@ -36,7 +37,7 @@ namespace Stubs
 		const string ErrorCodeClass = Pkg + "PurchasesErrorCode";
 		const string AnonymousPrefix = "$RCAnonymousID:";
 
-		sealed record Product(string Offering, string Sku, string Title, long AmountMicros);
+		sealed record Product(string Offering, string Sku, string Title, long AmountMicros, string Entitlement);
 
 		sealed class Configuration
 		{
@@ -56,13 +57,23 @@ namespace Stubs
 		}
 
 		sealed record StoreProductState(Product Product, JavaInstance Price);
-		sealed record CustomerInfoState(string OriginalAppUserId, JavaInstance Entitlements);
+		sealed record CustomerInfoState(string OriginalAppUserId, JavaInstance Entitlements, HashSet<string> Skus);
 		sealed record ErrorState(JavaInstance Code, string Message, string UnderlyingErrorMessage);
 
 		static readonly object gate = new object();
 		static JavaInstance sharedInstance;
 		static JavaInstance logHandler;
 		static JavaInstance offerings;
+		static readonly HashSet<string> letThrough = new HashSet<string>();
+		static readonly Dictionary<string, List<Product>> bought = new Dictionary<string, List<Product>>();    // by app user id
+
+		// For tests only (nothing in the game, the device or a setting calls it): the next purchase of the product
+		// with this SKU succeeds.
+		public static void LetNextPurchaseSucceed(string sku)
+		{
+			lock (gate)
+				letThrough.Add(sku);
+		}
 
 		[ModuleInitializer]
 		internal static void Register()
@@ -126,7 +137,7 @@ namespace Stubs
 				MainThread.Post(() => JavaSide.Call(callback, "onReceived.(L" + Pkg + "CustomerInfo;)V", NewCustomerInfo(client)));
 			});
 			JavaSide.Register(PurchasesClass, "purchasePackage.(Landroid/app/Activity;L" + Pkg + "Package;L" + Pkg + "interfaces/PurchaseCallback;)V", (self, args) =>
-				PurchasePackage((JavaInstance)args[1], (JavaInstance)args[2]));
+				PurchasePackage((Client)self.State, (JavaInstance)args[1], (JavaInstance)args[2]));
 
 			// Offerings, offerings, packages, products and prices.
 			JavaSide.Register(Pkg + "Offerings", "getAll.()Ljava/util/Map;", (self, args) => self.State);
@@ -140,10 +151,11 @@ namespace Stubs
 			JavaSide.Register(Pkg + "models/Price", "getAmountMicros.()J", (self, args) => ((Product)self.State).AmountMicros);
 
 			// Customer info and entitlements.
-			JavaSide.Register(Pkg + "CustomerInfo", "getAllPurchasedSkus.()Ljava/util/Set;", (self, args) => new HashSet<string>());
+			JavaSide.Register(Pkg + "CustomerInfo", "getAllPurchasedSkus.()Ljava/util/Set;", (self, args) => ((CustomerInfoState)self.State).Skus);
 			JavaSide.Register(Pkg + "CustomerInfo", "getOriginalAppUserId.()Ljava/lang/String;", (self, args) => ((CustomerInfoState)self.State).OriginalAppUserId);
 			JavaSide.Register(Pkg + "CustomerInfo", "getEntitlements.()L" + Pkg + "EntitlementInfos;", (self, args) => ((CustomerInfoState)self.State).Entitlements);
 			JavaSide.Register(Pkg + "EntitlementInfos", "getActive.()Ljava/util/Map;", (self, args) => self.State);
+			JavaSide.Register(Pkg + "models/StoreTransaction", "getSkus.()Ljava/util/List;", (self, args) => self.State);
 
 			// Errors.
 			JavaSide.Register(Pkg + "PurchasesError", "getCode.()L" + ErrorCodeClass + ";", (self, args) => ((ErrorState)self.State).Code);
@@ -203,11 +215,15 @@ namespace Stubs
 			}
 		}
 
-		// A snapshot of the account: nothing bought, so no entitlement is active.
+		// A snapshot of the account: the entitlements of what it bought are active (none unless a test let a purchase through).
 		static JavaInstance NewCustomerInfo(Client client)
 		{
-			JavaInstance entitlements = JavaSide.New(Pkg + "EntitlementInfos", new Dictionary<string, JavaInstance>());
-			return JavaSide.New(Pkg + "CustomerInfo", new CustomerInfoState(client.AppUserId, entitlements));
+			List<Product> products;
+			lock (gate)
+				products = bought.TryGetValue(client.AppUserId, out List<Product> b) ? b.ToList() : new List<Product>();
+			JavaInstance entitlements = JavaSide.New(Pkg + "EntitlementInfos",
+				products.ToDictionary(p => p.Entitlement, p => JavaSide.New(Pkg + "EntitlementInfo", p)));
+			return JavaSide.New(Pkg + "CustomerInfo", new CustomerInfoState(client.AppUserId, entitlements, products.Select(p => p.Sku).ToHashSet()));
 		}
 
 		static void SendToListener(Client client)
@@ -221,9 +237,27 @@ namespace Stubs
 			JavaSide.Call(listener, "onReceived.(L" + Pkg + "CustomerInfo;)V", NewCustomerInfo(client));
 		}
 
-		static void PurchasePackage(JavaInstance package, JavaInstance callback)
+		static void PurchasePackage(Client client, JavaInstance package, JavaInstance callback)
 		{
 			Product product = ((StoreProductState)((JavaInstance)package.State).State).Product;
+			bool succeeds;
+			lock (gate)
+			{
+				succeeds = letThrough.Remove(product.Sku);
+				if (succeeds)
+				{
+					if (!bought.ContainsKey(client.AppUserId))
+						bought[client.AppUserId] = new List<Product>();
+					bought[client.AppUserId].Add(product);
+				}
+			}
+			if (succeeds)
+			{
+				Log('i', "Purchase of " + product.Sku + " completed");
+				JavaInstance transaction = JavaSide.New(Pkg + "models/StoreTransaction", new List<string> { product.Sku });
+				MainThread.Post(() => JavaSide.Call(callback, "onCompleted.(L" + Pkg + "models/StoreTransaction;L" + Pkg + "CustomerInfo;)V", transaction, NewCustomerInfo(client)));
+				return;
+			}
 			ErrorState error = new ErrorState(JavaSide.EnumConstant(ErrorCodeClass, "PurchaseNotAllowedError"),
 				"Billing is not available on this device.",
 				"BILLING_UNAVAILABLE: Google Play Billing is not available on this device");

@@ -1,7 +1,7 @@
 // The device: the host's part of the phone the app in 003_source runs on. It installs the package (its folder is
 // baked in at build time), lays out the app's sandbox, starts the launcher activity as Android does and runs the
 // engine's frames at a fixed 1/60 s, paced to the wall clock, on one main thread that also runs the work posted
-// to it. The user's touches, back button, leaving and coming back, and dialog buttons come from Program's script
+// to it. The user's touches, back button, tilt, leaving and coming back, and dialog buttons come from Program's script
 // or from a test. The app's log (logcat) goes to standard output and is kept in Log.
 using System;
 using System.Collections.Generic;
@@ -9,10 +9,13 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
 using Android.App;
 using Android.Content;
+using Android.Hardware;
+using Android.Runtime;
 using CocosSharp;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -145,6 +148,13 @@ namespace Stubs
 			Frame();
 		}
 
+		// The user holds the device so that its accelerometer reads x, y, z (m/s², as Android reports it).
+		public void Tilt(float x, float y, float z)
+		{
+			SensorManager.Tilt(x, y, z);
+			Frame();
+		}
+
 		// The user leaves the app (home button) and comes back to it.
 		public void Background()
 		{
@@ -172,6 +182,14 @@ namespace Stubs
 			if (Activities.InBackground || CCApplication.SharedApplication == null)
 				return new List<CCDrawnItem>();
 			return CCApplication.SharedApplication.MainWindow.Screen;
+		}
+
+		// An exception escaped the main thread: as Android does before the process dies, the app's unhandled-exception
+		// handlers hear of it, first at the Java boundary, then the domain's.
+		public void Crash(Exception e)
+		{
+			AndroidEnvironment.RaiseUnhandled(e);
+			ExceptionHandling.RaiseAppDomainUnhandledExceptionEvent(e);
 		}
 
 		// The app is closed: its activities are paused, stopped and destroyed.

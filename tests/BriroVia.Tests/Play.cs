@@ -41,15 +41,15 @@ namespace BriroVia.Tests
 
 		// The device is closed; the save that closing starts on its own thread ends before the next start, as it does
 		// on a phone; the log holds no exception but the failed downloads (a named one: the purchases log handler
-		// writes an error as "…, Exception: " and the throwable, none for a refused purchase).
-		public static void Quit(Device device)
+		// writes an error as "…, Exception: " and the throwable, none for a refused purchase), and the one a test expects.
+		public static void Quit(Device device, string expected = null)
 		{
 			int closed = device.Log.Length;
 			device.Quit();
 			for (int i = 0; i < 60 && !device.Log.Substring(closed).Contains("unlock pastedboard"); i++)
 				Thread.Sleep(50);
 			var thrown = Regex.Matches(device.Log, @"[\w.]+Exception\b").Select(m => m.Value).Distinct();
-			Assert.All(thrown, name => Assert.Contains(name, offline));
+			Assert.All(thrown.Where(name => name != expected), name => Assert.Contains(name, offline));
 		}
 
 		// A tap on the middle of the one drawn item that matches.

@@ -9,6 +9,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
@@ -28,7 +29,7 @@ namespace Stubs
 		const double FrameSeconds = 1 / 60.0;
 
 		static Logcat logcat;
-		static bool started;
+		static Dictionary<FieldInfo, object> statics;
 
 		readonly Stopwatch wallClock = new Stopwatch();
 		double nextFrameAt;
@@ -69,9 +70,7 @@ namespace Stubs
 
 			string version = (string)Sandbox.Manifest.Root.Attribute(Sandbox.AndroidNs + "versionName");
 			Assembly app = Assembly.Load(AppAssembly);
-			if (started)
-				NewProcess(app);
-			started = true;
+			NewProcess(app);
 			Type launcher = app.GetTypes().Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
 			Console.WriteLine("I/Device: " + Sandbox.PackageName + " " + version + " from " + Sandbox.AppFolder + ", data in " + DataFolder);
 			Console.WriteLine("I/Device: starting " + launcher.FullName);
@@ -83,17 +82,35 @@ namespace Stubs
 			Activities.Start(intent);
 		}
 
-		// A later start in this process (a test's) begins as in a new process: the app's static properties are unset.
+		// A later start in this process (a test's) begins as in a new process: the last run's app is closed and its
+		// engine gone, and the app's static fields get back the values they had before its first start.
 		static void NewProcess(Assembly app)
 		{
-			foreach (Type type in app.GetTypes().Where(t => !t.ContainsGenericParameters))
+			if (statics == null)
 			{
-				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				statics = new Dictionary<FieldInfo, object>();
+				foreach (Type type in app.GetTypes().Where(t => !t.ContainsGenericParameters))
 				{
-					if (field.Name.EndsWith(">k__BackingField") && !field.IsInitOnly)
-						field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+					RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+					foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						if (!field.IsInitOnly && !field.IsLiteral)
+							statics[field] = field.GetValue(null);
+					}
 				}
+				return;
 			}
+			try
+			{
+				Activities.Quit();
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine("I/Device: the last run's app closed with " + e.GetType());
+			}
+			CCApplication.SharedApplication?.Dispose();
+			foreach (KeyValuePair<FieldInfo, object> field in statics)
+				field.Key.SetValue(null, field.Value);
 		}
 
 		// One frame: posted work, the engine's step, the frame clock; then waits for the next frame's time.

@@ -15,6 +15,8 @@ namespace BriroVia.Tests
 	// What the tests share: a device started on the shipped data, play entered from the title, and the log check.
 	static class Play
 	{
+		static Device last;
+
 		// This machine has no route to the game's servers: the downloads fail and the game logs why.
 		static readonly string[] offline = { "System.Net.WebException", "System.Net.Http.HttpRequestException", "System.Net.Sockets.SocketException" };
 
@@ -22,8 +24,11 @@ namespace BriroVia.Tests
 		// and the picture has shrunk to its place.
 		public static Device Start(string data = null, IDictionary<string, string> extras = null)
 		{
+			if (last != null)
+				SavesDone(last);
 			var device = new Device(data ?? Directory.CreateTempSubdirectory("brirovia-test-").FullName);
 			device.Start(extras);
+			last = device;
 			for (int i = 0; i < 60 && !StartViewController.ReadyToStart; i++)
 				device.Wait(0.5);
 			Assert.True(StartViewController.ReadyToStart, "the house did not load");
@@ -48,8 +53,17 @@ namespace BriroVia.Tests
 			device.Quit();
 			for (int i = 0; i < 60 && !device.Log.Substring(closed).Contains("unlock pastedboard"); i++)
 				Thread.Sleep(50);
+			SavesDone(device);
 			var thrown = Regex.Matches(device.Log, @"[\w.]+Exception\b").Select(m => m.Value).Distinct();
 			Assert.All(thrown.Where(name => name != expected), name => Assert.Contains(name, offline));
+		}
+
+		// The saves the device's app started, each on a thread of its own, have ended (they write into its data folder
+		// and read the app's state, which the next start sets anew).
+		static void SavesDone(Device device)
+		{
+			for (int i = 0; i < 200 && Regex.Matches(device.Log, "lock pastedboard at").Count > Regex.Matches(device.Log, "unlock pastedboard").Count; i++)
+				Thread.Sleep(50);
 		}
 
 		// A tap on the middle of the one drawn item that matches.

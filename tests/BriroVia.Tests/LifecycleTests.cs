@@ -14,8 +14,7 @@ namespace BriroVia.Tests
 		// The kitchen: the right arrow from the living room at (3,0).
 		static void Kitchen(Device device)
 		{
-			device.Tap(993, 300);
-			device.Wait(2);
+			Play.Arrow(device, 993);
 			Assert.Equal((4, 0), Play.Room());
 		}
 

@@ -38,8 +38,7 @@ namespace BriroVia.Tests
 		static Device InTheKitchen()
 		{
 			Device device = InPlay();
-			device.Tap(993, 300);
-			device.Wait(2);
+			Play.Arrow(device, 993);
 			Assert.Equal((4, 0), Play.Room());
 			return device;
 		}

@@ -91,6 +91,20 @@ namespace BriroVia.Tests
 			return (room.RoomNumFromLeft, room.RoomNumFromGround);
 		}
 
+		// Taps the arrow at x (29 left, 993 right) and waits until the room it leads to fills the screen alone.
+		public static void Arrow(Device device, float x)
+		{
+			device.Tap(x, 300);
+			Arrived(device);
+		}
+
+		public static void Arrived(Device device)
+		{
+			Until(device, () => device.Screen().Where(i => i.Node == View<RoomView>(i.Node)?.Sprite).ToList() is var rooms
+				&& rooms.Count == 1 && rooms[0].Node == DHHouse.Controller.CurrentRoomView.Sprite && rooms[0].ScreenFrame.Size.Width == 1024);
+			device.Wait(0.3);
+		}
+
 		// The app's view that drew a node: the node or its nearest parent of that type.
 		public static T View<T>(CCNode node) where T : CCNode
 		{

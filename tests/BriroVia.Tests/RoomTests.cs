@@ -10,20 +10,6 @@ namespace BriroVia.Tests
 	// paid shop stays shut; the title screen comes back and starts play again.
 	public class RoomTests
 	{
-		// Taps an arrow and waits until the room it leads to fills the screen alone.
-		static void Arrow(Device device, float x)
-		{
-			device.Tap(x, 300);
-			Arrived(device);
-		}
-
-		static void Arrived(Device device)
-		{
-			Play.Until(device, () => device.Screen().Where(i => i.Node == Play.View<RoomView>(i.Node)?.Sprite).ToList() is var rooms
-				&& rooms.Count == 1 && rooms[0].Node == DHHouse.Controller.CurrentRoomView.Sprite && rooms[0].ScreenFrame.Size.Width == 1024);
-			device.Wait(0.3);
-		}
-
 		// The frame of the room shown: the full screen in play, the small picture on the title.
 		static CCRect Picture(Device device)
 		{
@@ -36,22 +22,22 @@ namespace BriroVia.Tests
 			Device device = Play.Start();
 			Play.Enter(device);
 			Assert.Equal((3, 0), Play.Room());
-			Arrow(device, 993);
+			Play.Arrow(device, 993);
 			Assert.Equal((4, 0), Play.Room());
-			Arrow(device, 29);
+			Play.Arrow(device, 29);
 			Assert.Equal((3, 0), Play.Room());
-			Arrow(device, 993);
+			Play.Arrow(device, 993);
 
 			// The apple dropped on the kitchen's left edge goes with the player to the living room's right edge.
 			device.Drag(320, 580, 5, 580, 1);
-			Arrived(device);
+			Play.Arrived(device);
 			Assert.Equal((3, 0), Play.Room());
 			Assert.InRange(Play.Object(device, "apple").ScreenFrame.Origin.X, 900, 1024);
 
 			// The shop at (5,0) needs the "stores" area, unpaid here: its arrow leads elsewhere.
-			Arrow(device, 993);
+			Play.Arrow(device, 993);
 			Assert.Equal((4, 0), Play.Room());
-			Arrow(device, 993);
+			Play.Arrow(device, 993);
 			Assert.NotEqual((5, 0), Play.Room());
 			Play.Quit(device);
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -19,10 +20,10 @@ namespace BriroVia.Tests
 
 		// A device started on the data folder (a new one by default) once the house has loaded behind the title
 		// and the picture has shrunk to its place.
-		public static Device Start(string data = null)
+		public static Device Start(string data = null, IDictionary<string, string> extras = null)
 		{
 			var device = new Device(data ?? Directory.CreateTempSubdirectory("brirovia-test-").FullName);
-			device.Start();
+			device.Start(extras);
 			for (int i = 0; i < 60 && !StartViewController.ReadyToStart; i++)
 				device.Wait(0.5);
 			Assert.True(StartViewController.ReadyToStart, "the house did not load");
@@ -38,13 +39,24 @@ namespace BriroVia.Tests
 			Assert.False(DHHouse.Controller.StartViewController.Paused);
 		}
 
-		// The device is closed; the log holds no exception but the failed downloads (a named one: the purchases log
-		// handler writes an error as "…, Exception: " and the throwable, none for a refused purchase).
-		public static void Quit(Device device)
+		// The device is closed; the save that closing starts on its own thread ends before the next start, as it does
+		// on a phone; the log holds no exception but the failed downloads (a named one: the purchases log handler
+		// writes an error as "…, Exception: " and the throwable, none for a refused purchase), and the one a test expects.
+		public static void Quit(Device device, string expected = null)
 		{
+			int closed = device.Log.Length;
 			device.Quit();
+			for (int i = 0; i < 60 && !device.Log.Substring(closed).Contains("unlock pastedboard"); i++)
+				Thread.Sleep(50);
 			var thrown = Regex.Matches(device.Log, @"[\w.]+Exception\b").Select(m => m.Value).Distinct();
-			Assert.All(thrown, name => Assert.Contains(name, offline));
+			Assert.All(thrown.Where(name => name != expected), name => Assert.Contains(name, offline));
+		}
+
+		// A tap on the middle of the one drawn item that matches.
+		public static void Tap(Device device, Func<CCDrawnItem, bool> which)
+		{
+			CCRect frame = device.Screen().Single(which).ScreenFrame;
+			device.Tap(frame.Origin.X + frame.Size.Width / 2, frame.Origin.Y + frame.Size.Height / 2);
 		}
 
 		// Runs frames until the condition holds (at most the given seconds).

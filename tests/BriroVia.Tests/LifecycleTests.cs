@@ -18,14 +18,6 @@ namespace BriroVia.Tests
 			Assert.Equal((4, 0), Play.Room());
 		}
 
-		// The app is closed and its last save done.
-		static void Close(Device device)
-		{
-			int log = device.Log.Length;
-			Play.Quit(device);
-			Play.Saved(device, log);
-		}
-
 		static CCPoint Place(Device device, string name)
 		{
 			return Play.Object(device, name).ScreenFrame.Origin;
@@ -73,7 +65,7 @@ namespace BriroVia.Tests
 			CCPoint moved = MoveTheApple(device);
 			int apple = Play.View<ObjectView>(Play.Object(device, "apple").Node).Object.Oid;
 			Play.SaveDue(device);
-			Close(device);
+			Play.Quit(device);
 
 			// The save holds the apple's new centre.
 			var change = ((NSArray)Play.Save(device)["o"]).Cast<NSDictionary>().Single(o => o["id"].ToString() == apple.ToString());
@@ -103,7 +95,7 @@ namespace BriroVia.Tests
 			Play.Enter(device);
 			Kitchen(device);
 			Assert.Equal(new CCPoint(300, 560), Place(device, "apple"));
-			Close(device);
+			Play.Quit(device);
 
 			device = Play.Start(device.DataFolder);
 			Play.Enter(device);

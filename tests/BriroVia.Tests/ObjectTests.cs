@@ -6,8 +6,8 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// What the player does with the house's objects (issue 19 items 6-11): the weather button, a switch, a drop on
-	// the bin, the clock's hands, the ball's fall, the skates on their hook.
+	// What the player does with the house's objects (issue 19 items 6-10): the weather button, a switch, a drop on
+	// the bin, the clock's hands, the ball's fall. (Item 11, the skates off their hook, is RoomObjectTests'.)
 	public class ObjectTests
 	{
 		static CCRect Frame(Device device, string name)
@@ -50,7 +50,7 @@ namespace BriroVia.Tests
 			var icons = new (string image, bool day, bool rain, bool snow)[] { ("rain-icon.png", true, true, false),
 				("snow-icon.png", true, false, true), ("moon.png", false, false, false), ("rain-moon-icon.png", false, true, false),
 				("day.png", true, false, false), ("snow-moon-icon.png", false, false, true) };
-			string shown = "day.png";
+			string shown = device.Screen().Single(i => icons.Any(c => c.image == i.TextureName)).TextureName;
 			foreach (var icon in icons)
 			{
 				TapImage(device, shown);    // the button shows the weather's icon; a tap opens all six
@@ -127,22 +127,6 @@ namespace BriroVia.Tests
 			device.Drag(Middle(ball).X, Middle(ball).Y, Middle(ball).X, 300, 1);
 			Assert.True(Frame(device, "ball").Origin.Y < 400, "the ball was not lifted");
 			Play.Until(device, () => Frame(device, "ball").Origin.Y >= ball.Origin.Y - 5, 3);
-			Play.Quit(device);
-		}
-
-		[Fact]
-		public void TheSkatesTakenOffTheHookAreNoLongerHeld()
-		{
-			Device device = InTheKitchen();
-			ObjectView skates = Play.View<ObjectView>(Play.Object(device, "skates").Node);
-			Assert.Equal("hook", skates.Object.held_by?.Name);
-
-			CCPoint on = Middle(Frame(device, "skates"));
-			device.Drag(on.X, on.Y, 500, 620, 1);
-			device.Wait(0.5);
-			Assert.Null(skates.Object.held_by);
-			Assert.InRange(Middle(Frame(device, "skates")).X, 480, 520);
-			Assert.NotEqual(Middle(Frame(device, "hook")).X, Middle(Frame(device, "skates")).X, 0);
 			Play.Quit(device);
 		}
 	}

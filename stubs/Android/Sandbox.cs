@@ -53,6 +53,9 @@ namespace Stubs
 		public static int ScreenHeight = 768;
 		public static float ScreenDpi = 160f;
 
+		// The WAV file the device's microphone hears, over and over; null: it hears silence.
+		public static string MicrophoneFile;
+
 		// Seconds of frames run so far; players measure their time on it.
 		public static double Clock { get; private set; }
 

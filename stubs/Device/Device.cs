@@ -46,6 +46,9 @@ namespace Stubs
 		// The app's private data folder: files/, cache/, shared_prefs/.
 		public string DataFolder { get; }
 
+		// The WAV file the microphone hears, over and over (a sound playing by the device); null: silence.
+		public string Microphone { get; set; }
+
 		// What was logged since this device started.
 		public string Log => logcat.Since(logStart);
 
@@ -62,6 +65,7 @@ namespace Stubs
 			MainThread.Bind();
 			Sandbox.AppFolder = AppFolder;
 			Sandbox.DataFolder = DataFolder;
+			Sandbox.MicrophoneFile = Microphone;
 			Directory.CreateDirectory(DataFolder);
 			CCContentManager.AssetsFolder = Sandbox.AssetsFolder;
 			CCApplication.ScreenSizeInPixels = new CCSize(Sandbox.ScreenWidth, Sandbox.ScreenHeight);

@@ -1,5 +1,6 @@
-// The device's command line: dotnet run --project stubs/Device -- [--data DIR] [--extra KEY=VALUE]... [SCRIPT]
-// Starts the app with its data in DIR (default: a new temp folder) and the extras on the launcher's intent, and
+// The device's command line: dotnet run --project stubs/Device -- [--data DIR] [--extra KEY=VALUE]... [--mic WAV]
+// [SCRIPT]. Starts the app with its data in DIR (default: a new temp folder), the extras on the launcher's intent
+// and a microphone that hears the WAV file over and over (default: silence), and
 // plays the commands of SCRIPT (or standard input), one a line: wait S, tap X Y, drag X1 Y1 X2 Y2 [S], back,
 // tilt X Y Z, background, foreground, dialog N, screen, quit.
 using System;
@@ -15,7 +16,7 @@ namespace Stubs
 	{
 		static int Main(string[] args)
 		{
-			string data = null, script = null;
+			string data = null, script = null, mic = null;
 			var extras = new Dictionary<string, string>();
 			for (int i = 0; i < args.Length; i++)
 			{
@@ -26,18 +27,20 @@ namespace Stubs
 					string[] extra = args[++i].Split('=', 2);
 					extras[extra[0]] = extra[1];
 				}
+				else if (args[i] == "--mic" && i + 1 < args.Length)
+					mic = args[++i];
 				else if (script == null && !args[i].StartsWith("--"))
 					script = args[i];
 				else
 				{
-					Console.Error.WriteLine("usage: Device [--data DIR] [--extra KEY=VALUE]... [SCRIPT]");
+					Console.Error.WriteLine("usage: Device [--data DIR] [--extra KEY=VALUE]... [--mic WAV] [SCRIPT]");
 					return 2;
 				}
 			}
 			data ??= Directory.CreateTempSubdirectory("brirovia-").FullName;
 			TextReader input = script == null ? Console.In : new StreamReader(script);
 
-			var device = new Device(data);
+			var device = new Device(data) { Microphone = mic };
 			try
 			{
 				device.Start(extras);

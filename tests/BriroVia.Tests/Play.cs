@@ -14,11 +14,11 @@ namespace BriroVia.Tests
 		// This machine has no route to the game's servers: the downloads fail and the game logs why.
 		static readonly string[] offline = { "System.Net.WebException", "System.Net.Http.HttpRequestException", "System.Net.Sockets.SocketException" };
 
-		// A device started on the data folder (a new one by default) once the house has loaded behind the title
-		// and the picture has shrunk to its place.
-		public static Device Start(string data = null)
+		// A device started on the data folder (a new one by default), its microphone hearing the WAV file, once the
+		// house has loaded behind the title and the picture has shrunk to its place.
+		public static Device Start(string data = null, string microphone = null)
 		{
-			var device = new Device(data ?? Directory.CreateTempSubdirectory("brirovia-test-").FullName);
+			var device = new Device(data ?? Directory.CreateTempSubdirectory("brirovia-test-").FullName) { Microphone = microphone };
 			device.Start();
 			for (int i = 0; i < 60 && !StartViewController.ReadyToStart; i++)
 				device.Wait(0.5);

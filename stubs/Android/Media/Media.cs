@@ -2,7 +2,9 @@
 // MediaPlayer loads its source, knows its duration (Ogg Vorbis through NVorbis, WAV through NAudio), plays in
 // silence on the device's frame clock (Stubs.Sandbox.Clock) and tells its completion listener when that time
 // has passed, then starts the next player. SoundPool loads samples (completing on the main loop) and plays
-// them in silence. AudioRecord records silence at the pace of its sample rate.
+// them in silence. AudioRecord records at the pace of its sample rate what the device's microphone hears: the
+// samples of its WAV file (Stubs.Sandbox.MicrophoneFile) over and over, at the recording's rate and channels, else
+// silence.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -376,12 +378,13 @@ namespace Android.Media
 		}
 	}
 
-	// A microphone that hears nothing: reads give silence, as fast as the sample rate fills the buffer.
+	// The device's microphone: reads give what it hears, as fast as the sample rate fills the buffer.
 	[Register("android/media/AudioRecord", DoNotGenerateAcw = true)]
 	public class AudioRecord : Java.Lang.Object
 	{
 		readonly Stopwatch _recording = new Stopwatch();
 		long _framesRead;
+		float[] _heard;    // the microphone's file at this recording's rate and channels, or null
 
 		public AudioRecord(AudioSource audioSource, int sampleRateInHz, ChannelIn channelConfig, Encoding audioFormat, int bufferSizeInBytes)
 		{
@@ -416,6 +419,7 @@ namespace Android.Media
 			if (State != State.Initialized)
 				throw new InvalidOperationException("startRecording() called on an uninitialized AudioRecord.");
 			_framesRead = 0;
+			_heard = Stubs.Sandbox.MicrophoneFile == null ? null : Heard(Stubs.Sandbox.MicrophoneFile);
 			_recording.Restart();
 			RecordingState = RecordState.Recording;
 		}
@@ -428,20 +432,56 @@ namespace Android.Media
 
 		public virtual int Read(byte[] audioData, int offsetInBytes, int sizeInBytes)
 		{
+			long from = _framesRead * ChannelCount;
 			int n = Wait(sizeInBytes / BytesPerSample(AudioFormat));
 			if (n < 0)
 				return n;
-			Array.Fill(audioData, AudioFormat == Encoding.Pcm8bit ? (byte)128 : (byte)0, offsetInBytes, n * BytesPerSample(AudioFormat));
+			if (AudioFormat == Encoding.Pcm8bit)
+			{
+				for (int i = 0; i < n; i++)
+					audioData[offsetInBytes + i] = (byte)(128 + Sample(from + i) * 127);
+			}
+			else
+			{
+				for (int i = 0; i < n; i++)
+					BitConverter.TryWriteBytes(audioData.AsSpan(offsetInBytes + 2 * i), (short)(Sample(from + i) * short.MaxValue));
+			}
 			return n * BytesPerSample(AudioFormat);
 		}
 
 		public virtual int Read(short[] audioData, int offsetInShorts, int sizeInShorts)
 		{
+			long from = _framesRead * ChannelCount;
 			int n = Wait(sizeInShorts);
 			if (n < 0)
 				return n;
-			Array.Clear(audioData, offsetInShorts, n);
+			for (int i = 0; i < n; i++)
+				audioData[offsetInShorts + i] = (short)(Sample(from + i) * short.MaxValue);
 			return n;
+		}
+
+		// The sample heard at this place of the recording, -1..1.
+		float Sample(long place) => _heard == null || _heard.Length == 0 ? 0 : _heard[place % _heard.Length];
+
+		// The WAV file's samples at this recording's sample rate and channels.
+		float[] Heard(string path)
+		{
+			using var wave = new NAudio.Wave.WaveFileReader(path);
+			NAudio.Wave.ISampleProvider provider = NAudio.Wave.WaveExtensionMethods.ToSampleProvider(wave);
+			var samples = new List<float>();
+			var buffer = new float[4096];
+			int read;
+			while ((read = provider.Read(buffer, 0, buffer.Length)) > 0)
+				samples.AddRange(buffer.AsSpan(0, read).ToArray());
+			int channels = wave.WaveFormat.Channels;
+			long frames = samples.Count / channels * SampleRate / wave.WaveFormat.SampleRate;
+			var heard = new float[frames * ChannelCount];
+			for (long f = 0; f < frames; f++)
+			{
+				for (int c = 0; c < ChannelCount; c++)
+					heard[f * ChannelCount + c] = samples[(int)(f * wave.WaveFormat.SampleRate / SampleRate) * channels + Math.Min(c, channels - 1)];
+			}
+			return heard;
 		}
 
 		// Blocks until the samples asked for would have been recorded; -3 (invalid operation) when not recording.

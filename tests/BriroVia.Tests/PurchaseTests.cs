@@ -50,6 +50,7 @@ namespace BriroVia.Tests
 			Assert.Equal("Stores", AlertDialog.Showing.Message.Trim());
 			device.Dialog(0);
 			device.Wait(1);
+			Assert.Equal(0x1070EB12u, DHHouse.SHA("stores"));    // the area's bought value
 			var texts = device.Screen().Select(i => i.Text).Where(t => t != null).ToList();
 			Assert.Equal("Owned", texts[texts.IndexOf("Stores") + 1]);    // in place of its price
 

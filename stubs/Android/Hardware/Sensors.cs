@@ -13,7 +13,7 @@ namespace Android.Hardware
 	{
 		public const float GravityEarth = 9.80665f;
 
-		static readonly Sensor accelerometer = new Sensor(SensorType.Accelerometer);
+		static readonly Sensor accelerometer = new Sensor();
 		static readonly List<ISensorEventListener> listeners = new List<ISensorEventListener>();
 		static float[] reading = { 0, 0, GravityEarth };
 
@@ -41,7 +41,7 @@ namespace Android.Hardware
 
 		static void Deliver(ISensorEventListener listener)
 		{
-			var e = new SensorEvent(accelerometer, reading);
+			var e = new SensorEvent(reading);
 			Stubs.MainThread.Post(() => { if (listeners.Contains(listener)) listener.OnSensorChanged(e); });
 		}
 	}
@@ -49,21 +49,14 @@ namespace Android.Hardware
 	[Register("android/hardware/Sensor", DoNotGenerateAcw = true)]
 	public sealed class Sensor : Java.Lang.Object
 	{
-		internal Sensor(SensorType type) { Type = type; }
-
-		public SensorType Type { get; }
+		internal Sensor() { }
 	}
 
 	[Register("android/hardware/SensorEvent", DoNotGenerateAcw = true)]
 	public class SensorEvent : Java.Lang.Object
 	{
-		internal SensorEvent(Sensor sensor, float[] values)
-		{
-			Sensor = sensor;
-			Values = Array.AsReadOnly((float[])values.Clone());
-		}
+		internal SensorEvent(float[] values) { Values = Array.AsReadOnly(values); }
 
-		public Sensor Sensor { get; }
 		public IList<float> Values { get; }
 	}
 

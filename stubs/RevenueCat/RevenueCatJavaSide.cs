@@ -4,7 +4,8 @@
 // the product list below, the customer info of an unpaid user (no entitlements, no purchased SKUs, an anonymous
 // app user id kept in the app's preferences), and purchases refused because billing is not available on this
 // device. Only a test's own call (LetNextPurchaseSucceed) lets the next purchase of a product go through: that
-// customer's entitlements then hold the product's area and its SKU is among the purchased. Callbacks arrive as the SDK delivers them: on the app's main thread, after the call has returned.
+// customer's entitlements then hold the product's area and its SKU is among the purchased. Callbacks arrive as the
+// SDK delivers them: on the app's main thread, after the call has returned.
 // The handlers are registered by a module initializer, so they are in place as soon as the Stubs assembly loads.
 using System;
 using System.Collections.Generic;

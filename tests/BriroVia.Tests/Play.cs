@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -13,12 +14,12 @@ namespace BriroVia.Tests
 		// This machine has no route to the game's servers: the downloads fail and the game logs why.
 		static readonly string[] offline = { "System.Net.WebException", "System.Net.Http.HttpRequestException", "System.Net.Sockets.SocketException" };
 
-		// A device started on the data folder (a new one by default) once the house has loaded behind the title
-		// and the picture has shrunk to its place.
-		public static Device Start(string data = null)
+		// A device started on the data folder (a new one by default), with the extras on the launcher's intent,
+		// once the house has loaded behind the title and the picture has shrunk to its place.
+		public static Device Start(string data = null, IDictionary<string, string> extras = null)
 		{
 			var device = new Device(data ?? Directory.CreateTempSubdirectory("brirovia-test-").FullName);
-			device.Start();
+			device.Start(extras);
 			for (int i = 0; i < 60 && !StartViewController.ReadyToStart; i++)
 				device.Wait(0.5);
 			Assert.True(StartViewController.ReadyToStart, "the house did not load");

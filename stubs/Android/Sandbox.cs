@@ -3,7 +3,9 @@
 // starting the app, runs posted work on the main thread each frame and advances the frame clock.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 
 namespace Stubs
@@ -47,6 +49,11 @@ namespace Stubs
 		public static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
 
 		public static string PackageName => _packageName ??= (string)Manifest.Root.Attribute("package");
+
+		// The package's classes (those built against the stand-ins), among them the components the manifest names.
+		public static IEnumerable<Type> AppTypes => AppDomain.CurrentDomain.GetAssemblies()
+			.Where(a => !a.IsDynamic && a.GetReferencedAssemblies().Any(r => r.Name == "Stubs"))
+			.SelectMany(a => a.GetExportedTypes());
 
 		// The screen of the device, in pixels, and its density.
 		public static int ScreenWidth = 1024;

@@ -2,7 +2,8 @@
 // baked in at build time), lays out the app's sandbox, starts the launcher activity as Android does and runs the
 // engine's frames at a fixed 1/60 s, paced to the wall clock, on one main thread that also runs the work posted
 // to it. The user's touches, back button, leaving and coming back, and dialog buttons come from Program's script
-// or from a test. The app's log (logcat) goes to standard output and is kept in Log.
+// or from a test, and so do the intents of the sibling apps it plays. The app's log (logcat) goes to standard
+// output and is kept in Log.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -60,6 +61,7 @@ namespace Stubs
 			Sandbox.AppFolder = AppFolder;
 			Sandbox.DataFolder = DataFolder;
 			Directory.CreateDirectory(DataFolder);
+			UriGrants.All.Clear();
 			CCContentManager.AssetsFolder = Sandbox.AssetsFolder;
 			CCApplication.ScreenSizeInPixels = new CCSize(Sandbox.ScreenWidth, Sandbox.ScreenHeight);
 
@@ -147,6 +149,21 @@ namespace Stubs
 			AlertDialog dialog = AlertDialog.Showing ?? throw new InvalidOperationException("no dialog on screen");
 			dialog.Press(n);
 			Frame();
+		}
+
+		// A sibling app (package) sends the app the setup handshake as the siblings do: ACTION_SEND of type
+		// application/setup with launchData, started for a result. Returns the result (none: null) and the URI
+		// grants made meanwhile.
+		public (Result? Code, Intent Data, List<UriGrant> Grants) Setup(string package, string launchData)
+		{
+			int granted = UriGrants.All.Count;
+			var sibling = new Sibling(package);
+			var intent = new Intent(Intent.ActionSend).SetType("application/setup");
+			intent.PutExtra("launchData", launchData);
+			sibling.StartActivityForResult(intent, 1);
+			for (int i = 0; i < 60 && sibling.Returned == null; i++)
+				Frame();
+			return (sibling.Returned, sibling.ReturnedData, UriGrants.All.Skip(granted).ToList());
 		}
 
 		// What the last frame drew, in draw order; nothing of the app while it is in the background.

@@ -1,7 +1,7 @@
 // The device's command line: dotnet run --project stubs/Device -- [--data DIR] [--extra KEY=VALUE]... [SCRIPT]
 // Starts the app with its data in DIR (default: a new temp folder) and the extras on the launcher's intent, and
 // plays the commands of SCRIPT (or standard input), one a line: wait S, tap X Y, drag X1 Y1 X2 Y2 [S], back,
-// background, foreground, dialog N, screen, quit.
+// background, foreground, dialog N, screen, setup PACKAGE LAUNCHDATA, quit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -86,6 +86,7 @@ namespace Stubs
 						device.Dialog((int)Number(w, 1));
 					break;
 				case "screen": PrintScreen(device); break;
+				case "setup": PrintSetup(device, Word(w, 1), Word(w, 2)); break;
 				case "quit": device.Quit(); return false;
 				default: Console.WriteLine("unknown command: " + string.Join(" ", w)); break;
 			}
@@ -97,6 +98,22 @@ namespace Stubs
 			if (i >= w.Length || !float.TryParse(w[i], NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
 				throw new FormatException("'" + string.Join(" ", w) + "' needs a number at place " + i);
 			return value;
+		}
+
+		static string Word(string[] w, int i)
+		{
+			if (i >= w.Length)
+				throw new FormatException("'" + string.Join(" ", w) + "' needs a word at place " + i);
+			return w[i];
+		}
+
+		// The sibling's result (code and data) and the URI permissions granted meanwhile, one a line.
+		static void PrintSetup(Device device, string package, string launchData)
+		{
+			var (code, data, grants) = device.Setup(package, launchData);
+			Console.WriteLine(code == null ? "  no result" : "  result " + code + " \"" + data?.DataString + "\"");
+			foreach (UriGrant grant in grants)
+				Console.WriteLine("  granted " + grant.Package + " " + grant.Uri + " (" + grant.Mode + ")");
 		}
 
 		// The app's view that drew the item: the nearest of the node and its parents that is not an engine type.

@@ -1,10 +1,13 @@
 using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Content;
 using Stubs;
 using Xunit;
 
 namespace BriroVia.Tests
 {
-	// What the sibling apps send (issue 17), played by the device: a launch at a room.
+	// What the sibling apps send (issue 17), played by the device: a launch at a room and the setup handshake.
 	public class SiblingTests
 	{
 		[Fact]
@@ -19,6 +22,24 @@ namespace BriroVia.Tests
 			var screen = device.Screen();
 			Assert.Contains(screen, i => i.Node == controller.CurrentRoomView.Sprite && i.ScreenFrame.Size.Width == 1024);
 			Assert.DoesNotContain(screen, i => i.TextureName == "start_store_button.png");
+
+			Play.Quit(device);
+		}
+
+		[Fact]
+		public void SetupIntentReturnsOkAndGrantsTheFourSaveUrisToEachSibling()
+		{
+			Device device = Play.Start();
+
+			var (code, data, grants) = device.Setup("com.brirovia.stores", "com.brirovia.stores");
+			device.Wait(1);    // the game, back in front, asks for the customer info again: let it answer
+
+			Assert.Equal(Result.Ok, code);
+			Assert.Equal("Result to be returned....", data.DataString);
+			string[] siblings = { "com.brirovia", "com.brirovia.stores", "com.brirovia.school", "com.brirovia.hospital", "com.brirovia.plus" };
+			string[] files = { "d48.plist", "lock", "family.plist", "lastsave" };
+			Assert.Equal(siblings.SelectMany(p => files.Select(f => new UriGrant(p, "content://com.brirovia.plus.savegame/game/" + f,
+				ActivityFlags.GrantReadUriPermission | ActivityFlags.GrantWriteUriPermission))), grants);
 
 			Play.Quit(device);
 		}

@@ -1,8 +1,10 @@
 // Stand-in for Mono.Android's android.app.Activity and Application (Android.App): an activity's lifecycle
 // as Android drives it, its window, its intent and its result. Stubs.Activities is the activity manager:
-// it keeps the task's back stack and runs the lifecycle on the main thread.
+// it keeps the task's back stack, runs the lifecycle on the main thread and resolves implicit intents.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -30,9 +32,11 @@ namespace Android.App
 
 		public bool IsFinishing { get; private set; }
 
-		// Kept for a caller that started this activity for a result.
+		// Kept for a caller that started this activity for a result, and sent to it when this activity finishes.
 		internal Result ResultCode = Result.Canceled;
 		internal Intent ResultData;
+		internal Activity ResultTo;
+		internal int RequestCode;
 
 		public virtual View FindViewById(int id) => Window.DecorView.FindViewById(id);
 
@@ -50,6 +54,15 @@ namespace Android.App
 		{
 			ResultCode = resultCode;
 			ResultData = data;
+		}
+
+		// Android starts the activity after the caller returns to the main loop; an implicit intent goes to the
+		// activity whose intent filter takes it. Its result comes back to OnActivityResult when it finishes.
+		public virtual void StartActivityForResult(Intent intent, int requestCode)
+		{
+			if (intent?.Component == null)
+				intent = new Intent(intent).SetClass(this, Stubs.Activities.Resolve(intent));
+			Stubs.MainThread.Post(() => Stubs.Activities.Start(intent, this, requestCode));
 		}
 
 		public virtual void Finish()
@@ -83,6 +96,7 @@ namespace Android.App
 		internal void PerformStop() => OnStop();
 		internal void PerformDestroy() => OnDestroy();
 		internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
+		internal void SendResult() => ResultTo?.OnActivityResult(RequestCode, ResultCode, ResultData);
 	}
 
 	public enum Result
@@ -144,13 +158,13 @@ namespace Stubs
 
 		public static bool InBackground { get; private set; }
 
-		public static void Start(Intent intent)
+		public static void Start(Intent intent, Activity resultTo = null, int requestCode = 0)
 		{
 			if (intent?.Component == null)
 				throw new ActivityNotFoundException("No Activity found to handle " + intent?.Action);
 			if (!MainThread.IsMainThread)
 			{
-				MainThread.Post(() => Start(intent));
+				MainThread.Post(() => Start(intent, resultTo, requestCode));
 				return;
 			}
 			Activity top = Top;
@@ -164,9 +178,12 @@ namespace Stubs
 			if (top != null && !InBackground) top.PerformPause();
 			var activity = (Activity)Activator.CreateInstance(intent.Component);
 			activity.Intent = intent;
+			activity.ResultTo = resultTo;
+			activity.RequestCode = requestCode;
 			activity.PerformCreate();
 			if (activity.IsFinishing)
 			{
+				activity.SendResult();
 				activity.PerformDestroy();
 				if (top != null && !InBackground) top.PerformResume();
 				return;
@@ -185,6 +202,7 @@ namespace Stubs
 				return;
 			bool wasTop = index == _stack.Count - 1;
 			_stack.RemoveAt(index);
+			activity.SendResult();
 			if (wasTop && !InBackground)
 			{
 				activity.PerformPause();
@@ -198,6 +216,19 @@ namespace Stubs
 				activity.PerformStop();
 			}
 			activity.PerformDestroy();
+		}
+
+		// The exported activity of the app whose intent filter (the manifest's, which the build writes from the
+		// [IntentFilter] attributes) takes the intent: its action, the default category that starting an activity
+		// adds, and its MIME type (a filter's "*/*" takes any type).
+		internal static Type Resolve(Intent intent)
+		{
+			bool takes(IntentFilterAttribute f) => f.Actions.Contains(intent.Action)
+				&& f.Categories?.Contains(Intent.CategoryDefault) == true
+				&& (f.DataMimeType == intent.Type || f.DataMimeType == "*/*" && intent.Type != null);
+			return Sandbox.AppTypes.FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.Exported == true
+					&& t.GetCustomAttributes<IntentFilterAttribute>().Any(takes))
+				?? throw new ActivityNotFoundException("No Activity found to handle " + intent.Action + " of type " + intent.Type);
 		}
 
 		// The user leaves the app (home button, or the app moved its task back).

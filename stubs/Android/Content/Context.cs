@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android's android.content.Context (Android.Content): the app's services on this device.
 // Every context of the app shares one sandbox (Stubs.Sandbox): its folders, its package, its assets,
-// resources and preferences. Only the app's own package is installed here.
+// resources and preferences. Only the app's own package is installed here. Stubs.UriGrants keeps the URI
+// permissions the app grants to other packages.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -64,10 +65,11 @@ namespace Android.Content
 			Stubs.MainThread.Post(() => Stubs.Activities.Start(intent));
 		}
 
-		// No other package is installed here to receive the grant: it is checked and kept nowhere.
+		// Android keeps the grant for the package (installed or not) until it is revoked.
 		public virtual void GrantUriPermission(string toPackage, Android.Net.Uri uri, ActivityFlags modeFlags)
 		{
 			if (uri == null) throw new ArgumentNullException(nameof(uri));
+			Stubs.UriGrants.All.Add(new Stubs.UriGrant(toPackage, uri.ToString(), modeFlags));
 		}
 
 		public virtual Context CreatePackageContext(string packageName, PackageContextFlags flags)
@@ -104,5 +106,19 @@ namespace Android.Content
 	public enum PackageContextFlags
 	{
 		IgnoreSecurity = 2,
+	}
+}
+
+namespace Stubs
+{
+	using Android.Content;
+
+	public sealed record UriGrant(string Package, string Uri, ActivityFlags Mode);
+
+	// The URI permissions granted on this device (Android's URI grants), in the order made. A new install
+	// starts with none.
+	public static class UriGrants
+	{
+		public static List<UriGrant> All { get; } = new List<UriGrant>();
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for Mono.Android's android.content.Intent (Android.Content): action, data, flags, string extras and
-// the activity class it names.
+// Stand-in for Mono.Android's android.content.Intent (Android.Content): action, data, MIME type, flags, string
+// extras and the activity class it names.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;
@@ -31,6 +31,7 @@ namespace Android.Content
 			Action = o.Action;
 			Component = o.Component;
 			Flags = o.Flags;
+			Type = o.Type;
 			_data = o._data;
 			lock (o._extras)
 				foreach (KeyValuePair<string, string> extra in o._extras)
@@ -63,6 +64,14 @@ namespace Android.Content
 		}
 
 		public virtual string DataString => _data?.ToString();
+
+		public virtual string Type { get; private set; }
+
+		public virtual Intent SetType(string type)
+		{
+			Type = type;
+			return this;
+		}
 
 		public virtual Intent PutExtra(string name, string value)
 		{

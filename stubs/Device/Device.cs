@@ -166,6 +166,16 @@ namespace Stubs
 			return (sibling.Returned, sibling.ReturnedData, UriGrants.All.Skip(granted).ToList());
 		}
 
+		// A sibling app (package) reads a URI of the app through its content resolver, as that package: the bytes,
+		// or the refusal (Java.Lang.SecurityException) or absence (Java.IO.FileNotFoundException) thrown.
+		public byte[] Read(string package, string uri)
+		{
+			using Stream stream = new Sibling(package).ContentResolver.OpenInputStream(Android.Net.Uri.Parse(uri));
+			var bytes = new MemoryStream();
+			stream.CopyTo(bytes);
+			return bytes.ToArray();
+		}
+
 		// What the last frame drew, in draw order; nothing of the app while it is in the background.
 		public List<CCDrawnItem> Screen()
 		{

@@ -1,11 +1,12 @@
 // The device's command line: dotnet run --project stubs/Device -- [--data DIR] [--extra KEY=VALUE]... [SCRIPT]
 // Starts the app with its data in DIR (default: a new temp folder) and the extras on the launcher's intent, and
 // plays the commands of SCRIPT (or standard input), one a line: wait S, tap X Y, drag X1 Y1 X2 Y2 [S], back,
-// background, foreground, dialog N, screen, setup PACKAGE LAUNCHDATA, quit.
+// background, foreground, dialog N, screen, setup PACKAGE LAUNCHDATA, read PACKAGE URI, quit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using Android.App;
 using CocosSharp;
 
@@ -87,6 +88,7 @@ namespace Stubs
 					break;
 				case "screen": PrintScreen(device); break;
 				case "setup": PrintSetup(device, Word(w, 1), Word(w, 2)); break;
+				case "read": PrintRead(device, Word(w, 1), Word(w, 2)); break;
 				case "quit": device.Quit(); return false;
 				default: Console.WriteLine("unknown command: " + string.Join(" ", w)); break;
 			}
@@ -114,6 +116,22 @@ namespace Stubs
 			Console.WriteLine(code == null ? "  no result" : "  result " + code + " \"" + data?.DataString + "\"");
 			foreach (UriGrant grant in grants)
 				Console.WriteLine("  granted " + grant.Package + " " + grant.Uri + " (" + grant.Mode + ")");
+		}
+
+		// The size and first bytes (hex and text) the sibling read, or why it could not.
+		static void PrintRead(Device device, string package, string uri)
+		{
+			try
+			{
+				byte[] bytes = device.Read(package, uri);
+				byte[] first = bytes.Take(16).ToArray();
+				Console.WriteLine("  " + bytes.Length + " bytes: " + BitConverter.ToString(first).Replace('-', ' ')
+					+ "  |" + new string(first.Select(b => b >= 32 && b < 127 ? (char)b : '.').ToArray()) + "|");
+			}
+			catch (Java.Lang.Exception e) when (e is Java.Lang.SecurityException || e is Java.IO.FileNotFoundException)
+			{
+				Console.WriteLine("  " + e.GetType().FullName + ": " + e.Message);
+			}
 		}
 
 		// The app's view that drew the item: the nearest of the node and its parents that is not an engine type.

@@ -1,5 +1,6 @@
 // A sibling app of the family (com.brirovia, .stores, .school, .hospital, .plus) as the device plays it: its
-// activity, in its own app and task, sends the app an intent and takes the result.
+// activity, in its own app and task, sends the app an intent and takes the result, and reads the app's content as
+// its package.
 using Android.App;
 using Android.Content;
 

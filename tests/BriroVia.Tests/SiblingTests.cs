@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -7,7 +8,8 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// What the sibling apps send (issue 17), played by the device: a launch at a room and the setup handshake.
+	// What the sibling apps send (issue 17), played by the device: a launch at a room, the setup handshake, and a read
+	// of the save through the app's content provider.
 	public class SiblingTests
 	{
 		[Fact]
@@ -40,6 +42,26 @@ namespace BriroVia.Tests
 			string[] files = { "d48.plist", "lock", "family.plist", "lastsave" };
 			Assert.Equal(siblings.SelectMany(p => files.Select(f => new UriGrant(p, "content://com.brirovia.plus.savegame/game/" + f,
 				ActivityFlags.GrantReadUriPermission | ActivityFlags.GrantWriteUriPermission))), grants);
+
+			Play.Quit(device);
+		}
+
+		[Fact]
+		public void AfterASaveAGrantedSiblingReadsItThroughTheProviderAndAnotherPackageIsRefused()
+		{
+			Device device = Play.Start();
+			device.Setup("com.brirovia.school", "com.brirovia.school");
+			device.Wait(4);    // the game answers the customer info, and saves the house no sooner than 5 s after loading it
+
+			int logged = device.Log.Length;
+			device.Background();
+			for (int i = 0; i < 40 && !device.Log.Substring(logged).Contains("unlock pastedboard"); i++)
+				device.Wait(0.25);
+
+			string save = Path.Combine(device.DataFolder, "files", "savegame");
+			foreach (string name in new[] { "lastsave", "family.plist" })
+				Assert.Equal(File.ReadAllBytes(Path.Combine(save, name)), device.Read("com.brirovia.school", "content://com.brirovia.plus.savegame/game/" + name));
+			Assert.Throws<Java.Lang.SecurityException>(() => device.Read("com.example.other", "content://com.brirovia.plus.savegame/game/lastsave"));
 
 			Play.Quit(device);
 		}

@@ -18,9 +18,9 @@ namespace Android.Content
 		static PackageManager _packageManager;
 		static AssetManager _assets;
 		static Resources _resources;
-		static ContentResolver _contentResolver;
 
 		readonly Resources _ownResources;
+		ContentResolver _contentResolver;
 
 		protected Context() { }
 
@@ -36,7 +36,7 @@ namespace Android.Content
 
 		public virtual Resources Resources => _ownResources ?? (_resources ??= new Resources(new Configuration()));
 
-		public virtual ContentResolver ContentResolver => _contentResolver ??= new ContentResolver();
+		public virtual ContentResolver ContentResolver => _contentResolver ??= new ContentResolver(this);
 
 		public virtual Java.IO.File FilesDir => new Java.IO.File(Stubs.Sandbox.FilesFolder);
 

@@ -152,6 +152,12 @@ namespace Java.Lang
 		protected Exception(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 	}
 
+	[Register("java/lang/SecurityException", DoNotGenerateAcw = true)]
+	public class SecurityException : Exception
+	{
+		public SecurityException(string message) : base(message) { }
+	}
+
 	// Boxed numbers: the Java side's C# value is the State of the Java object (JavaSide boxes and unboxes them).
 	[Register("java/lang/Boolean", DoNotGenerateAcw = true)]
 	public sealed class Boolean : Object

@@ -15,6 +15,10 @@ namespace Android.Net
 
 		public static Uri Parse(string uriString) => new Uri(uriString ?? throw new ArgumentNullException(nameof(uriString)));
 
+		public virtual string Authority => new System.Uri(_text).Authority;
+
+		public virtual string Path => new System.Uri(_text).AbsolutePath;
+
 		public override string ToString() => _text ?? base.ToString();
 	}
 }

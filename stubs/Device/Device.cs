@@ -1,7 +1,7 @@
 // The device: the host's part of the phone the app in 003_source runs on. It installs the package (its folder is
 // baked in at build time), lays out the app's sandbox, starts the launcher activity as Android does and runs the
 // engine's frames at a fixed 1/60 s, paced to the wall clock, on one main thread that also runs the work posted
-// to it. The user's touches, back button, leaving and coming back, and dialog buttons come from Program's script
+// to it. The user's touches, back button, tilt, leaving and coming back, and dialog buttons come from Program's script
 // or from a test, and so do the intents of the sibling apps it plays. The app's log (logcat) goes to standard
 // output and is kept in Log.
 using System;
@@ -10,10 +10,13 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
 using Android.App;
 using Android.Content;
+using Android.Hardware;
+using Android.Runtime;
 using CocosSharp;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -26,6 +29,7 @@ namespace Stubs
 		const double FrameSeconds = 1 / 60.0;
 
 		static Logcat logcat;
+		static bool started;
 
 		readonly Stopwatch wallClock = new Stopwatch();
 		double nextFrameAt;
@@ -66,8 +70,11 @@ namespace Stubs
 			CCApplication.ScreenSizeInPixels = new CCSize(Sandbox.ScreenWidth, Sandbox.ScreenHeight);
 
 			string version = (string)Sandbox.Manifest.Root.Attribute(Sandbox.AndroidNs + "versionName");
-			Type launcher = Assembly.Load(AppAssembly).GetTypes()
-				.Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+			Assembly app = Assembly.Load(AppAssembly);
+			if (started)
+				NewProcess(app);
+			started = true;
+			Type launcher = app.GetTypes().Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
 			Console.WriteLine("I/Device: " + Sandbox.PackageName + " " + version + " from " + Sandbox.AppFolder + ", data in " + DataFolder);
 			Console.WriteLine("I/Device: starting " + launcher.FullName);
 			wallClock.Restart();
@@ -76,6 +83,19 @@ namespace Stubs
 			foreach (KeyValuePair<string, string> extra in extras ?? new Dictionary<string, string>())
 				intent.PutExtra(extra.Key, extra.Value);
 			Activities.Start(intent);
+		}
+
+		// A later start in this process (a test's) begins as in a new process: the app's static properties are unset.
+		static void NewProcess(Assembly app)
+		{
+			foreach (Type type in app.GetTypes().Where(t => !t.ContainsGenericParameters))
+			{
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (field.Name.EndsWith(">k__BackingField") && !field.IsInitOnly)
+						field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+				}
+			}
 		}
 
 		// One frame: posted work, the engine's step, the frame clock; then waits for the next frame's time.
@@ -127,6 +147,13 @@ namespace Stubs
 		public void Back()
 		{
 			GamePad.PressBack();
+			Frame();
+		}
+
+		// The user holds the device so that its accelerometer reads x, y, z (m/s², as Android reports it).
+		public void Tilt(float x, float y, float z)
+		{
+			SensorManager.Tilt(x, y, z);
 			Frame();
 		}
 
@@ -182,6 +209,14 @@ namespace Stubs
 			if (Activities.InBackground || CCApplication.SharedApplication == null)
 				return new List<CCDrawnItem>();
 			return CCApplication.SharedApplication.MainWindow.Screen;
+		}
+
+		// An exception escaped the main thread: as Android does before the process dies, the app's unhandled-exception
+		// handlers hear of it, first at the Java boundary, then the domain's.
+		public void Crash(Exception e)
+		{
+			AndroidEnvironment.RaiseUnhandled(e);
+			ExceptionHandling.RaiseAppDomainUnhandledExceptionEvent(e);
 		}
 
 		// The app is closed: its activities are paused, stopped and destroyed.

@@ -14,17 +14,8 @@ namespace BriroVia.Tests
 		// The kitchen: the right arrow from the living room at (3,0).
 		static void Kitchen(Device device)
 		{
-			device.Tap(993, 300);
-			device.Wait(2);
+			Play.Arrow(device, 993);
 			Assert.Equal((4, 0), Play.Room());
-		}
-
-		// The app is closed and its last save done.
-		static void Close(Device device)
-		{
-			int log = device.Log.Length;
-			Play.Quit(device);
-			Play.Saved(device, log);
 		}
 
 		static CCPoint Place(Device device, string name)
@@ -74,7 +65,7 @@ namespace BriroVia.Tests
 			CCPoint moved = MoveTheApple(device);
 			int apple = Play.View<ObjectView>(Play.Object(device, "apple").Node).Object.Oid;
 			Play.SaveDue(device);
-			Close(device);
+			Play.Quit(device);
 
 			// The save holds the apple's new centre.
 			var change = ((NSArray)Play.Save(device)["o"]).Cast<NSDictionary>().Single(o => o["id"].ToString() == apple.ToString());
@@ -104,7 +95,7 @@ namespace BriroVia.Tests
 			Play.Enter(device);
 			Kitchen(device);
 			Assert.Equal(new CCPoint(300, 560), Place(device, "apple"));
-			Close(device);
+			Play.Quit(device);
 
 			device = Play.Start(device.DataFolder);
 			Play.Enter(device);

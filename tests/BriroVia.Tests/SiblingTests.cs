@@ -55,8 +55,7 @@ namespace BriroVia.Tests
 
 			int logged = device.Log.Length;
 			device.Background();
-			for (int i = 0; i < 40 && !device.Log.Substring(logged).Contains("unlock pastedboard"); i++)
-				device.Wait(0.25);
+			Play.Saved(device, logged);
 
 			string save = Path.Combine(device.DataFolder, "files", "savegame");
 			foreach (string name in new[] { "lastsave", "family.plist" })

@@ -2,11 +2,12 @@
 // [SCRIPT]. Starts the app with its data in DIR (default: a new temp folder), the extras on the launcher's intent
 // and a microphone that hears the WAV file over and over (default: silence), and
 // plays the commands of SCRIPT (or standard input), one a line: wait S, tap X Y, drag X1 Y1 X2 Y2 [S], back,
-// tilt X Y Z, background, foreground, dialog N, screen, quit.
+// tilt X Y Z, background, foreground, dialog N, screen, setup PACKAGE LAUNCHDATA, read PACKAGE URI, quit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using Android.App;
 using CocosSharp;
 
@@ -91,6 +92,8 @@ namespace Stubs
 						device.Dialog((int)Number(w, 1));
 					break;
 				case "screen": PrintScreen(device); break;
+				case "setup": PrintSetup(device, Word(w, 1), Word(w, 2)); break;
+				case "read": PrintRead(device, Word(w, 1), Word(w, 2)); break;
 				case "quit": device.Quit(); return false;
 				default: Console.WriteLine("unknown command: " + string.Join(" ", w)); break;
 			}
@@ -102,6 +105,38 @@ namespace Stubs
 			if (i >= w.Length || !float.TryParse(w[i], NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
 				throw new FormatException("'" + string.Join(" ", w) + "' needs a number at place " + i);
 			return value;
+		}
+
+		static string Word(string[] w, int i)
+		{
+			if (i >= w.Length)
+				throw new FormatException("'" + string.Join(" ", w) + "' needs a word at place " + i);
+			return w[i];
+		}
+
+		// The sibling's result (code and data) and the URI permissions granted meanwhile, one a line.
+		static void PrintSetup(Device device, string package, string launchData)
+		{
+			var (code, data, grants) = device.Setup(package, launchData);
+			Console.WriteLine(code == null ? "  no result" : "  result " + code + " \"" + data?.DataString + "\"");
+			foreach (UriGrant grant in grants)
+				Console.WriteLine("  granted " + grant.Package + " " + grant.Uri + " (" + grant.Mode + ")");
+		}
+
+		// The size and first bytes (hex and text) the sibling read, or why it could not.
+		static void PrintRead(Device device, string package, string uri)
+		{
+			try
+			{
+				byte[] bytes = device.Read(package, uri);
+				byte[] first = bytes.Take(16).ToArray();
+				Console.WriteLine("  " + bytes.Length + " bytes: " + BitConverter.ToString(first).Replace('-', ' ')
+					+ "  |" + new string(first.Select(b => b >= 32 && b < 127 ? (char)b : '.').ToArray()) + "|");
+			}
+			catch (Java.Lang.Exception e) when (e is Java.Lang.SecurityException || e is Java.IO.FileNotFoundException)
+			{
+				Console.WriteLine("  " + e.GetType().FullName + ": " + e.Message);
+			}
 		}
 
 		// The app's view that drew the item: the nearest of the node and its parents that is not an engine type.

@@ -98,6 +98,9 @@ namespace BriroVia.Tests
 			var frame = (Texture2D)tv.Object.TempObject("tex");
 			Assert.Equal(new[] { 64, 48 }, new[] { frame.Width, frame.Height });    // the stream's picture size
 			Assert.InRange(Shown(), 120 * 88, 120 * 90);    // the video fills the TV (to the pixel rows it rounds to)
+			CCRect shown = device.Screen().Single(i => Play.View<ObjectView>(i.Node) == tv).ScreenFrame;
+			Assert.Equal(new[] { tv.Frame.origin.X, tv.Frame.origin.Y, tv.Frame.size.Width, tv.Frame.size.Height },
+				new[] { shown.Origin.X, shown.Origin.Y, shown.Size.Width, shown.Size.Height });    // over the TV
 			device.Tap(560, 475);
 			device.Wait(0.5);
 			Assert.Equal(0, Shown());    // off again

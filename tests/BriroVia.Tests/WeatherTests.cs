@@ -29,7 +29,9 @@ namespace BriroVia.Tests
 			var rain = (ParticleEmitter)window.Object.TempObject("r");
 			Assert.False(rain.Stopped());
 			Assert.NotEmpty(rain.spriteBatchNode.Children);
-			Assert.True(((DHView)window.Object.TempObject("rain")).Alpha > 0);
+			var rainView = (DHView)window.Object.TempObject("rain");
+			Assert.True(rainView.Alpha > 0);
+			Assert.Equal(glass.ScreenFrame, device.Screen().Single(i => Play.View<DHView>(i.Node) == rainView).ScreenFrame);    // over the glass
 			Assert.True(((ParticleEmitter)window.Object.TempObject("s")).Stopped());
 
 			Play.Quit(device);

@@ -13,23 +13,26 @@ namespace CocosSharp
 		CCTexture2D texture;
 		internal CCRect TextureRectInPixels;
 
+		// The fork's blank sprite keeps the node's anchor, its lower left: the game's views place the sprite they
+		// composite themselves into (a texture given later) by its corner. A sprite made from an image is anchored
+		// in its middle.
 		public CCSprite()
 		{
-			anchorPoint = new CCPoint(0.5f, 0.5f);
 		}
 
-		public CCSprite(CCSpriteFrame spriteFrame) : this()
+		public CCSprite(CCSpriteFrame spriteFrame) : this((CCTexture2D)null)
 		{
 			SpriteFrame = spriteFrame;
 		}
 
-		public CCSprite(CCTexture2D texture = null, CCRect? texRectInPixels = null, bool rotated = false) : this()
+		public CCSprite(CCTexture2D texture = null, CCRect? texRectInPixels = null, bool rotated = false)
 		{
+			anchorPoint = new CCPoint(0.5f, 0.5f);
 			InitWithTexture(texture, texRectInPixels);
 		}
 
 		// An image from the content folders, else a frame of that name from the sprite frame cache.
-		public CCSprite(string fileName) : this()
+		public CCSprite(string fileName) : this((CCTexture2D)null)
 		{
 			CCTexture2D tex = CCTextureCache.SharedTextureCache.AddImage(fileName);
 			CCSpriteFrame frame;

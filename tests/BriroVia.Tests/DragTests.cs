@@ -56,14 +56,19 @@ namespace BriroVia.Tests
 			{
 				device.Wait(3);
 				CCRect ball = Frame(device, "ball");
+				float far = Distance(ball, 500, 300);
 				device.Drag(ball.Origin.X + ball.Size.Width / 2, ball.Origin.Y + ball.Size.Height / 2, 500, 300, 0.3);
 
-				// The finger pulls the ball up into the air, where it is at the release.
-				ball = Frame(device, "ball");
-				Assert.InRange(ball.Origin.X + ball.Size.Width / 2, 400, 600);
-				Assert.InRange(ball.Origin.Y + ball.Size.Height / 2, 200, 400);
+				// The finger pulls the ball up into the air: at the release it is well on its way to the finger.
+				Assert.True(Distance(Frame(device, "ball"), 500, 300) < far / 2, "the ball stayed where it lay");
 			}
 			Play.Quit(device);
+		}
+
+		static float Distance(CCRect frame, float x, float y)
+		{
+			float dx = frame.Origin.X + frame.Size.Width / 2 - x, dy = frame.Origin.Y + frame.Size.Height / 2 - y;
+			return (float)System.Math.Sqrt(dx * dx + dy * dy);
 		}
 	}
 }

@@ -29,6 +29,16 @@ namespace BriroVia.Tests
 		}
 
 		[Fact]
+		public void LaunchDataRoom30DrawsTheLivingRoomsBackgroundBesideItsHiddenLeftArrow()
+		{
+			Device device = Play.Start(extras: new Dictionary<string, string> { ["launchData"] = "room/3/0" });
+
+			Assert.Contains(device.Screen(), i => i.TextureName == "Rooms/living.png" && i.ScreenFrame.Size.Width == 1024);
+
+			Play.Quit(device);
+		}
+
+		[Fact]
 		public void SetupIntentReturnsOkAndGrantsTheFourSaveUrisToEachSibling()
 		{
 			Device device = Play.Start();

@@ -881,7 +881,7 @@ namespace BriroVia {
 			needsLayout = false;
 			if (needsDraw) {
 				AnchorPoint = AnchorPoint;
-				if (DrawsThisFrame++ < MaxDraws && Alpha > 0.0f) {
+				if (Alpha > 0.0f && DrawsThisFrame++ < MaxDraws) {
 					DrawRect (CGRect.Make (0, 0, 10, 10));
 				} else {
 					return;

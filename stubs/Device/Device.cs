@@ -31,6 +31,7 @@ namespace Stubs
 
 		static Logcat logcat;
 		static Dictionary<FieldInfo, object> statics;
+		static readonly List<List<object>> lastRuns = new List<List<object>>();
 
 		readonly Stopwatch wallClock = new Stopwatch();
 		double nextFrameAt;
@@ -115,6 +116,11 @@ namespace Stubs
 				Console.WriteLine("I/Device: the last run's app closed with " + e.GetType());
 			}
 			CCApplication.SharedApplication?.Dispose();
+			// The last run's garbage is finalized while its app's state stands; what that run still holds is kept,
+			// never finalized against the next run's state (in its own process it would have gone with it).
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			lastRuns.Add(statics.Keys.Select(field => field.GetValue(null)).ToList());
 			foreach (KeyValuePair<FieldInfo, object> field in statics)
 				field.Key.SetValue(null, field.Value);
 		}

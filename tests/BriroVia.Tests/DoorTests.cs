@@ -14,8 +14,7 @@ namespace BriroVia.Tests
 			Device device = Play.Start();
 			Play.Enter(device);
 			DollHouseViewController controller = DHHouse.Controller;
-			device.Tap(990, 300);    // the right arrow: the kitchen at grid (4,0)
-			device.Wait(3);
+			Play.Arrow(device, 993);    // the right arrow: the kitchen at grid (4,0)
 			DHRoom kitchen = controller.CurrentRoomView.Room;
 			Assert.Equal(4, kitchen.RoomNumFromLeft);
 

@@ -11,15 +11,14 @@ namespace BriroVia.Tests
 	{
 		// The frame on screen of the object's view with that name.
 		static CCRect Frame(Device device, string name)
-			=> device.Screen().First(i => Play.View<ObjectView>(i.Node)?.Object.Name == name).ScreenFrame;
+			=> Play.Object(device, name).ScreenFrame;
 
 		[Fact]
 		public void ADragOverHalfASecondEndsWithTheObjectAtTheFinger()
 		{
 			Device device = Play.Start();
 			Play.Enter(device);
-			device.Tap(990, 300);    // the arrow to the kitchen
-			device.Wait(2);
+			Play.Arrow(device, 993);    // the arrow to the kitchen
 
 			device.Drag(320, 580, 600, 300, 0.5);
 

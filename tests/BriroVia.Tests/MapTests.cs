@@ -15,8 +15,7 @@ namespace BriroVia.Tests
 			Play.Enter(device);
 			if (kitchen)
 			{
-				device.Tap(990, 300);    // the right arrow
-				device.Wait(3);
+				Play.Arrow(device, 993);    // the right arrow
 				Assert.Equal(4, DHHouse.Controller.CurrentRoomView.Room.RoomNumFromLeft);
 			}
 			device.Tap(130, 40);     // the map button

@@ -22,8 +22,7 @@ namespace BriroVia.Tests
 
 		static void TapImage(Device device, string image)
 		{
-			CCPoint middle = Middle(device.Screen().First(i => i.TextureName == image).ScreenFrame);
-			device.Tap(middle.X, middle.Y);
+			Play.Tap(device, device.Screen().First(i => i.TextureName == image).ScreenFrame);
 			device.Wait(0.6);
 		}
 

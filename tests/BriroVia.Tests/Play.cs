@@ -52,8 +52,7 @@ namespace BriroVia.Tests
 		{
 			int closed = device.Log.Length;
 			device.Quit();
-			for (int i = 0; i < 60 && !device.Log.Substring(closed).Contains("unlock pastedboard"); i++)
-				Thread.Sleep(50);
+			Unlocked(device, closed, 3000);
 			SavesDone(device);
 			var thrown = Regex.Matches(device.Log, @"[\w.]+Exception\b").Select(m => m.Value).Distinct();
 			Assert.All(thrown.Where(name => name != expected), name => Assert.Contains(name, offline));
@@ -67,10 +66,14 @@ namespace BriroVia.Tests
 				Thread.Sleep(50);
 		}
 
-		// A tap on the middle of the one drawn item that matches.
+		// A tap on the middle of the one drawn item that matches, or of a frame on screen.
 		public static void Tap(Device device, Func<CCDrawnItem, bool> which)
 		{
-			CCRect frame = device.Screen().Single(which).ScreenFrame;
+			Tap(device, device.Screen().Single(which).ScreenFrame);
+		}
+
+		public static void Tap(Device device, CCRect frame)
+		{
 			device.Tap(frame.Origin.X + frame.Size.Width / 2, frame.Origin.Y + frame.Size.Height / 2);
 		}
 
@@ -103,7 +106,12 @@ namespace BriroVia.Tests
 		// unlocked the save folder again.
 		public static void Saved(Device device, int log)
 		{
-			Assert.True(SpinWait.SpinUntil(() => device.Log.Substring(log).Contains("unlock pastedboard"), 5000));
+			Assert.True(Unlocked(device, log, 5000));
+		}
+
+		static bool Unlocked(Device device, int log, int milliseconds)
+		{
+			return SpinWait.SpinUntil(() => device.Log.Substring(log).Contains("unlock pastedboard"), milliseconds);
 		}
 
 		// What the screen shows of the object with that name, and the grid position of the room shown.

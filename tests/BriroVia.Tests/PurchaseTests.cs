@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Android.App;
 using Stubs;
@@ -10,24 +9,12 @@ namespace BriroVia.Tests
 	// through the store page and the parental gate opens the shop.
 	public class PurchaseTests
 	{
-		static readonly string[] digits = { "one", "two", "three", "four", "five", "six", "seven", "eight", "nine" };
-
 		// Buys the product shown on the open store's page named title, through the parental gate.
 		internal static void Buy(Device device, string title)
 		{
 			Play.Tap(device, i => i.Text == title && i.ScreenFrame.Origin.Y > 400);    // the product on the store
 			device.Wait(2);
-			Play.Tap(device, i => i.Text == "$2.99" && i.ScreenFrame.Origin.Y < 100);  // its buy button
-			device.Wait(1);
-			device.Dialog(0);    // "Ask a grown-up": OK
-			device.Wait(1);
-			// the gate asks for four numbers in words: "For grown-ups: tap these numbers"
-			string words = device.Screen().Single(i => i.Text != null && i.Text.Split(',').Length == 4).Text;
-			foreach (string word in words.Split(',').Select(w => w.Trim().ToLowerInvariant()))
-			{
-				string digit = (Array.IndexOf(digits, word) + 1).ToString();
-				Play.Tap(device, i => i.Text == digit);
-			}
+			StoreTests.Buy(device, rightAnswer: true);
 			device.Wait(2);
 		}
 
@@ -38,8 +25,7 @@ namespace BriroVia.Tests
 			RevenueCatJavaSide.LetNextPurchaseSucceed("access_stores");
 			Play.Enter(device);
 			DollHouseViewController controller = DHHouse.Controller;
-			device.Tap(990, 300);    // the right arrow: the kitchen
-			device.Wait(3);
+			Play.Arrow(device, 993);    // the right arrow: the kitchen
 			Play.Tap(device, i => Play.View<ObjectView>(i.Node)?.Object.Name == "shop door");    // unpaid: the store
 			device.Wait(3);
 
@@ -58,12 +44,10 @@ namespace BriroVia.Tests
 			Play.Tap(device, i => i.TextureName == "purchase_close_button.png");
 			device.Wait(1);
 			Play.Enter(device);
-			device.Tap(990, 300);
-			device.Wait(3);
+			Play.Arrow(device, 993);
 			Assert.Equal(5, controller.CurrentRoomView.Room.RoomNumFromLeft);
 			Assert.Contains(device.Screen(), i => i.TextureName == "Rooms/shop.png" && i.ScreenFrame.Size.Width == 1024);
-			device.Tap(35, 300);
-			device.Wait(3);
+			Play.Arrow(device, 29);
 			Play.Tap(device, i => Play.View<ObjectView>(i.Node)?.Object.Name == "shop door");
 			device.Wait(3);
 			Assert.Equal(5, controller.CurrentRoomView.Room.RoomNumFromLeft);

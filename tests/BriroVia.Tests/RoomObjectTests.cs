@@ -14,8 +14,7 @@ namespace BriroVia.Tests
 		{
 			Device device = Play.Start();
 			Play.Enter(device);
-			device.Tap(993, 300);
-			device.Wait(2);
+			Play.Arrow(device, 993);
 			Assert.Equal(4, DHHouse.Controller.CurrentRoomView.Room.RoomNumFromLeft);
 			return device;
 		}

@@ -21,11 +21,6 @@ namespace BriroVia.Tests
 			return device.Screen().Where(i => i.Text != null && (text == null || i.Text == text)).ToList();
 		}
 
-		static void TapOn(Device device, CCRect frame)
-		{
-			device.Tap(frame.Origin.X + frame.Size.Width / 2, frame.Origin.Y + frame.Size.Height / 2);
-		}
-
 		static void OpenStore(Device device)
 		{
 			device.Tap(200, 465);
@@ -33,9 +28,9 @@ namespace BriroVia.Tests
 		}
 
 		// The product page's buy button (its price), then the "Ask a grown-up" alert, then the gate's four digits.
-		static void Buy(Device device, bool rightAnswer)
+		internal static void Buy(Device device, bool rightAnswer)
 		{
-			TapOn(device, Labels(device, "$2.99").Single(i => i.ScreenFrame.Origin.Y < 100).ScreenFrame);
+			Play.Tap(device, Labels(device, "$2.99").Single(i => i.ScreenFrame.Origin.Y < 100).ScreenFrame);
 			Assert.Equal("Ask a grown-up", AlertDialog.Showing?.Title);
 			device.Dialog(0);
 			string question = Labels(device).Single(i => Regex.IsMatch(i.Text, @"^ [A-Z]+(, [A-Z]+){3}$")).Text;
@@ -43,7 +38,7 @@ namespace BriroVia.Tests
 			if (!rightAnswer)
 				code[0] = code[0] % 9 + 1;
 			foreach (int digit in code)
-				TapOn(device, Labels(device, digit.ToString()).Single().ScreenFrame);
+				Play.Tap(device, Labels(device, digit.ToString()).Single().ScreenFrame);
 			Play.Until(device, () => Labels(device, question).Count == 0, 3);
 		}
 
@@ -74,7 +69,7 @@ namespace BriroVia.Tests
 			}
 
 			// The Stores tile opens its product page.
-			TapOn(device, tiles[titles.IndexOf("Stores")]);
+			Play.Tap(device, tiles[titles.IndexOf("Stores")]);
 			device.Wait(1);
 			Assert.Contains(device.Screen(), i => i.TextureName == "iap_background.png");
 			Assert.Contains(Labels(device, "Stores"), i => i.ScreenFrame.Origin.Y < 100);
@@ -93,7 +88,7 @@ namespace BriroVia.Tests
 			// Restore finds nothing to restore.
 			OpenStore(device);
 			log = device.Log.Length;
-			TapOn(device, Labels(device, "Restore purchases").Single().ScreenFrame);
+			Play.Tap(device, Labels(device, "Restore purchases").Single().ScreenFrame);
 			Play.Until(device, () => device.Log.Substring(log).Contains("RestoreListener"));
 			AllAreasLocked();
 			Play.Quit(device);

@@ -57,7 +57,7 @@ namespace Stubs
 						if (!Run(device, line.Split(' ', StringSplitOptions.RemoveEmptyEntries)))
 							return 0;
 					}
-					catch (FormatException e)
+					catch (CommandException e)
 					{
 						Console.WriteLine(e.Message);
 					}
@@ -71,6 +71,12 @@ namespace Stubs
 				Console.WriteLine("E/AndroidRuntime: FATAL EXCEPTION: main\n" + e);
 				return 1;
 			}
+		}
+
+		// A badly written command line: the device says why and reads the next one (the game's own exceptions crash it).
+		class CommandException : Exception
+		{
+			public CommandException(string message) : base(message) { }
 		}
 
 		// Runs one command; false after quit.
@@ -103,14 +109,14 @@ namespace Stubs
 		static float Number(string[] w, int i)
 		{
 			if (i >= w.Length || !float.TryParse(w[i], NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
-				throw new FormatException("'" + string.Join(" ", w) + "' needs a number at place " + i);
+				throw new CommandException("'" + string.Join(" ", w) + "' needs a number at place " + i);
 			return value;
 		}
 
 		static string Word(string[] w, int i)
 		{
 			if (i >= w.Length)
-				throw new FormatException("'" + string.Join(" ", w) + "' needs a word at place " + i);
+				throw new CommandException("'" + string.Join(" ", w) + "' needs a word at place " + i);
 			return w[i];
 		}
 

@@ -61,7 +61,7 @@ namespace BriroVia
 		{
 			if (running || DHHouse.Controller == null || !DHHouse.SharedDHHouse().HouseLoaded)
 				return;
-			string setting = DHHouse.Activity.Intent?.GetStringExtra("mpc") ?? Utils.GetStringPref("mpc");
+			string setting = Microsoft.Xna.Framework.Game.Activity.Intent?.GetStringExtra("mpc") ?? Utils.GetStringPref("mpc");
 			int colon = setting?.LastIndexOf(':') ?? -1;
 			if (colon < 1 || !int.TryParse(setting.Substring(colon + 1), out int port))
 			{

@@ -1,8 +1,8 @@
-// Stand-in for the Amazon Appstore IAP SDK's Java side (com.amazon.device.iap), for the 001 binding as its README
-// example and test use it. The internal model builders (ReceiptBuilder, PurchaseResponseBuilder) keep what their
-// set… calls store and return it from their get… calls; build() makes the model object (Receipt, PurchaseResponse)
-// holding those values, and the model's getters read them back. Enum constants (ProductType,
-// PurchaseResponse.RequestStatus) are the interop stand-in's enum constants, read by name.
+// Stand-in for the Amazon Appstore IAP SDK's Java side (com.amazon.device.iap), for the 001 binding. The internal
+// model builders (ReceiptBuilder, UserDataBuilder and the builders of the four responses) keep what their set…
+// calls store and return it from their get… calls; build() makes the model object (Receipt, UserData, …Response)
+// holding a copy of those values, and the model's getters read them back. Enum constants (ProductType, each
+// response's RequestStatus, LWAConsentStatus) are the interop stand-in's enum constants, read by name.
 // The handlers are registered by a module initializer, so they are in place as soon as the Stubs assembly loads.
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -14,24 +14,62 @@ namespace Stubs
 		const string Model = "com/amazon/device/iap/model/";
 		const string Builders = "com/amazon/device/iap/internal/model/";
 		const string String = "Ljava/lang/String;";
+		const string Date = "Ljava/util/Date;";
 		const string Receipt = "L" + Model + "Receipt;";
-		const string RequestStatus = "L" + Model + "PurchaseResponse$RequestStatus;";
+		const string ProductType = Model + "ProductType";
 
 		[ModuleInitializer]
 		internal static void Register()
 		{
 			Builder("ReceiptBuilder", "Receipt");
-			Field("ReceiptBuilder", "ReceiptId", String);
-			Field("ReceiptBuilder", "Sku", String);
-			Field("ReceiptBuilder", "ProductType", "L" + Model + "ProductType;");
-			Field("ReceiptBuilder", "PurchaseDate", "Ljava/util/Date;");
+			foreach (string name in new[] { "ReceiptId", "Sku", "DeferredSku", "TermSku" })
+				Field("ReceiptBuilder", name, String);
+			foreach (string name in new[] { "PurchaseDate", "CancelDate", "DeferredDate" })
+				Field("ReceiptBuilder", name, Date);
+			Field("ReceiptBuilder", "ProductType", "L" + ProductType + ";");
 			Getter(Model + "Receipt", "Sku", String);
 
-			Builder("PurchaseResponseBuilder", "PurchaseResponse");
-			Setter("PurchaseResponseBuilder", "RequestStatus", RequestStatus);
-			Setter("PurchaseResponseBuilder", "Receipt", Receipt);
-			Getter(Model + "PurchaseResponse", "RequestStatus", RequestStatus);
+			Builder("UserDataBuilder", "UserData");
+			Field("UserDataBuilder", "UserId", String);
+			Field("UserDataBuilder", "Marketplace", String);
+			// The consent status is set by its name and read back as the enum constant of that name.
+			Setter("UserDataBuilder", "LWAConsentStatus", String);
+			JavaSide.Register(Builders + "UserDataBuilder", "getLWAConsentStatus.()L" + Model + "LWAConsentStatus;", (self, args) =>
+				Fields(self).GetValueOrDefault("LWAConsentStatus") is string status ? JavaSide.EnumConstant(Model + "LWAConsentStatus", status) : null);
+
+			Response("PurchaseResponse", true);
+			Field("PurchaseResponseBuilder", "Receipt", Receipt);
+			Getter(Model + "PurchaseResponse", "RequestStatus", "L" + Model + "PurchaseResponse$RequestStatus;");
 			Getter(Model + "PurchaseResponse", "Receipt", Receipt);
+
+			Response("UserDataResponse", true);
+
+			Response("PurchaseUpdatesResponse", true);
+			Field("PurchaseUpdatesResponseBuilder", "Receipts", "Ljava/util/List;");
+			Setter("PurchaseUpdatesResponseBuilder", "HasMore", "Z");
+			JavaSide.Register(Builders + "PurchaseUpdatesResponseBuilder", "hasMore.()Z", (self, args) => Fields(self).GetValueOrDefault("HasMore"));
+
+			Response("ProductDataResponse", false);
+			Field("ProductDataResponseBuilder", "ProductData", "Ljava/util/Map;");
+			Field("ProductDataResponseBuilder", "UnavailableSkus", "Ljava/util/Set;");
+
+			// ProductType.valueOf(name) and values(): its constants, in the SDK's order.
+			string[] productTypes = { "CONSUMABLE", "ENTITLED", "SUBSCRIPTION" };
+			JavaSide.Register(ProductType, "valueOf.(Ljava/lang/String;)L" + ProductType + ";", (self, args) =>
+				System.Array.IndexOf(productTypes, args[0]) >= 0 ? JavaSide.EnumConstant(ProductType, (string)args[0])
+					: throw new Java.Lang.Exception("No enum constant " + ProductType.Replace('/', '.') + "." + args[0]));
+			JavaSide.Register(ProductType, "values.()[L" + ProductType + ";", (self, args) =>
+				System.Array.ConvertAll(productTypes, name => JavaSide.EnumConstant(ProductType, name)));
+		}
+
+		// The builder of a response: its request id and status, and the user data where it has one.
+		static void Response(string response, bool userData)
+		{
+			Builder(response + "Builder", response);
+			Field(response + "Builder", "RequestId", "L" + Model + "RequestId;");
+			Field(response + "Builder", "RequestStatus", "L" + Model + response + "$RequestStatus;");
+			if (userData)
+				Field(response + "Builder", "UserData", "L" + Model + "UserData;");
 		}
 
 		// new Builder() starts empty; build() makes a model object holding a copy of the builder's values.

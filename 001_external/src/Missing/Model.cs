@@ -61,6 +61,39 @@ namespace Com.Amazon.Device.Iap.Model {
 			internal RequestStatus (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 			{
 			}
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='ProductDataResponse.RequestStatus']/field[@name='SUCCESSFUL']"
+			[Register ("SUCCESSFUL")]
+			public static global::Com.Amazon.Device.Iap.Model.ProductDataResponse.RequestStatus Successful {
+				get {
+					const string __id = "SUCCESSFUL.Lcom/amazon/device/iap/model/ProductDataResponse$RequestStatus;";
+
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.ProductDataResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+				}
+			}
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='ProductDataResponse.RequestStatus']/field[@name='FAILED']"
+			[Register ("FAILED")]
+			public static global::Com.Amazon.Device.Iap.Model.ProductDataResponse.RequestStatus Failed {
+				get {
+					const string __id = "FAILED.Lcom/amazon/device/iap/model/ProductDataResponse$RequestStatus;";
+
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.ProductDataResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+				}
+			}
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='ProductDataResponse.RequestStatus']/field[@name='NOT_SUPPORTED']"
+			[Register ("NOT_SUPPORTED")]
+			public static global::Com.Amazon.Device.Iap.Model.ProductDataResponse.RequestStatus NotSupported {
+				get {
+					const string __id = "NOT_SUPPORTED.Lcom/amazon/device/iap/model/ProductDataResponse$RequestStatus;";
+
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.ProductDataResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+				}
+			}
 		}
 	}
 
@@ -139,16 +172,38 @@ namespace Com.Amazon.Device.Iap.Model {
 			{
 			}
 
-		// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='PurchaseResponse.RequestStatus']/field[@name='SUCCESSFUL']"
-		[Register ("SUCCESSFUL")]
-		public static global::Com.Amazon.Device.Iap.Model.PurchaseResponse.RequestStatus Successful {
-			get {
-				const string __id = "SUCCESSFUL.Lcom/amazon/device/iap/model/PurchaseResponse$RequestStatus;";
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='PurchaseResponse.RequestStatus']/field[@name='SUCCESSFUL']"
+			[Register ("SUCCESSFUL")]
+			public static global::Com.Amazon.Device.Iap.Model.PurchaseResponse.RequestStatus Successful {
+				get {
+					const string __id = "SUCCESSFUL.Lcom/amazon/device/iap/model/PurchaseResponse$RequestStatus;";
 
-				var __v = _members.StaticFields.GetObjectValue (__id);
-				return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.PurchaseResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.PurchaseResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+				}
 			}
-		}
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='PurchaseResponse.RequestStatus']/field[@name='FAILED']"
+			[Register ("FAILED")]
+			public static global::Com.Amazon.Device.Iap.Model.PurchaseResponse.RequestStatus Failed {
+				get {
+					const string __id = "FAILED.Lcom/amazon/device/iap/model/PurchaseResponse$RequestStatus;";
+
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.PurchaseResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+				}
+			}
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='PurchaseResponse.RequestStatus']/field[@name='NOT_SUPPORTED']"
+			[Register ("NOT_SUPPORTED")]
+			public static global::Com.Amazon.Device.Iap.Model.PurchaseResponse.RequestStatus NotSupported {
+				get {
+					const string __id = "NOT_SUPPORTED.Lcom/amazon/device/iap/model/PurchaseResponse$RequestStatus;";
+
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.PurchaseResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+				}
+			}
 		}
 	}
 
@@ -207,6 +262,39 @@ namespace Com.Amazon.Device.Iap.Model {
 			internal RequestStatus (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 			{
 			}
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='PurchaseUpdatesResponse.RequestStatus']/field[@name='SUCCESSFUL']"
+			[Register ("SUCCESSFUL")]
+			public static global::Com.Amazon.Device.Iap.Model.PurchaseUpdatesResponse.RequestStatus Successful {
+				get {
+					const string __id = "SUCCESSFUL.Lcom/amazon/device/iap/model/PurchaseUpdatesResponse$RequestStatus;";
+
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.PurchaseUpdatesResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+				}
+			}
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='PurchaseUpdatesResponse.RequestStatus']/field[@name='FAILED']"
+			[Register ("FAILED")]
+			public static global::Com.Amazon.Device.Iap.Model.PurchaseUpdatesResponse.RequestStatus Failed {
+				get {
+					const string __id = "FAILED.Lcom/amazon/device/iap/model/PurchaseUpdatesResponse$RequestStatus;";
+
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.PurchaseUpdatesResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+				}
+			}
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='PurchaseUpdatesResponse.RequestStatus']/field[@name='NOT_SUPPORTED']"
+			[Register ("NOT_SUPPORTED")]
+			public static global::Com.Amazon.Device.Iap.Model.PurchaseUpdatesResponse.RequestStatus NotSupported {
+				get {
+					const string __id = "NOT_SUPPORTED.Lcom/amazon/device/iap/model/PurchaseUpdatesResponse$RequestStatus;";
+
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.PurchaseUpdatesResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+				}
+			}
 		}
 	}
 
@@ -264,6 +352,39 @@ namespace Com.Amazon.Device.Iap.Model {
 
 			internal RequestStatus (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 			{
+			}
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='UserDataResponse.RequestStatus']/field[@name='SUCCESSFUL']"
+			[Register ("SUCCESSFUL")]
+			public static global::Com.Amazon.Device.Iap.Model.UserDataResponse.RequestStatus Successful {
+				get {
+					const string __id = "SUCCESSFUL.Lcom/amazon/device/iap/model/UserDataResponse$RequestStatus;";
+
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.UserDataResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+				}
+			}
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='UserDataResponse.RequestStatus']/field[@name='FAILED']"
+			[Register ("FAILED")]
+			public static global::Com.Amazon.Device.Iap.Model.UserDataResponse.RequestStatus Failed {
+				get {
+					const string __id = "FAILED.Lcom/amazon/device/iap/model/UserDataResponse$RequestStatus;";
+
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.UserDataResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+				}
+			}
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.amazon.device.iap.model']/class[@name='UserDataResponse.RequestStatus']/field[@name='NOT_SUPPORTED']"
+			[Register ("NOT_SUPPORTED")]
+			public static global::Com.Amazon.Device.Iap.Model.UserDataResponse.RequestStatus NotSupported {
+				get {
+					const string __id = "NOT_SUPPORTED.Lcom/amazon/device/iap/model/UserDataResponse$RequestStatus;";
+
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Amazon.Device.Iap.Model.UserDataResponse.RequestStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef)!;
+				}
 			}
 		}
 	}

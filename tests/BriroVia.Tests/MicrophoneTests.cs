@@ -7,8 +7,8 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The microphone (issue 16): in the school room, bought by the test's call, the game's microphone level follows
-	// what the device's microphone hears.
+	// The microphone (issue 16): unpaid, the school stays closed (issue 22); in the school room, bought by the test's
+	// call, the game's microphone level follows what the device's microphone hears.
 	public class MicrophoneTests
 	{
 		[Fact]
@@ -22,6 +22,24 @@ namespace BriroVia.Tests
 				writer.WriteSamples(samples, 0, samples.Length);
 			}
 			Device device = Play.Start(microphone: wav);
+
+			// Unpaid: the school's blocked marker leads to the school's free room 39, and its arrow stays there.
+			Play.Enter(device);
+			device.Tap(130, 40);    // the map
+			device.Wait(2);
+			Play.Tap(device, i => i.TextureName == "map-marker-blocked.png" && Play.View<DHButton>(i.Node).Tag == 39);
+			device.Wait(5);
+			Assert.Equal(39, DHHouse.Controller.CurrentRoomView.Room.oid);
+			int log = device.Log.Length;
+			Play.Arrow(device, 993);
+			Assert.Contains("moving to room school_outside.png", device.Log.Substring(log));
+			Assert.Equal(39, DHHouse.Controller.CurrentRoomView.Room.oid);
+			Assert.Equal(0, DHHouse.SharedDHHouse().MicLevel);
+			Play.Until(device, () => !DHHouse.Controller.IsRoomMoving());
+
+			// Bought by the test's call, the arrow from the free room enters the school.
+			Play.Tap(device, i => i.TextureName == "back_start_button.png");
+			device.Wait(3);
 			RevenueCatJavaSide.LetNextPurchaseSucceed("access_school");
 			Play.Tap(device, i => i.TextureName == "start_store_button.png");
 			device.Wait(3);
@@ -30,12 +48,8 @@ namespace BriroVia.Tests
 			Play.Tap(device, i => i.TextureName == "purchase_close_button.png");
 			device.Wait(1);
 			Play.Enter(device);
-			device.Tap(130, 40);    // the map, and the school's marker
-			device.Wait(2);
-			Play.Tap(device, i => i.TextureName == "map-marker.png" && Play.View<DHButton>(i.Node).Tag == 39);
-			for (int i = 0; i < 10 && DHHouse.Controller.CurrentRoomView.Room.oid != 39; i++)
-				device.Wait(0.5);
-			Assert.Equal(39, DHHouse.Controller.CurrentRoomView.Room.oid);
+			Play.Arrow(device, 993);
+			Assert.Equal(49, DHHouse.Controller.CurrentRoomView.Room.oid);
 
 			var levels = Enumerable.Range(0, 20).Select(_ => { device.Wait(0.05); return DHHouse.SharedDHHouse().MicLevel; }).ToList();
 			Assert.InRange(levels.Max(), 0.25f, 0.4f);     // the loud tone: 0.5 / sqrt(2)

@@ -125,7 +125,8 @@ namespace BriroVia.Tests
 			CCRect ball = Frame(device, "ball");
 			device.Drag(Middle(ball).X, Middle(ball).Y, Middle(ball).X, 300, 1);
 			Assert.True(Frame(device, "ball").Origin.Y < 400, "the ball was not lifted");
-			Play.Until(device, () => Frame(device, "ball").Origin.Y >= ball.Origin.Y - 5, 3);
+			// it bounces: it touches the floor a frame at a time, so each frame is looked at
+			Play.Until(device, () => Frame(device, "ball").Origin.Y >= ball.Origin.Y - 5, 3, 1 / 60.0);
 			Play.Quit(device);
 		}
 	}

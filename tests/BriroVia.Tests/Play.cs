@@ -77,11 +77,11 @@ namespace BriroVia.Tests
 			device.Tap(frame.Origin.X + frame.Size.Width / 2, frame.Origin.Y + frame.Size.Height / 2);
 		}
 
-		// Runs frames until the condition holds (at most the given seconds).
-		public static void Until(Device device, Func<bool> condition, double seconds = 10)
+		// Runs frames until the condition holds (at most the given seconds), looking at it each step of seconds.
+		public static void Until(Device device, Func<bool> condition, double seconds = 10, double step = 0.05)
 		{
-			for (int i = 0; i < seconds * 20 && !condition(); i++)
-				device.Wait(0.05);
+			for (int i = 0; i < seconds / step && !condition(); i++)
+				device.Wait(step);
 			Assert.True(condition(), "still not so after " + seconds + " s");
 		}
 

@@ -41,6 +41,7 @@ public class BZMediaPlayer : Java.Lang.Object, MediaPlayer.IOnCompletionListener
             mp[i].SetDataSource(afd.FileDescriptor, afd.StartOffset, afd.Length);
             mp[i].Prepare();
             mp[i].SetOnCompletionListener(this);
+            mp[i].SetVolume(vol, vol);
         }
         mp[0].SetNextMediaPlayer(mp[1]);
         mp[1].SetNextMediaPlayer(mp[2]);
@@ -58,6 +59,7 @@ public class BZMediaPlayer : Java.Lang.Object, MediaPlayer.IOnCompletionListener
         {
             mp[i] = MediaPlayer.Create(context, resourceId);
             mp[i].SetOnCompletionListener(this);
+            mp[i].SetVolume(vol, vol);
         }
         mp[0].SetNextMediaPlayer(mp[1]);
         mp[1].SetNextMediaPlayer(mp[2]);

@@ -1861,7 +1861,7 @@ namespace BriroVia
 		private DHObject _getPerson(string person)
 		{
 			var z = family[person].ToString();
-			if (z == null || Uids[z] == null)
+			if (z == null || !Uids.ContainsKey(z) || Uids[z] == null)
 			{
 				Utils.Log(person + " not found");
 				z = person + "1";

@@ -249,7 +249,7 @@ namespace BriroVia
 	{
 		if(person.Object.Bool("bedhover") == false)
 			return false;
-		DHObject current = ((NSArray)bed.Object.GetObjectsOn("hospitalbed"))[0] as DHObject;
+		DHObject current = ((NSArray)bed.Object.GetObjectsOn("hospitalbed")).FirstOrDefault() as DHObject;
 		if(current != null)
 		{
 			ObjectView view = bed.FindObjectView(current);
@@ -264,7 +264,7 @@ namespace BriroVia
 	{
 		if(person.Object.Bool("bedhover") == false)
 			return false;
-		DHObject current = ((NSArray)bed.Object.GetObjectsOn("hospitalbed"))[0] as DHObject;
+		DHObject current = ((NSArray)bed.Object.GetObjectsOn("hospitalbed")).FirstOrDefault() as DHObject;
 		if(current != null)
 		{
 			ObjectView view = bed.FindObjectView(current);
@@ -336,7 +336,7 @@ namespace BriroVia
 		CGRect rect2 = bed.RoomView.ConvertRectFromView(bed.Frame,bed.Superview);
 		if(CGRect.ContainsPoint(rect2, person.Center) == false)
 			return false;
-		DHObject current = ((NSArray)bed.Object.GetObjectsOn("default"))[0] as DHObject;
+		DHObject current = ((NSArray)bed.Object.GetObjectsOn("default")).FirstOrDefault() as DHObject;
 		if(current != null)
 		{
 			ObjectView view = bed.FindObjectView(current);

@@ -40,6 +40,7 @@ public class FISoundSoundEffect : FISoundBase, IDisposable
             if (value == loop) return;
             loop = value;
             if (current != null) current.IsLooped = value;
+            if (!value || !IsPlaying) return;
             Stop();
             Play();
 		}

@@ -50,9 +50,10 @@ public class FISoundSoundPool : FISoundBase, IDisposable
 	}
 	public bool Loop { get { return loop; } set {
             if (value == loop) return;
+            bool wasPlaying = IsPlaying;
             loop = value;
             Stop();
-            Play();
+            if (wasPlaying) Play();
 		}
 	}
     public float Duration { get { return duration; } }
@@ -123,7 +124,7 @@ public class FISoundSoundPool : FISoundBase, IDisposable
 
     public void Play() {
         if (soundpool == null) return;
-        current = soundpool.Play(soundid, gain, gain, 1, loop ? -1 : 0, 1);
+        current = soundpool.Play(soundid, gain, gain, 1, loop ? -1 : 0, pitch);
         if (current == 0) {
             // https://stackoverflow.com/questions/29556804/system-invalidoperationexception-soundpool-sample-not-playing
             var playCompleteListener = new MyOnLoadCompleteListener ();

@@ -637,7 +637,7 @@ namespace BriroVia
 
 			byte[] silence = new byte[house.MicSampleRate * house.MicChannels * 2 * 2];
 
-			Pure.Daq.Utils.CircularBuffer<byte> output = new Pure.Daq.Utils.CircularBuffer<byte>((uint)(house.MicSampleRate * house.MicChannels * 10 + silence.Length));
+			Pure.Daq.Utils.CircularBuffer<byte> output = new Pure.Daq.Utils.CircularBuffer<byte>((uint)((buffer.Length + house.MicSampleRate * house.MicChannels) * 2 * 2 + silence.Length));
 			output.Enqueue(silence);
 
 			int index = 0;
@@ -665,7 +665,7 @@ namespace BriroVia
 					{
 						lastsample += buffer[index - delay];
 					}
-					if (index - delay - delay > 0)
+					if (index - delay - delay > 0 && index - delay - delay < length)
 					{
 						lastsample += buffer[index - delay - delay] / 2;
 					}
@@ -692,7 +692,7 @@ namespace BriroVia
 
 			using (FileStream source = System.IO.File.Open(cachedir.AbsolutePath + "announcement.wav", FileMode.Create))
 			{
-				using (WaveFileWriter writer = new WaveFileWriter(source, WaveFormat.CreateCustomFormat(WaveFormatEncoding.Pcm, house.MicSampleRate, house.MicChannels, 8192, 0, 16)))
+				using (WaveFileWriter writer = new WaveFileWriter(source, WaveFormat.CreateCustomFormat(WaveFormatEncoding.Pcm, house.MicSampleRate, house.MicChannels, house.MicSampleRate * house.MicChannels * 2, house.MicChannels * 2, 16)))
 				{
 					writer.Write(audio, 0, audio.Length);
 				}

@@ -552,7 +552,7 @@ namespace BriroVia
 				eggd.SetObjectForKey( "food-scoop", "type");
 				eggd.SetObjectForKey("fried-egg.png", "image");
 				eggd.SetObjectForKey ("ice-cream-eat", "sound");
-				eggd.SetObjectForKey ("state", "eaten1"); // Not buruntegg
+				eggd.SetObjectForKey ("eaten1", "state"); // Not buruntegg
 				eggd.SetValueForKey (NSObject.Wrap(1), "eaten-states");
 				eggd.SetValueForKey (NSObject.Wrap(true), "rubbish");
 				eggd.SetValueForKey (NSObject.Wrap(true), "ignore_touch");

@@ -17,12 +17,17 @@ namespace BriroVia
 
 		private int frameShowing;
 
+		private List<DHLayer> frameLayers = new List<DHLayer> ();
+
 
 		public List<DHImage> AnimationImages {
 			get{ 
 				return animationImages;
 			}
 			set { 
+				foreach (DHLayer old in frameLayers)
+					old.Hidden = true;
+				frameLayers.Clear ();
 				animationImages = value;
 				frameShowing = 0;
 				foreach (DHImage im in animationImages) {
@@ -31,6 +36,7 @@ namespace BriroVia
 					l.Contents = im.CGImage;
 					l.Hidden = true;
 					Layer.AddSublayer (l);
+					frameLayers.Add (l);
 					l.Position = new CCPoint (0, 0);
 				}
 
@@ -118,11 +124,11 @@ namespace BriroVia
 
 			this.SetMaskDirty ();
 
-			Layer.Sublayers[frameShowing].Hidden = true;
+			frameLayers[frameShowing].Hidden = true;
 			frameShowing++;
 			if (frameShowing >= AnimationImages.Count)
 				frameShowing = 0;
-			Layer.Sublayers[frameShowing].Hidden = false;
+			frameLayers[frameShowing].Hidden = false;
 
 		}
 

@@ -44,7 +44,7 @@ namespace BriroVia
 				return;
 
 			CCColor4F c = color;
-			c.A = c.A * originalAlpha * DisplayedOpacity / 255;
+			c.A = originalAlpha * DisplayedOpacity / 255;
 
 			if (drawNode == null) 
 			{

@@ -36,6 +36,10 @@ namespace BriroVia
 			var view = (ObjectView)touch.View;
 
 			b2Body b2body = view.B2Body;
+			if (b2body == null)
+			{
+				return false;
+			}
 			b2World b2world = b2body.World;
 
 			CCPoint location = touch.LocationInView(view.RoomView);
@@ -2775,8 +2779,11 @@ namespace BriroVia
 				var rope = view.RoomView.FindObjectViewWithName(view.Object.String("rope_end"));
 				view.Object.BoolValue("dont_detach_rope", true);
 
-				rope.RoomView.StopSound("stretch");                
-                rope.Object.ValueValue("stress_framecount", 0.0);
+				if (rope != null)
+				{
+					rope.RoomView.StopSound("stretch");
+					rope.Object.ValueValue("stress_framecount", 0.0);
+				}
                 b2body.SetFixedRotation(false);
 
 				view.Object.StopMoving();
@@ -2984,14 +2991,17 @@ namespace BriroVia
 
 				view.Object.StopMoving();
 
-				var leftpos = view.Object.Held_by.Held_by.GetRectFor("lefthand").CGRectValue();
-				var rightpos = view.Object.Held_by.Held_by.GetRectFor("righthand").CGRectValue();
-				var endpos = touch.LocationInView(view.Superview.Superview);
+				if (view.Object.Held_by.Held)
+				{
+					var leftpos = view.Object.Held_by.Held_by.GetRectFor("lefthand").CGRectValue();
+					var rightpos = view.Object.Held_by.Held_by.GetRectFor("righthand").CGRectValue();
+					var endpos = touch.LocationInView(view.Superview.Superview);
 
-				float left = (float)(Math.Pow(endpos.X - CGRect.GetMidX(leftpos), 2) + Math.Pow(endpos.Y - CGRect.GetMidY(leftpos), 2));
-				float right = (float)(Math.Pow(endpos.X - CGRect.GetMidX(rightpos), 2) + Math.Pow(endpos.Y - CGRect.GetMidY(rightpos), 2));
+					float left = (float)(Math.Pow(endpos.X - CGRect.GetMidX(leftpos), 2) + Math.Pow(endpos.Y - CGRect.GetMidY(leftpos), 2));
+					float right = (float)(Math.Pow(endpos.X - CGRect.GetMidX(rightpos), 2) + Math.Pow(endpos.Y - CGRect.GetMidY(rightpos), 2));
 
-				view.Object.Held_by.BoolValue("lefthand", left < right);
+					view.Object.Held_by.BoolValue("lefthand", left < right);
+				}
 
 				return false; // dont need to send an end
 			}
@@ -3204,7 +3214,7 @@ namespace BriroVia
 				if (view.Object.Value("soundcount") > 0)
 				{
 					var audioPlayer = view.RoomView.PlaySoundMustFinish("hydraulic-stop", true);
-					audioPlayer.Gain = 0.5f;
+					if (audioPlayer != null) audioPlayer.Gain = 0.5f;
 				}
 				view.Object.ValueValue("soundcount", 0);
 				view.BackgroundSound.Volume = 0;

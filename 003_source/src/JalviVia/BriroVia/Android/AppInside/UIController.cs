@@ -382,15 +382,32 @@ namespace BriroVia
 
         private void LazyLoadBG(string filename)
         {
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
             System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ThreadStart(
                 delegate
                 {
                     try
                     {
-                        DHImageView bgview = new DHImageView(DHImage.ImageNamed(catalog["bg"].ToString(), false, true));
-                        bgview.Frame = CGRect.Make(0, 0, 1024, bg.Bounds.Size.Height * (1024 / bg.Bounds.Size.Width));
-                        bg.AddSubview(bgview);
-                        bg.Layer.ZOrder = 0;
+                        DHImage image = DHImage.ImageNamed(catalog["bg"].ToString(), false, true);
+                        System.Threading.SendOrPostCallback attach = delegate
+                        {
+                            try
+                            {
+                                DHImageView bgview = new DHImageView(image);
+                                bgview.Frame = CGRect.Make(0, 0, 1024, bg.Bounds.Size.Height * (1024 / bg.Bounds.Size.Width));
+                                bg.AddSubview(bgview);
+                                bg.Layer.ZOrder = 0;
+                            }
+                            catch (Exception) { }
+                        };
+                        if (context != null)
+                        {
+                            context.Post(attach, null);
+                        }
+                        else
+                        {
+                            attach(null);
+                        }
                     }
                     catch (Exception) { }
                 }));

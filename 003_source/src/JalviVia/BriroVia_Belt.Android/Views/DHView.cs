@@ -528,8 +528,9 @@ namespace BriroVia {
         protected override void Dispose(bool disposing)
 		{
 			base.Dispose(disposing);
+			if (!disposing) return;
 			this.UnscheduleAll ();
-			foreach (var v in subviews) {
+			foreach (var v in Subviews) {
 				v.RemoveFromSuperview ();
 				v.Dispose ();
 			}
@@ -795,7 +796,7 @@ namespace BriroVia {
 			
 		}
 		void _removeFromsuperview () {
-			var v = (DHView)this.Parent;
+			var v = this.superview;
 			if (v != null) {
 				v.subviews.Remove (this);
 			}
@@ -1249,7 +1250,6 @@ namespace BriroVia {
 					CCFiniteTimeAction reverse = new DH3DRotateTo ((float)duration, l._animStart3DRotateX, l._animStart3DRotateY);
 					l._rotation3DAction = _createEaseAction (end, options, reverse);
 					l._rotation3DActionState = l.RunAction (l._rotation3DAction);
-					l.RunAction (end);
 					
 				}
 

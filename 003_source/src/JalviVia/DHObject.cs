@@ -1116,7 +1116,8 @@ namespace BriroVia
 						copy.holding = new NSDictionary();
 					}
 					copy.Holding[part] = new NSArray(new NSObject[0]);
-					foreach (DHObject child in (NSArray)this.holding[part])
+					NSObject heldPart = this.holding[part];
+					foreach (DHObject child in (heldPart is NSArray ? (NSArray)heldPart : heldPart is DHObject ? new NSArray(heldPart) : new NSArray()))
 					{
 						DHObject childCopy = child.Copy();
 						copy.HoldOn(childCopy, part);
@@ -1662,7 +1663,7 @@ namespace BriroVia
             var arr = holding.ObjectForKey(part);
             if (arr is NSArray)
             {
-                return (DHObject)((NSArray)arr)[0];
+                return ((NSArray)arr).Count > 0 ? (DHObject)((NSArray)arr)[0] : null;
             }
             if (arr is DHObject)
             {
@@ -2277,7 +2278,7 @@ namespace BriroVia
 
         var v = p.ObjectForKey("sV");
         if (!(v is NSNull))
-            startValues = (NSDictionary)DHHouse.LoadPlist(p.ObjectForKey("startValues"));
+            startValues = (NSDictionary)DHHouse.LoadPlist(p.ObjectForKey("sV"));
         if (startValues == null)
         {
             startValues = values.MutableDeepCopy();
@@ -2338,7 +2339,7 @@ namespace BriroVia
     public float TotalWeight()
     {
         float sum = 0f;
-        if (!this.Moving && !this.held_by.Moving)
+        if (!this.Moving && (this.held_by == null || !this.held_by.Moving))
         {
             float weight = (float)this.NumberValue("weight");
             if (weight == 0f)

@@ -279,7 +279,7 @@ namespace BriroVia
 					y++;
 				}
 			}
-			if( i>1 ) {
+			if( view!=null ) {
 				view.UserInteractionEnabled = true;
 			}
 		}
@@ -349,7 +349,7 @@ namespace BriroVia
 			foreach (ObjectView item in surface.Subviews) {
 				if (item != null ) 
 				if( !item.Object.Position_state.IsEqualToString( "locker" )
-					&& !item.Object.Position_state.Substring( 0, 3 ).IsEqualToString( "sit" ) ) {
+					&& !item.Object.Position_state.StartsWith( "sit" ) ) {
 					item.Object.Position_state = "locker";
 					item.UpdateImage ();
 					item.Scale = 0.85f;

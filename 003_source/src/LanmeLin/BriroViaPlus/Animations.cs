@@ -555,7 +555,9 @@ namespace BriroVia
 					} else {
 						view.Children[0].Opacity = 0;
 						DHView dark = (DHView)view.Object.TempObject("dark");
-						dark.Alpha = DHHouse.Darkness;
+						if(dark != null){
+							dark.Alpha = DHHouse.Darkness;
+						}
 					}
 					if(DHHouse.Rain){
 						(rain).Alpha = Math.Min(rain.Alpha+0.01f,1);
@@ -748,6 +750,10 @@ namespace BriroVia
 			tv.AnchorPoint = tv.AnchorPoint; //trigger anchor point change
 			_view.ZOrder = -1000;
 			
+			if(vid == null)
+			{
+				return;
+			}
 			H264bsdDecoder.H264CroppingParams cropParams = vid.CroppingParams();
 			if(cropParams.CroppingFlag)
 			{

@@ -229,7 +229,8 @@ namespace BriroVia
 						i = carrots.Count; //this must be second to the oldest
 					}
 				}
-				deadsecond.UserInteractionEnabled = true; //can be taken again
+				if (deadsecond != null)
+					deadsecond.UserInteractionEnabled = true; //can be taken again
 				//now remove old ones
 				var deadcarrots = straw.RoomView.Room.FindObjectsWithName(straw.Object.Name).OrderBy(a=> a.ObjectValue("last_time").ToObject()).ToList();
 				while(deadcarrots.Count > 20)
@@ -385,7 +386,7 @@ namespace BriroVia
 			var overlaps = (cup != null && cup.Value("full") < 85);
 			if(on != overlaps)
 			{
-				stream.Object.BoolValue("on", on);
+				stream.Object.BoolValue("on", overlaps);
 				Ic_slurpee(stream);
 			}
 			foreach(DHView sv in stream.Subviews)

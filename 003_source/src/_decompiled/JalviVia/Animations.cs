@@ -362,6 +362,10 @@ internal partial class Animations
 			return;
 		}
 		ObjectView box = (ObjectView)pencil.Superview;
+		if (box == null)
+		{
+			return;
+		}
 		if (box.Object.Name.IsEqualToString("syringe box"))
 		{
 			pencil.Object.StartMoving();

@@ -449,6 +449,7 @@ namespace BriroVia {
 
 		public override DHView HitTest(CCPoint point) {
 			DHView t;
+			if (set_views != null && current_set < set_views.Count)
 			foreach(DHView sub in set_views[current_set].Subviews) {
 				t = sub.HitTest(sub.ConvertPointFromView(point, this));
 				if (t != null)

@@ -96,20 +96,20 @@ public class DHBlackboard : NSObject
                                 byte b = (byte) (mybytes[pos + 2] * a);
                                 byte alpha = (byte) 255;
                                 arr[posbyte] = r;
-                                arr[posbyte + 1] = b;
-                                arr[posbyte + 2] = g;
+                                arr[posbyte + 1] = g;
+                                arr[posbyte + 2] = b;
                                 arr[posbyte + 3] = alpha;
                                 arr[posbyte + 4] = r;
-                                arr[posbyte + 5] = b;
-                                arr[posbyte + 6] = g;
+                                arr[posbyte + 5] = g;
+                                arr[posbyte + 6] = b;
                                 arr[posbyte + 7] = alpha;
                                 arr[posbyte + rowbytes] = r;
-                                arr[posbyte + 1 + rowbytes] = b;
-                                arr[posbyte + 2 + rowbytes] = g;
+                                arr[posbyte + 1 + rowbytes] = g;
+                                arr[posbyte + 2 + rowbytes] = b;
                                 arr[posbyte + 3 + rowbytes] = alpha;
                                 arr[posbyte + 4 + rowbytes] = r;
-                                arr[posbyte + 5 + rowbytes] = b;
-                                arr[posbyte + 6 + rowbytes] = g;
+                                arr[posbyte + 5 + rowbytes] = g;
+                                arr[posbyte + 6 + rowbytes] = b;
                                 arr[posbyte + 7 + rowbytes] = alpha;
                             }
                         }

@@ -124,7 +124,10 @@ namespace BriroVia
 					var head = new byte[4];
 					while (Read(stream, head))
 					{
-						var body = new byte[head[0] << 24 | head[1] << 16 | head[2] << 8 | head[3]];
+						int size = head[0] << 24 | head[1] << 16 | head[2] << 8 | head[3];
+						if (size < 0)
+							break;
+						var body = new byte[size];
 						if (!Read(stream, body))
 							break;
 						inbox.Enqueue(Encoding.UTF8.GetString(body));
@@ -154,7 +157,7 @@ namespace BriroVia
 			{
 				listener.Start();
 			}
-			catch (SocketException e) when (e.SocketErrorCode == SocketError.AddressAlreadyInUse)
+			catch (SocketException e) when (e.SocketErrorCode == SocketError.AddressAlreadyInUse || e.SocketErrorCode == SocketError.AddressNotAvailable)
 			{
 				listening = false;
 				return null;

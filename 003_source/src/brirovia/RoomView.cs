@@ -434,9 +434,11 @@ namespace BriroVia
 
             // set all sounds to be this low
             foreach (string key in sounds.Keys) {
-                if (sounds[key].Gain > 0 && level < 1) {
-                    sounds[key].Gain = sounds[key].Gain * (float)(1.0 - level);
+                double g = sounds[key].Gain;
+                if (g > 0 && muteLevel < 1) {
+                    g /= (1.0 - muteLevel);
                 }
+                sounds[key].Gain = (float)(g * (1.0 - level));
             }
 
             if (backgroundSound != null) {
@@ -448,6 +450,7 @@ namespace BriroVia
                 newVol *= (1.0 - muteLevel);
                 backgroundSound.Volume = (float)newVol;
             }
+            muteLevel = level;
         }
 
         // make sure we clear the object view cache if we add a subview
@@ -507,7 +510,7 @@ namespace BriroVia
         // excludes this object
         public ObjectView VisibleObjectAtPointBehindZExclude(CCPoint point, int maxZ, ObjectView exclude)
         {
-            if (maxZ > 0) {
+            if (maxZ == 0) {
                 maxZ = 10000;
             }
 

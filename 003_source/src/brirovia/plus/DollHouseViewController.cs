@@ -343,7 +343,7 @@ namespace BriroVia
 			int offset = 0;
 
 			room = DHHouse.SharedDHHouse ().GetRoomAlongRightUp (currentRoom, stage.RoomOffset / 2, 1);
-			if (stage.RoomOffset > 0 && room.Width > 1024) {
+			if (stage.RoomOffset > 0 && room != null && room.Width > 1024) {
 				offset = stage.RoomOffset;
 			}
 			GotoRoomOffset (room, offset);
@@ -354,7 +354,7 @@ namespace BriroVia
 			int offset = 0;
 			
 			room = DHHouse.SharedDHHouse ().GetRoomAlongRightUp (currentRoom, stage.RoomOffset / 2, -1);
-			if (stage.RoomOffset > 0 && room.Width > 1024) {
+			if (stage.RoomOffset > 0 && room != null && room.Width > 1024) {
 				offset = stage.RoomOffset;
 			}
 			GotoRoomOffset (room, offset);
@@ -1025,10 +1025,10 @@ namespace BriroVia
 							obView.Layer.ZPosition = 402000;
 							obView.Object.Z = 2000;
 							MPCHandler.ObjectChanged(obView.Object, true);
-							foreach (ObjectView subView in obView.AllSubViews) {
+							foreach (DHView subView in obView.AllSubViews) {
 								subView.MPCignore = false;
-								if (subView != null) {
-									subView.Uuid = subView.Object.uuid;
+								if (subView is ObjectView) {
+									subView.Uuid = ((ObjectView)subView).Object.uuid;
 								}
 							}
 							
@@ -1935,10 +1935,10 @@ namespace BriroVia
 
 					fetcher.Selected(obView1);
 
-					foreach (ObjectView view1 in obView1.AllSubViews) {
+					foreach (DHView view1 in obView1.AllSubViews) {
 						view1.MPCignore = false;
-						if (view1 != null) {
-							view1.Uuid = view1.Object.uuid;
+						if (view1 is ObjectView) {
+							view1.Uuid = ((ObjectView)view1).Object.uuid;
 						}
 					}
 					if (obView1.Object.IsType("wheelchair")) {

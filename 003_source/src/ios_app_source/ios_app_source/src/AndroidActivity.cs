@@ -492,6 +492,11 @@ namespace BriroVia
 			DHHouse.SetupProvider();
 
 			Android.Content.Intent info2 = this.Intent;
+			if (info2?.GetStringExtra("launchData") == null)
+			{
+				Finish();
+				return;
+			}
 			Utils.Log(info2.GetStringExtra("launchData"));
 
             string[] info = info2.GetStringExtra("launchData").Split('/');
@@ -506,12 +511,15 @@ namespace BriroVia
 				}
 				newintent.PutExtra("launchData", lp);
 				Utils.Log("launching to " + info[1]);
+				StartActivity(newintent);
 			}
 			else
 			{
 				DHHouse.TrackEvent("Returning to " + info[info.Length - 1]);
 				Utils.Log("returning to " + info[info.Length - 1]);
 				Android.Content.Intent context = this.PackageManager.GetLaunchIntentForPackage(info[info.Length - 1]);
+				if (context != null)
+					StartActivity(context);
 			}
 			Finish();
 		}

@@ -1090,7 +1090,7 @@ namespace BriroVia
                     {
                         var img = DHHouse.initImage(frame.ToString());
                         var framelayer = new DHLayer();
-						framelayer.Contents = originalsprite.CGImage;
+						framelayer.Contents = img;
                         framelayer.Bounds = Bounds;
 
                         if (Object.BoolValue("nofilter"))
@@ -1098,8 +1098,8 @@ namespace BriroVia
                         	framelayer.Alias = true;
                         }
 
-                        layer.Hidden = true;
-                        Layer.AddSublayer(layer);
+                        framelayer.Hidden = true;
+                        Layer.AddSublayer(framelayer);
                     }
                     
                 }
@@ -1543,6 +1543,8 @@ namespace BriroVia
 
 				return BackgroundSound;
 			}
+			BackgroundSound?.Stop();
+			BackgroundSound?.Release();
 			BackgroundSoundFile = file;
             
             AVAudioPlayer av = new AVAudioPlayer();
@@ -2014,16 +2016,22 @@ namespace BriroVia
 
 								//might not need this anymore.
 								var mainholder = thingview.RoomView.FindObjectView(one);
-								mainholder.Ghost.GhostOf = null;
-								mainholder.Ghost.RemoveFromSuperview();
-								mainholder.Ghost = null;
+								if (mainholder.Ghost != null)
+								{
+									mainholder.Ghost.GhostOf = null;
+									mainholder.Ghost.RemoveFromSuperview();
+									mainholder.Ghost = null;
+								}
 							}
 
 							holdingview.Center = one.Center;
 
-							holdingview.Ghost.GhostOf = null;
-							holdingview.Ghost.RemoveFromSuperview();
-							holdingview.Ghost = null;
+							if (holdingview.Ghost != null)
+							{
+								holdingview.Ghost.GhostOf = null;
+								holdingview.Ghost.RemoveFromSuperview();
+								holdingview.Ghost = null;
+							}
 							holdingview.Hidden = false;
 							holdingview.UserInteractionEnabled = true;
 						}

@@ -29,8 +29,8 @@ namespace BriroVia
 
 		public override void Update()
 		{
-			vector_y = (Utils.arc4random() % 10) / 10;
-			vector_x += (Utils.arc4random() % 20) / 10 - 1;
+			vector_y = (Utils.arc4random() % 10) / 10.0f;
+			vector_x += (Utils.arc4random() % 20) / 10.0f - 1;
 
 			Position = new CCPoint(Position.X + vector_x, Position.Y + vector_y);
 		}

@@ -34,6 +34,8 @@ namespace BriroVia
             int? frame = tv.Object.TempObject("frame") as int?;
             if (frame == null) frame = 0;
             var decoder = tv.Object.TempObject("decoder") as H264bsdDecoder;
+            if (decoder == null)
+                return;
             var vidData = tv.Object.TempObject("viddata") as byte[];
             int offset = (int)tv.Object.TempObject("vidoffset");
             double currentTime = -(tv.Object.ObjectValue("time") as NSDate).Date.Subtract(DateTime.UtcNow).TotalMilliseconds / 1000;

@@ -56,6 +56,19 @@ namespace BriroVia.Tests
 			Play.Quit(device);
 		}
 
+		// An app sharing with no launchData (the activity takes any ACTION_SEND) ends the setup; the game goes on.
+		[Fact]
+		public void AShareWithoutLaunchDataEndsTheSetupAndTheGamePlaysOn()
+		{
+			Device device = Play.Start();
+
+			var (code, _, _) = device.Setup("com.example.other", null);
+
+			Assert.Equal(Result.Ok, code);
+			Play.Enter(device);
+			Play.Quit(device);
+		}
+
 		[Fact]
 		public void AfterASaveAGrantedSiblingReadsItThroughTheProviderAndAnotherPackageIsRefused()
 		{

@@ -11,10 +11,10 @@ namespace Com.Revenuecat.Purchases.Interfaces {
 	[Register ("com/revenuecat/purchases/interfaces/GetAmazonLWAConsentStatusCallback", "", "Com.Revenuecat.Purchases.Interfaces.IGetAmazonLWAConsentStatusCallbackInvoker")]
 	public interface IGetAmazonLWAConsentStatusCallback : IJavaObject, IDisposable, IJavaPeerable {
 
-		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.IGetAmazonLWAConsentStatusCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.IGetAmazonLWAConsentStatusCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnError (PurchasesError p0);
 
-		[Register ("onSuccess", "(Lcom/revenuecat/purchases/AmazonLWAConsentStatus;)V", "GetOnSuccess_Lcom_revenuecat_purchases_AmazonLWAConsentStatus_Handler:Com.Revenuecat.Purchases.Interfaces.IGetAmazonLWAConsentStatusCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onSuccess", "(Lcom/revenuecat/purchases/AmazonLWAConsentStatus;)V", "GetOnSuccess_Lcom_revenuecat_purchases_AmazonLWAConsentStatus_Handler:Com.Revenuecat.Purchases.Interfaces.IGetAmazonLWAConsentStatusCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnSuccess (AmazonLWAConsentStatus p0);
 
 	}

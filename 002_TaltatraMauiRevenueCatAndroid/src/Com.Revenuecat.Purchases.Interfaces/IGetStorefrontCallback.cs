@@ -11,10 +11,10 @@ namespace Com.Revenuecat.Purchases.Interfaces {
 	[Register ("com/revenuecat/purchases/interfaces/GetStorefrontCallback", "", "Com.Revenuecat.Purchases.Interfaces.IGetStorefrontCallbackInvoker")]
 	public interface IGetStorefrontCallback : IJavaObject, IDisposable, IJavaPeerable {
 
-		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.IGetStorefrontCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.IGetStorefrontCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnError (PurchasesError p0);
 
-		[Register ("onReceived", "(Ljava/lang/String;)V", "GetOnReceived_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.Interfaces.IGetStorefrontCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onReceived", "(Ljava/lang/String;)V", "GetOnReceived_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.Interfaces.IGetStorefrontCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnReceived (string p0);
 
 	}

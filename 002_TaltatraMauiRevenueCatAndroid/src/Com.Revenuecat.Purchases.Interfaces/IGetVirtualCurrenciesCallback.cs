@@ -11,10 +11,10 @@ namespace Com.Revenuecat.Purchases.Interfaces {
 	[Register ("com/revenuecat/purchases/interfaces/GetVirtualCurrenciesCallback", "", "Com.Revenuecat.Purchases.Interfaces.IGetVirtualCurrenciesCallbackInvoker")]
 	public interface IGetVirtualCurrenciesCallback : IJavaObject, IDisposable, IJavaPeerable {
 
-		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.IGetVirtualCurrenciesCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.IGetVirtualCurrenciesCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnError (PurchasesError p0);
 
-		[Register ("onReceived", "(Lcom/revenuecat/purchases/virtualcurrencies/VirtualCurrencies;)V", "GetOnReceived_Lcom_revenuecat_purchases_virtualcurrencies_VirtualCurrencies_Handler:Com.Revenuecat.Purchases.Interfaces.IGetVirtualCurrenciesCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onReceived", "(Lcom/revenuecat/purchases/virtualcurrencies/VirtualCurrencies;)V", "GetOnReceived_Lcom_revenuecat_purchases_virtualcurrencies_VirtualCurrencies_Handler:Com.Revenuecat.Purchases.Interfaces.IGetVirtualCurrenciesCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnReceived (VirtualCurrencies p0);
 
 	}

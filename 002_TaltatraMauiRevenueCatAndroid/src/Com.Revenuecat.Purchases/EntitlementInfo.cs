@@ -297,7 +297,7 @@ namespace Com.Revenuecat.Purchases {
 		}
 
 		global::Java.Lang.Object? global::Com.Revenuecat.Purchases.Models.IRawDataContainer.RawData {
-			[Register ("getRawData", "()Ljava/lang/Object;", "GetGetRawDataHandler:Com.Revenuecat.Purchases.Models.IRawDataContainerInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getRawData", "()Ljava/lang/Object;", "GetGetRawDataHandler:Com.Revenuecat.Purchases.Models.IRawDataContainerInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get { return RawData; }
 		}
 

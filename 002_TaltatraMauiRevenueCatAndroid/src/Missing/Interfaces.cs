@@ -57,7 +57,7 @@ namespace Com.Revenuecat.Purchases.Interfaces {
 	public partial interface IUpdatedCustomerInfoListener : IJavaObject, IDisposable, IJavaPeerable {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.interfaces']/interface[@name='UpdatedCustomerInfoListener']/method[@name='onReceived']"
-		[Register ("onReceived", "(Lcom/revenuecat/purchases/CustomerInfo;)V", "GetOnReceived_Lcom_revenuecat_purchases_CustomerInfo_Handler:Com.Revenuecat.Purchases.Interfaces.IUpdatedCustomerInfoListenerInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onReceived", "(Lcom/revenuecat/purchases/CustomerInfo;)V", "GetOnReceived_Lcom_revenuecat_purchases_CustomerInfo_Handler:Com.Revenuecat.Purchases.Interfaces.IUpdatedCustomerInfoListenerInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnReceived (global::Com.Revenuecat.Purchases.CustomerInfo? customerInfo);
 
 	}
@@ -78,11 +78,11 @@ namespace Com.Revenuecat.Purchases.Interfaces {
 	public partial interface IGetStoreProductsCallback : IJavaObject, IDisposable, IJavaPeerable {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.interfaces']/interface[@name='GetStoreProductsCallback']/method[@name='onError']"
-		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.IGetStoreProductsCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.IGetStoreProductsCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnError (global::Com.Revenuecat.Purchases.PurchasesError error);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.interfaces']/interface[@name='GetStoreProductsCallback']/method[@name='onReceived']"
-		[Register ("onReceived", "(Ljava/util/List;)V", "GetOnReceived_Ljava_util_List_Handler:Com.Revenuecat.Purchases.Interfaces.IGetStoreProductsCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onReceived", "(Ljava/util/List;)V", "GetOnReceived_Ljava_util_List_Handler:Com.Revenuecat.Purchases.Interfaces.IGetStoreProductsCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnReceived (global::System.Collections.Generic.IList<global::Com.Revenuecat.Purchases.Models.IStoreProduct> storeProducts);
 
 	}
@@ -92,11 +92,11 @@ namespace Com.Revenuecat.Purchases.Interfaces {
 	public partial interface ILogInCallback : IJavaObject, IDisposable, IJavaPeerable {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.interfaces']/interface[@name='LogInCallback']/method[@name='onError']"
-		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.ILogInCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.ILogInCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnError (global::Com.Revenuecat.Purchases.PurchasesError error);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.interfaces']/interface[@name='LogInCallback']/method[@name='onReceived']"
-		[Register ("onReceived", "(Lcom/revenuecat/purchases/CustomerInfo;Z)V", "GetOnReceived_Lcom_revenuecat_purchases_CustomerInfo_ZHandler:Com.Revenuecat.Purchases.Interfaces.ILogInCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onReceived", "(Lcom/revenuecat/purchases/CustomerInfo;Z)V", "GetOnReceived_Lcom_revenuecat_purchases_CustomerInfo_ZHandler:Com.Revenuecat.Purchases.Interfaces.ILogInCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnReceived (global::Com.Revenuecat.Purchases.CustomerInfo customerInfo, bool created);
 
 	}
@@ -106,11 +106,11 @@ namespace Com.Revenuecat.Purchases.Interfaces {
 	public partial interface ISyncPurchasesCallback : IJavaObject, IDisposable, IJavaPeerable {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.interfaces']/interface[@name='SyncPurchasesCallback']/method[@name='onError']"
-		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.ISyncPurchasesCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.ISyncPurchasesCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnError (global::Com.Revenuecat.Purchases.PurchasesError error);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.interfaces']/interface[@name='SyncPurchasesCallback']/method[@name='onSuccess']"
-		[Register ("onSuccess", "(Lcom/revenuecat/purchases/CustomerInfo;)V", "GetOnSuccess_Lcom_revenuecat_purchases_CustomerInfo_Handler:Com.Revenuecat.Purchases.Interfaces.ISyncPurchasesCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onSuccess", "(Lcom/revenuecat/purchases/CustomerInfo;)V", "GetOnSuccess_Lcom_revenuecat_purchases_CustomerInfo_Handler:Com.Revenuecat.Purchases.Interfaces.ISyncPurchasesCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnSuccess (global::Com.Revenuecat.Purchases.CustomerInfo? customerInfo);
 
 	}
@@ -120,11 +120,11 @@ namespace Com.Revenuecat.Purchases.Interfaces {
 	public partial interface ISyncAttributesAndOfferingsCallback : IJavaObject, IDisposable, IJavaPeerable {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.interfaces']/interface[@name='SyncAttributesAndOfferingsCallback']/method[@name='onError']"
-		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.ISyncAttributesAndOfferingsCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onError", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnError_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Interfaces.ISyncAttributesAndOfferingsCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnError (global::Com.Revenuecat.Purchases.PurchasesError error);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.interfaces']/interface[@name='SyncAttributesAndOfferingsCallback']/method[@name='onSuccess']"
-		[Register ("onSuccess", "(Lcom/revenuecat/purchases/Offerings;)V", "GetOnSuccess_Lcom_revenuecat_purchases_Offerings_Handler:Com.Revenuecat.Purchases.Interfaces.ISyncAttributesAndOfferingsCallbackInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("onSuccess", "(Lcom/revenuecat/purchases/Offerings;)V", "GetOnSuccess_Lcom_revenuecat_purchases_Offerings_Handler:Com.Revenuecat.Purchases.Interfaces.ISyncAttributesAndOfferingsCallbackInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void OnSuccess (global::Com.Revenuecat.Purchases.Offerings? offerings);
 
 	}
@@ -162,7 +162,7 @@ namespace Com.Revenuecat.Purchases.Interfaces {
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.interfaces']/interface[@name='RedeemWebPurchaseListener']/method[@name='handleResult']"
-		[Register ("handleResult", "(Lcom/revenuecat/purchases/interfaces/RedeemWebPurchaseListener$Result;)V", "GetHandleResult_Lcom_revenuecat_purchases_interfaces_RedeemWebPurchaseListener_Result_Handler:Com.Revenuecat.Purchases.Interfaces.IRedeemWebPurchaseListenerInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("handleResult", "(Lcom/revenuecat/purchases/interfaces/RedeemWebPurchaseListener$Result;)V", "GetHandleResult_Lcom_revenuecat_purchases_interfaces_RedeemWebPurchaseListener_Result_Handler:Com.Revenuecat.Purchases.Interfaces.IRedeemWebPurchaseListenerInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void HandleResult (global::Com.Revenuecat.Purchases.Interfaces.IRedeemWebPurchaseListener.Result? result);
 
 	}

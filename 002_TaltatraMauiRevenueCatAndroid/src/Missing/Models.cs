@@ -11,20 +11,20 @@ namespace Com.Revenuecat.Purchases.Models {
 
 		global::Com.Revenuecat.Purchases.Models.Price Price {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='StoreProduct']/method[@name='getPrice' and count(parameter)=0]"
-			[Register ("getPrice", "()Lcom/revenuecat/purchases/models/Price;", "GetGetPriceHandler:Com.Revenuecat.Purchases.Models.IStoreProductInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getPrice", "()Lcom/revenuecat/purchases/models/Price;", "GetGetPriceHandler:Com.Revenuecat.Purchases.Models.IStoreProductInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 
 		[global::System.Obsolete (@"deprecated")]
 		string Sku {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='StoreProduct']/method[@name='getSku' and count(parameter)=0]"
-			[Register ("getSku", "()Ljava/lang/String;", "GetGetSkuHandler:Com.Revenuecat.Purchases.Models.IStoreProductInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getSku", "()Ljava/lang/String;", "GetGetSkuHandler:Com.Revenuecat.Purchases.Models.IStoreProductInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 
 		string Title {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='StoreProduct']/method[@name='getTitle' and count(parameter)=0]"
-			[Register ("getTitle", "()Ljava/lang/String;", "GetGetTitleHandler:Com.Revenuecat.Purchases.Models.IStoreProductInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getTitle", "()Ljava/lang/String;", "GetGetTitleHandler:Com.Revenuecat.Purchases.Models.IStoreProductInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 

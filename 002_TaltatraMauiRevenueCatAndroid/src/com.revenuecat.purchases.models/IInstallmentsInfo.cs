@@ -10,13 +10,13 @@ namespace Com.Revenuecat.Purchases.Models {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='InstallmentsInfo']/method[@name='getCommitmentPaymentsCount' and count(parameter)=0]"
 		int CommitmentPaymentsCount {
-			[Register ("getCommitmentPaymentsCount", "()I", "GetGetCommitmentPaymentsCountHandler:Com.Revenuecat.Purchases.Models.IInstallmentsInfoInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getCommitmentPaymentsCount", "()I", "GetGetCommitmentPaymentsCountHandler:Com.Revenuecat.Purchases.Models.IInstallmentsInfoInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='InstallmentsInfo']/method[@name='getRenewalCommitmentPaymentsCount' and count(parameter)=0]"
 		int RenewalCommitmentPaymentsCount {
-			[Register ("getRenewalCommitmentPaymentsCount", "()I", "GetGetRenewalCommitmentPaymentsCountHandler:Com.Revenuecat.Purchases.Models.IInstallmentsInfoInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getRenewalCommitmentPaymentsCount", "()I", "GetGetRenewalCommitmentPaymentsCountHandler:Com.Revenuecat.Purchases.Models.IInstallmentsInfoInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 

@@ -11,13 +11,13 @@ namespace Com.Revenuecat.Purchases.Models {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='PurchasingData']/method[@name='getProductId' and count(parameter)=0]"
 		string ProductId {
-			[Register ("getProductId", "()Ljava/lang/String;", "GetGetProductIdHandler:Com.Revenuecat.Purchases.Models.IPurchasingDataInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getProductId", "()Ljava/lang/String;", "GetGetProductIdHandler:Com.Revenuecat.Purchases.Models.IPurchasingDataInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='PurchasingData']/method[@name='getProductType' and count(parameter)=0]"
 		ProductType ProductType {
-			[Register ("getProductType", "()Lcom/revenuecat/purchases/ProductType;", "GetGetProductTypeHandler:Com.Revenuecat.Purchases.Models.IPurchasingDataInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getProductType", "()Lcom/revenuecat/purchases/ProductType;", "GetGetProductTypeHandler:Com.Revenuecat.Purchases.Models.IPurchasingDataInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 

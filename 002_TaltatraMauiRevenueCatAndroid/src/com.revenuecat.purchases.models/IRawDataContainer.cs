@@ -11,7 +11,7 @@ namespace Com.Revenuecat.Purchases.Models {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='RawDataContainer']/method[@name='getRawData' and count(parameter)=0]"
 		Java.Lang.Object RawData {
-			[Register ("getRawData", "()Ljava/lang/Object;", "GetGetRawDataHandler:Com.Revenuecat.Purchases.Models.IRawDataContainerInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getRawData", "()Ljava/lang/Object;", "GetGetRawDataHandler:Com.Revenuecat.Purchases.Models.IRawDataContainerInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 

@@ -12,23 +12,23 @@ namespace Com.Revenuecat.Purchases {
 	public partial interface ILogHandler : IJavaObject {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/interface[@name='LogHandler']/method[@name='d' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
-		[Register ("d", "(Ljava/lang/String;Ljava/lang/String;)V", "GetD_Ljava_lang_String_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.ILogHandlerInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("d", "(Ljava/lang/String;Ljava/lang/String;)V", "GetD_Ljava_lang_String_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.ILogHandlerInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void D (string? tag, string? msg);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/interface[@name='LogHandler']/method[@name='e' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.Throwable']]"
-		[Register ("e", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/Throwable;)V", "GetE_Ljava_lang_String_Ljava_lang_String_Ljava_lang_Throwable_Handler:Com.Revenuecat.Purchases.ILogHandlerInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("e", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/Throwable;)V", "GetE_Ljava_lang_String_Ljava_lang_String_Ljava_lang_Throwable_Handler:Com.Revenuecat.Purchases.ILogHandlerInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void E (string? tag, string? msg, global::Java.Lang.Throwable? throwable);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/interface[@name='LogHandler']/method[@name='i' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
-		[Register ("i", "(Ljava/lang/String;Ljava/lang/String;)V", "GetI_Ljava_lang_String_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.ILogHandlerInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("i", "(Ljava/lang/String;Ljava/lang/String;)V", "GetI_Ljava_lang_String_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.ILogHandlerInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void I (string? tag, string? msg);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/interface[@name='LogHandler']/method[@name='v' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
-		[Register ("v", "(Ljava/lang/String;Ljava/lang/String;)V", "GetV_Ljava_lang_String_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.ILogHandlerInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("v", "(Ljava/lang/String;Ljava/lang/String;)V", "GetV_Ljava_lang_String_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.ILogHandlerInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void V (string? tag, string? msg);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases']/interface[@name='LogHandler']/method[@name='w' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
-		[Register ("w", "(Ljava/lang/String;Ljava/lang/String;)V", "GetW_Ljava_lang_String_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.ILogHandlerInvoker, Taltatra.Maui.RevenueCat.Android")]
+		[Register ("w", "(Ljava/lang/String;Ljava/lang/String;)V", "GetW_Ljava_lang_String_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.ILogHandlerInvoker, Tonestro.Maui.RevenueCat.Android")]
 		void W (string? tag, string? msg);
 
 	}

@@ -30,7 +30,7 @@ namespace Com.Revenuecat.Purchases.Customercenter
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.customercenter']/interface[@name='CustomerCenterListener']/method[@name='onCustomActionSelected' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
-		[global::Android.Runtime.Register ("onCustomActionSelected", "(Ljava/lang/String;Ljava/lang/String;)V", "GetOnCustomActionSelected_Ljava_lang_String_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Taltatra.Maui.RevenueCat.Android")]
+		[global::Android.Runtime.Register ("onCustomActionSelected", "(Ljava/lang/String;Ljava/lang/String;)V", "GetOnCustomActionSelected_Ljava_lang_String_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Tonestro.Maui.RevenueCat.Android")]
 		unsafe void OnCustomActionSelected (string actionIdentifier, string? purchaseIdentifier)
 		{
 			const string __id = "onCustomActionSelected.(Ljava/lang/String;Ljava/lang/String;)V";
@@ -64,7 +64,7 @@ namespace Com.Revenuecat.Purchases.Customercenter
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.customercenter']/interface[@name='CustomerCenterListener']/method[@name='onFeedbackSurveyCompleted' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-		[global::Android.Runtime.Register ("onFeedbackSurveyCompleted", "(Ljava/lang/String;)V", "GetOnFeedbackSurveyCompleted_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Taltatra.Maui.RevenueCat.Android")]
+		[global::Android.Runtime.Register ("onFeedbackSurveyCompleted", "(Ljava/lang/String;)V", "GetOnFeedbackSurveyCompleted_Ljava_lang_String_Handler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Tonestro.Maui.RevenueCat.Android")]
 		unsafe void OnFeedbackSurveyCompleted (string? feedbackSurveyOptionId)
 		{
 			const string __id = "onFeedbackSurveyCompleted.(Ljava/lang/String;)V";
@@ -95,7 +95,7 @@ namespace Com.Revenuecat.Purchases.Customercenter
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.customercenter']/interface[@name='CustomerCenterListener']/method[@name='onManagementOptionSelected' and count(parameter)=1 and parameter[1][@type='com.revenuecat.purchases.customercenter.CustomerCenterManagementOption']]"
-		[global::Android.Runtime.Register ("onManagementOptionSelected", "(Lcom/revenuecat/purchases/customercenter/CustomerCenterManagementOption;)V", "GetOnManagementOptionSelected_Lcom_revenuecat_purchases_customercenter_CustomerCenterManagementOption_Handler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Taltatra.Maui.RevenueCat.Android")]
+		[global::Android.Runtime.Register ("onManagementOptionSelected", "(Lcom/revenuecat/purchases/customercenter/CustomerCenterManagementOption;)V", "GetOnManagementOptionSelected_Lcom_revenuecat_purchases_customercenter_CustomerCenterManagementOption_Handler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Tonestro.Maui.RevenueCat.Android")]
 		unsafe void OnManagementOptionSelected (global::Com.Revenuecat.Purchases.Customercenter.ICustomerCenterManagementOption? action)
 		{
 			const string __id = "onManagementOptionSelected.(Lcom/revenuecat/purchases/customercenter/CustomerCenterManagementOption;)V";
@@ -125,7 +125,7 @@ namespace Com.Revenuecat.Purchases.Customercenter
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.customercenter']/interface[@name='CustomerCenterListener']/method[@name='onRestoreCompleted' and count(parameter)=1 and parameter[1][@type='com.revenuecat.purchases.CustomerInfo']]"
-		[global::Android.Runtime.Register ("onRestoreCompleted", "(Lcom/revenuecat/purchases/CustomerInfo;)V", "GetOnRestoreCompleted_Lcom_revenuecat_purchases_CustomerInfo_Handler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Taltatra.Maui.RevenueCat.Android")]
+		[global::Android.Runtime.Register ("onRestoreCompleted", "(Lcom/revenuecat/purchases/CustomerInfo;)V", "GetOnRestoreCompleted_Lcom_revenuecat_purchases_CustomerInfo_Handler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Tonestro.Maui.RevenueCat.Android")]
 		unsafe void OnRestoreCompleted (global::Com.Revenuecat.Purchases.CustomerInfo? customerInfo)
 		{
 			const string __id = "onRestoreCompleted.(Lcom/revenuecat/purchases/CustomerInfo;)V";
@@ -155,7 +155,7 @@ namespace Com.Revenuecat.Purchases.Customercenter
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.customercenter']/interface[@name='CustomerCenterListener']/method[@name='onRestoreFailed' and count(parameter)=1 and parameter[1][@type='com.revenuecat.purchases.PurchasesError']]"
-		[global::Android.Runtime.Register ("onRestoreFailed", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnRestoreFailed_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Taltatra.Maui.RevenueCat.Android")]
+		[global::Android.Runtime.Register ("onRestoreFailed", "(Lcom/revenuecat/purchases/PurchasesError;)V", "GetOnRestoreFailed_Lcom_revenuecat_purchases_PurchasesError_Handler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Tonestro.Maui.RevenueCat.Android")]
 		unsafe void OnRestoreFailed (global::Com.Revenuecat.Purchases.PurchasesError? error)
 		{
 			const string __id = "onRestoreFailed.(Lcom/revenuecat/purchases/PurchasesError;)V";
@@ -184,7 +184,7 @@ namespace Com.Revenuecat.Purchases.Customercenter
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.customercenter']/interface[@name='CustomerCenterListener']/method[@name='onRestoreStarted' and count(parameter)=0]"
-		[global::Android.Runtime.Register ("onRestoreStarted", "()V", "GetOnRestoreStartedHandler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Taltatra.Maui.RevenueCat.Android")]
+		[global::Android.Runtime.Register ("onRestoreStarted", "()V", "GetOnRestoreStartedHandler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Tonestro.Maui.RevenueCat.Android")]
 		unsafe void OnRestoreStarted ()
 		{
 			const string __id = "onRestoreStarted.()V";
@@ -207,7 +207,7 @@ namespace Com.Revenuecat.Purchases.Customercenter
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.customercenter']/interface[@name='CustomerCenterListener']/method[@name='onShowingManageSubscriptions' and count(parameter)=0]"
-		[global::Android.Runtime.Register ("onShowingManageSubscriptions", "()V", "GetOnShowingManageSubscriptionsHandler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Taltatra.Maui.RevenueCat.Android")]
+		[global::Android.Runtime.Register ("onShowingManageSubscriptions", "()V", "GetOnShowingManageSubscriptionsHandler:Com.Revenuecat.Purchases.Customercenter.ICustomerCenterListener, Tonestro.Maui.RevenueCat.Android")]
 		unsafe void OnShowingManageSubscriptions ()
 		{
 			const string __id = "onShowingManageSubscriptions.()V";

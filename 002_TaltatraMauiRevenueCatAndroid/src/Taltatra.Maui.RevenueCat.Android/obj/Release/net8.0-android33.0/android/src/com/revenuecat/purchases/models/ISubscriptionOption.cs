@@ -23,37 +23,37 @@ namespace Com.Revenuecat.Purchases.Models {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='SubscriptionOption']/method[@name='getId' and count(parameter)=0]"
 		string Id {
-			[Register ("getId", "()Ljava/lang/String;", "GetGetIdHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getId", "()Ljava/lang/String;", "GetGetIdHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 		
 		global::Com.Revenuecat.Purchases.Models.IInstallmentsInfo InstallmentsInfo {
-			[Register ("getInstallmentsInfo", "()Lcom/revenuecat/purchases/models/InstallmentsInfo;", "GetGetInstallmentsInfoHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getInstallmentsInfo", "()Lcom/revenuecat/purchases/models/InstallmentsInfo;", "GetGetInstallmentsInfoHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 		
 		global::Com.Revenuecat.Purchases.PresentedOfferingContext PresentedOfferingContext {
-			[Register ("getPresentedOfferingContext", "()Lcom/revenuecat/purchases/PresentedOfferingContext;", "GetGetPresentedOfferingContextHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getPresentedOfferingContext", "()Lcom/revenuecat/purchases/PresentedOfferingContext;", "GetGetPresentedOfferingContextHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 		
 		string PresentedOfferingIdentifier {
-			[Register ("getPresentedOfferingIdentifier", "()Ljava/lang/String;", "GetGetPresentedOfferingIdentifierHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getPresentedOfferingIdentifier", "()Ljava/lang/String;", "GetGetPresentedOfferingIdentifierHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 		
 		IList<global::Com.Revenuecat.Purchases.Models.PricingPhase> PricingPhases {
-			[Register ("getPricingPhases", "()Ljava/util/List;", "GetGetPricingPhasesHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getPricingPhases", "()Ljava/util/List;", "GetGetPricingPhasesHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 		
 		global::Com.Revenuecat.Purchases.Models.IPurchasingData PurchasingData {
-			[Register ("getPurchasingData", "()Lcom/revenuecat/purchases/models/PurchasingData;", "GetGetPurchasingDataHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getPurchasingData", "()Lcom/revenuecat/purchases/models/PurchasingData;", "GetGetPurchasingDataHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 		
 		IList<string> Tags {
-			[Register ("getTags", "()Ljava/util/List;", "GetGetTagsHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getTags", "()Ljava/util/List;", "GetGetTagsHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOptionInvoker, Tonestro.Maui.RevenueCat.Android")]
 			get;
 		}
 
@@ -72,7 +72,7 @@ namespace Com.Revenuecat.Purchases.Models {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='SubscriptionOption']/method[@name='getBillingPeriod' and count(parameter)=0]"
 		unsafe global::Com.Revenuecat.Purchases.Models.Period? BillingPeriod {
-			[Register ("getBillingPeriod", "()Lcom/revenuecat/purchases/models/Period;", "GetGetBillingPeriodHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOption, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getBillingPeriod", "()Lcom/revenuecat/purchases/models/Period;", "GetGetBillingPeriodHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOption, Tonestro.Maui.RevenueCat.Android")]
 			get {
 				const string __id = "getBillingPeriod.()Lcom/revenuecat/purchases/models/Period;";
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
@@ -95,7 +95,7 @@ namespace Com.Revenuecat.Purchases.Models {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='SubscriptionOption']/method[@name='getFreePhase' and count(parameter)=0]"
 		unsafe global::Com.Revenuecat.Purchases.Models.PricingPhase? FreePhase {
-			[Register ("getFreePhase", "()Lcom/revenuecat/purchases/models/PricingPhase;", "GetGetFreePhaseHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOption, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getFreePhase", "()Lcom/revenuecat/purchases/models/PricingPhase;", "GetGetFreePhaseHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOption, Tonestro.Maui.RevenueCat.Android")]
 			get {
 				const string __id = "getFreePhase.()Lcom/revenuecat/purchases/models/PricingPhase;";
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
@@ -118,7 +118,7 @@ namespace Com.Revenuecat.Purchases.Models {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='SubscriptionOption']/method[@name='getFullPricePhase' and count(parameter)=0]"
 		unsafe global::Com.Revenuecat.Purchases.Models.PricingPhase? FullPricePhase {
-			[Register ("getFullPricePhase", "()Lcom/revenuecat/purchases/models/PricingPhase;", "GetGetFullPricePhaseHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOption, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getFullPricePhase", "()Lcom/revenuecat/purchases/models/PricingPhase;", "GetGetFullPricePhaseHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOption, Tonestro.Maui.RevenueCat.Android")]
 			get {
 				const string __id = "getFullPricePhase.()Lcom/revenuecat/purchases/models/PricingPhase;";
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
@@ -141,7 +141,7 @@ namespace Com.Revenuecat.Purchases.Models {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='SubscriptionOption']/method[@name='getIntroPhase' and count(parameter)=0]"
 		unsafe global::Com.Revenuecat.Purchases.Models.PricingPhase? IntroPhase {
-			[Register ("getIntroPhase", "()Lcom/revenuecat/purchases/models/PricingPhase;", "GetGetIntroPhaseHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOption, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("getIntroPhase", "()Lcom/revenuecat/purchases/models/PricingPhase;", "GetGetIntroPhaseHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOption, Tonestro.Maui.RevenueCat.Android")]
 			get {
 				const string __id = "getIntroPhase.()Lcom/revenuecat/purchases/models/PricingPhase;";
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
@@ -164,7 +164,7 @@ namespace Com.Revenuecat.Purchases.Models {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='SubscriptionOption']/method[@name='isBasePlan' and count(parameter)=0]"
 		unsafe bool IsBasePlan {
-			[Register ("isBasePlan", "()Z", "GetIsBasePlanHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOption, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("isBasePlan", "()Z", "GetIsBasePlanHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOption, Tonestro.Maui.RevenueCat.Android")]
 			get {
 				const string __id = "isBasePlan.()Z";
 				var __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
@@ -187,7 +187,7 @@ namespace Com.Revenuecat.Purchases.Models {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.revenuecat.purchases.models']/interface[@name='SubscriptionOption']/method[@name='isPrepaid' and count(parameter)=0]"
 		unsafe bool IsPrepaid {
-			[Register ("isPrepaid", "()Z", "GetIsPrepaidHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOption, Taltatra.Maui.RevenueCat.Android")]
+			[Register ("isPrepaid", "()Z", "GetIsPrepaidHandler:Com.Revenuecat.Purchases.Models.ISubscriptionOption, Tonestro.Maui.RevenueCat.Android")]
 			get {
 				const string __id = "isPrepaid.()Z";
 				var __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);

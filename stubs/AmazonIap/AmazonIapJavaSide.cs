@@ -1,4 +1,4 @@
-// Stand-in for the Amazon Appstore IAP SDK's Java side (com.amazon.device.iap), for the 001 binding. The internal
+// Stand-in for the Amazon Appstore IAP SDK's Java side (com.amazon.device.iap), for AmazonIapBinding. The internal
 // model builders (ReceiptBuilder, UserDataBuilder and the builders of the four responses) keep what their set…
 // calls store and return it from their get… calls; build() makes the model object (Receipt, UserData, …Response)
 // holding a copy of those values, and the model's getters read them back. Enum constants (ProductType, each

@@ -1,4 +1,4 @@
-// The device: the host's part of the phone the app in 003_source runs on. It installs the package (its folder is
+// The device: the host's part of the phone the app in BriroVia runs on. It installs the package (its folder is
 // baked in at build time), lays out the app's sandbox, starts the launcher activity as Android does and runs the
 // engine's frames at a fixed 1/60 s, paced to the wall clock, on one main thread that also runs the work posted
 // to it. The user's touches, back button, tilt, leaving and coming back, and dialog buttons come from Program's script

@@ -1,6 +1,6 @@
 // Stand-in for the RevenueCat Android SDK's Java side (com.revenuecat.purchases), a billing service that talks to
 // RevenueCat's servers and Google Play. Neither is reachable here, so this answers, through the Java interop
-// stand-in (Stubs.JavaSide), the calls the game makes through the 002 binding: the configuration, offerings from
+// stand-in (Stubs.JavaSide), the calls the game makes through the RevenueCat binding: the configuration, offerings from
 // the product list below, the customer info of an unpaid user (no entitlements, no purchased SKUs, an anonymous
 // app user id kept in the app's preferences), and purchases refused because billing is not available on this
 // device. Only a test's own call (LetNextPurchaseSucceed) lets the next purchase of a product go through: that

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The RevenueCat SDK as the game reaches it through the 002 binding (AndroidActivity.InitLibs, DHHouse,
+	// The RevenueCat SDK as the game reaches it through the RevenueCat binding (AndroidActivity.InitLibs, DHHouse,
 	// StorePage, UIController): configured, it lists the store's products and answers an unpaid customer.
 	public class RevenueCatTests
 	{
@@ -20,10 +20,7 @@ namespace BriroVia.Tests
 
 		public RevenueCatTests()
 		{
-			string root = AppContext.BaseDirectory;
-			while (!File.Exists(Path.Combine(root, "003_source", "Properties", "AndroidManifest.xml")))
-				root = Path.GetDirectoryName(root);
-			Sandbox.AppFolder = Path.Combine(root, "003_source");
+			Sandbox.AppFolder = Device.AppFolder;
 			Sandbox.DataFolder = Path.Combine(Path.GetTempPath(), "brirovia-tests-" + Environment.ProcessId);
 			activity = new Android.App.Activity();
 			Configure();

@@ -1,6 +1,6 @@
 // Stand-in for Google Play Billing (Xamarin.Android.Google.BillingClient, Android.BillingClient.Api): the client
 // the game's PurchaseAcknowledger connects to acknowledge its purchases, and ProductDetails, the peer type the
-// RevenueCat binding (002) names. This device has no Google Play account: the connection succeeds and the
+// RevenueCat binding names. This device has no Google Play account: the connection succeeds and the
 // purchase history is empty. Results arrive on the app's main thread after the call has returned.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the Java library bindings the RevenueCat binding (002) names beside Mono.Android: Kotlin's stdlib
+// Stand-in for the Java library bindings the RevenueCat binding names beside Mono.Android: Kotlin's stdlib
 // (Xamarin.Kotlin.StdLib: the Function1/Function2 lambdas the game implements, DefaultConstructorMarker) and
 // Android's org.json.JSONObject (Google Play Billing's ProductDetails is in stubs/Android/BillingClient). Peers of
 // Java objects; the Java side of an SDK creates the objects and calls the lambdas

@@ -1,5 +1,5 @@
 // Stand-in for the marshal delegates the Xamarin.Android binding generator emits into each binding assembly
-// (global namespace). 002 carries its own in __NamespaceMapping__.cs; 001 (AmazonIapBinding) has none, so the
+// (global namespace). The RevenueCat binding carries its own in __NamespaceMapping__.cs; AmazonIapBinding has none, so the
 // ones its n_* callbacks use are here, visible to it alone (InternalsVisibleTo).
 using System;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's java.util bindings (Java.Util, Java.Util.Concurrent): the peer types the
-// RevenueCat binding (002) passes through as handles, and Locale as the game sets and reads it.
+// RevenueCat binding passes through as handles, and Locale as the game sets and reads it.
 using System;
 using System.Globalization;
 using Android.Runtime;
@@ -11,7 +11,7 @@ namespace Java.Util
 	{
 		protected Date(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-		// new Date(milliseconds since 1970-01-01 UTC): the Java object holds the milliseconds (001's README example).
+		// new Date(milliseconds since 1970-01-01 UTC): the Java object holds the milliseconds (the Amazon IAP binding's README example).
 		public Date(long date) : base(Stubs.JavaSide.NewJava("java/util/Date", date), JniHandleOwnership.TransferLocalRef) { }
 
 		// getTime()

@@ -1,4 +1,4 @@
-// Binding types of the Amazon IAP SDK's model package that 001 names and none of its files defines (generated
+// Binding types of the Amazon IAP SDK's model package that the binding names and none of its files defines (generated
 // style): the objects the internal builders take and build, with the members the README example calls.
 using System;
 using Android.Runtime;

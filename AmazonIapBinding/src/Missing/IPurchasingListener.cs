@@ -1,4 +1,4 @@
-// Binding type of the Amazon IAP SDK that 001 names and none of its files defines (generated style): the
+// Binding type of the Amazon IAP SDK that the binding names and none of its files defines (generated style): the
 // listener interface IPurchasingListenerImplementor implements.
 using System;
 using Android.Runtime;

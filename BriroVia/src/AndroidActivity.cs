@@ -517,9 +517,9 @@ namespace BriroVia
 			{
 				DHHouse.TrackEvent("Returning to " + info[info.Length - 1]);
 				Utils.Log("returning to " + info[info.Length - 1]);
-				Android.Content.Intent context = this.PackageManager.GetLaunchIntentForPackage(info[info.Length - 1]);
-				if (context != null)
-					StartActivity(context);
+				Android.Content.Intent launchIntent = this.PackageManager.GetLaunchIntentForPackage(info[info.Length - 1]);
+				if (launchIntent != null)
+					StartActivity(launchIntent);
 			}
 			Finish();
 		}

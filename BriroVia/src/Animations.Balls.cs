@@ -90,16 +90,16 @@ namespace BriroVia {
 					carview.Object.TempObject("pe", pe);
 				}
 				var relPos = new CCPoint(carview.Object.Value("exx"), carview.Object.Value("exy"));
-				CCPoint pload;
+				CCPoint exhaustPoint;
 				if(relPos.Y == 0)
 				{
-					pload = pe.ConvertPointFromView(new CCPoint(11, 186), carview);
+					exhaustPoint = pe.ConvertPointFromView(new CCPoint(11, 186), carview);
 				}
 				else
 				{
-					pload = pe.ConvertPointFromView(relPos, carview);
+					exhaustPoint = pe.ConvertPointFromView(relPos, carview);
 				}
-				pe.Source(pload);
+				pe.Source(exhaustPoint);
 				if(carview.Object.Bool("on"))
 				{
 					pe.Start();
@@ -151,11 +151,11 @@ namespace BriroVia {
 
 		public static void Washing_machine_init(ObjectView view)
 		{
-			var on = view.RoomView.FindObjectViewWithName("washing");
-			if(null == on) return;
-			if(on.Object.Bool("on"))
+			var drum = view.RoomView.FindObjectViewWithName("washing");
+			if(null == drum) return;
+			if(drum.Object.Bool("drum"))
 			{
-				on.Object.BoolValue("on", false);
+				drum.Object.BoolValue("drum", false);
 				Washing_machine(view);
 			}
 		}
@@ -819,17 +819,17 @@ namespace BriroVia {
 		
 		public static void Lamp(ObjectView objectView)
 		{
-			var icon = objectView.RoomView.FindObjectViewWithName("darkness");
-			icon.Object.BoolValue("on", !icon.Object.Bool("on"));
-			if(icon.Object.Bool("on"))
+			var darkness = objectView.RoomView.FindObjectViewWithName("darkness");
+			darkness.Object.BoolValue("on", !darkness.Object.Bool("on"));
+			if(darkness.Object.Bool("on"))
 			{
-				icon.Object.State = "lights";
+				darkness.Object.State = "lights";
 			}
 			else
 			{
-				icon.Object.State = "";
+				darkness.Object.State = "";
 			}
-			icon.UpdateImage();
+			darkness.UpdateImage();
 		}
 
 		public static void Fishfood(ObjectView view)

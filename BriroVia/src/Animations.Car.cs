@@ -36,8 +36,8 @@ namespace BriroVia
 			{
 				var blanket = (ObjectView)car.Object.TempObject("blanket");
 				var bed = (ObjectView)car.Object.TempObject("bed");
-				var oina = bed.Object.GetObjectOn("ambulance");
-				blanket.Hidden = oina == null || oina.PersonType.Equals("baby");
+				var patient = bed.Object.GetObjectOn("ambulance");
+				blanket.Hidden = patient == null || patient.PersonType.Equals("baby");
 
 				var flare1 = (ObjectView)car.Object.TempObject("flare1");
 				var flare2 = (ObjectView)car.Object.TempObject("flare2");
@@ -50,18 +50,18 @@ namespace BriroVia
 
 				if(car.Object.Bool("siren"))
 				{
-					double ms = DateTime.UtcNow.Ticks / 10000000D;
-					ulong imp = (ulong)(ms*20);
-					flare1.Hidden = imp %20 > 10 || (imp %2 != 0);
-					flare2.Hidden = imp %20 < 10 || (imp %2 != 0);
-					imp = (ulong)(ms*16);
-					flare3.Hidden = imp %20 > 10 || (imp %2 != 0);
+					double seconds = DateTime.UtcNow.Ticks / 10000000D;
+					ulong tick = (ulong)(seconds*20);
+					flare1.Hidden = tick %20 > 10 || (tick %2 != 0);
+					flare2.Hidden = tick %20 < 10 || (tick %2 != 0);
+					tick = (ulong)(seconds*16);
+					flare3.Hidden = tick %20 > 10 || (tick %2 != 0);
 					flare4.Hidden = flare3.Hidden;
-					flare7.Hidden = imp %20 < 10 || (imp %2 != 0);
+					flare7.Hidden = tick %20 < 10 || (tick %2 != 0);
 					flare8.Hidden = flare7.Hidden;
-					imp = (ulong)(ms*25);
-					flare5.Hidden = imp %20 > 10 || (imp %2 != 0);
-					flare6.Hidden = imp %20 < 10 || (imp %2 != 0);
+					tick = (ulong)(seconds*25);
+					flare5.Hidden = tick %20 > 10 || (tick %2 != 0);
+					flare6.Hidden = tick %20 < 10 || (tick %2 != 0);
 					Bother_dog(car);
 				}
 				else
@@ -508,8 +508,8 @@ namespace BriroVia
 				sound.Play();
 
 				sign.Object.State = "open";
-				var two = (long)((DateTime.UtcNow.Ticks/10000000.0) * 10) % 10;
-				if(two > 4) {
+				var tenths = (long)((DateTime.UtcNow.Ticks/10000000.0) * 10) % 10;
+				if(tenths > 4) {
 					sign.Hidden = false;
 				} else {
 					sign.Hidden = true;

@@ -14,7 +14,7 @@ namespace BriroVia
 	{
 		public static void Car_init_pickup(ObjectView car)
 		{
-			ObjectView tank=null,tankOverlay=null,gastank=null;
+			ObjectView tank=null,tankOverlay=null,fuelCap=null;
 			ObjectView carContents = null;
 			if (car.Object.TempObject("seat1") == null)
 			{
@@ -149,12 +149,12 @@ namespace BriroVia
 					}
 					else if (subv.Object.Name.IsEqualToString("fuel cap"))
 					{
-						gastank = subv;
+						fuelCap = subv;
 						car.Object.TempObject("cap",subv);
 						subv.Object.Center =new CCPoint(210, 168);
 						subv.Center = subv.Object.Center;
 						subv.Layer.ZPosition = 1020000;
-						gastank.DoCocosDoorTransform();
+						fuelCap.DoCocosDoorTransform();
 					}
 					else if (subv.Object.Name.IsEqualToString("car horn"))
 					{
@@ -194,7 +194,7 @@ namespace BriroVia
 				
 				tankOverlay.Hidden=true;
 				tank.Hidden=true;
-				gastank.Hidden=true;
+				fuelCap.Hidden=true;
 				
 				var pickupbed = car.Object.TempObject("pickupbed") as ObjectView;
 				pickupbed.ScaleX =-1;
@@ -211,14 +211,14 @@ namespace BriroVia
 			}
 			else
 			{
-				gastank.Hidden=false;
+				fuelCap.Hidden=false;
 				tankOverlay.Hidden=false;
 				tank.Hidden=false;
 			}
 		}
 		public static void Car_init_suv(ObjectView car)
 		{
-			ObjectView tank=null,tankOverlay=null,gastank=null;
+			ObjectView tank=null,tankOverlay=null,fuelCap=null;
 			ObjectView carContents = null;
 			if (car.Object.TempObject("seat1") == null)
 			{
@@ -380,12 +380,12 @@ namespace BriroVia
 					}
 					else if (subv.Object.Name.IsEqualToString("fuel cap"))
 					{
-						gastank = subv;
+						fuelCap = subv;
 						car.Object.TempObject("cap", subv);
 						subv.Object.Center = new CCPoint(55, 143);
 						subv.Center = subv.Object.Center;
 						subv.Layer.ZPosition = 1020000;
-						gastank.DoCocosDoorTransform();
+						fuelCap.DoCocosDoorTransform();
 					}
 					else if (subv.Object.Name.IsEqualToString("car horn"))
 					{
@@ -435,11 +435,11 @@ namespace BriroVia
 				
 				tankOverlay.Hidden=true;
 				tank.Hidden=true;
-				gastank.Hidden=true;
+				fuelCap.Hidden=true;
 			}
 			else
 			{
-				gastank.Hidden=false;
+				fuelCap.Hidden=false;
 				tankOverlay.Hidden=false;
 				tank.Hidden=false;
 				}

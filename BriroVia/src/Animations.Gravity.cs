@@ -657,13 +657,13 @@ namespace BriroVia
 
         public static void Blanket_init_blue(ObjectView view)
         {
-            ObjectView purple = view.RoomView.FindObjectViewWithName("blanket blue");
-            if (purple == null)
+            ObjectView blue = view.RoomView.FindObjectViewWithName("blanket blue");
+            if (blue == null)
                 return;
-            if (!purple.Object.held)
-                view.Object.HoldOn(purple.Object, "blanketholder");
-            view.AddSubview(purple);
-            purple.Center = new CCPoint((view.Bounds.size.Width - purple.Frame.size.Width / 2),
+            if (!blue.Object.held)
+                view.Object.HoldOn(blue.Object, "blanketholder");
+            view.AddSubview(blue);
+            blue.Center = new CCPoint((view.Bounds.size.Width - blue.Frame.size.Width / 2),
                                         (view.Bounds.size.Height / 2));
             view.Layer.AnchorPoint = new CCPoint(0.5f, 1);
             view.Center = new CCPoint(view.Center.X, view.Center.Y + view.Bounds.size.Height / 2f);

@@ -552,7 +552,7 @@ namespace BriroVia
                     lift.Center = new CCPoint(lift.Center.X, lift.Center.Y - ac);
                     if (lift.Center.Y + lift.Height/2 < 0)
                     {
-                        var shaft1 = lift.Room;
+                        var liftRoom = lift.Room;
                         if (liftView != null)
                         {
                             liftView.RemoveFromSuperview();
@@ -573,7 +573,7 @@ namespace BriroVia
                             shaft2.HoldOn(lift, "lift");
                         }
                         FetcherView.SharedFetcherView.SetNeedsLayout();
-                        if (view.Object.Room == shaft1)
+                        if (view.Object.Room == liftRoom)
                         {
                             var lastMoved = DHHouse.LastMoved;
                             var floor = lift.GetObjectOn("floor");
@@ -637,7 +637,7 @@ namespace BriroVia
                     lift.Center = new CCPoint(lift.Center.X, lift.Center.Y + ac);
                     if (lift.Center.Y > 800)
                     {
-                        var shaft1 = lift.Room;
+                        var liftRoom = lift.Room;
                         if (liftView != null)
                         {
                             liftView.RemoveFromSuperview();
@@ -658,7 +658,7 @@ namespace BriroVia
                             shaft2.HoldOn(lift, "lift");
                         }
                         FetcherView.SharedFetcherView.SetNeedsLayout();
-                        if (view.Object.Room == shaft1)
+                        if (view.Object.Room == liftRoom)
                         {
                             var lastMoved = DHHouse.LastMoved;
                             var floor = lift.GetObjectOn("floor");
@@ -937,8 +937,8 @@ namespace BriroVia
 
         static public void Pizzascreen_pizza_flame(ObjectView flame)
         {
-            var pizza = DHHouse.GetObjectWithUID("pizza oven");
-            var obj = pizza.GetObjectOn("pizzaoven");
+            var oven = DHHouse.GetObjectWithUID("oven oven");
+            var obj = oven.GetObjectOn("pizzaoven");
             if (obj != null && obj.State.IsEqualToString("raw"))
             {
                 flame.Hidden = false;
@@ -958,8 +958,8 @@ namespace BriroVia
 
         static public void Pizzascreen_pizza_tick(ObjectView tick)
         {
-            var pizza = DHHouse.GetObjectWithUID("pizza oven");
-            var obj = pizza.GetObjectOn("pizzaoven");
+            var oven = DHHouse.GetObjectWithUID("oven oven");
+            var obj = oven.GetObjectOn("pizzaoven");
             if (obj != null && obj.State.IsEqualToString(""))
             {
                 tick.Hidden = false;

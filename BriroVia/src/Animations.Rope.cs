@@ -344,9 +344,9 @@ namespace BriroVia
         //delete rope connections
         public static void Clearrope(ObjectView rope)
         {
-            string minionName = rope.Object.StringValue("ropeowner");
-            DHObject minion = DHHouse.GetObjectWithUID(minionName);
-            if (minion.Room != rope.Object.Room)
+            string ownerUid = rope.Object.StringValue("ropeowner");
+            DHObject owner = DHHouse.GetObjectWithUID(ownerUid);
+            if (owner.Room != rope.Object.Room)
             {
                 rope.Destroy();
             }

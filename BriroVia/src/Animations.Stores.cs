@@ -99,13 +99,13 @@ namespace BriroVia
                 }
                 next.UserInteractionEnabled = true;
 
-                var crossinghatingdisintegrate =
+                var deadstraws =
                     straw.RoomView.Room.FindObjectsWithName(straw.Object.Name)
                         .OrderBy(a => a.ObjectValue("last_time").ToObject()).ToList<DHObject>();
 
-                while (crossinghatingdisintegrate.Count > 7)
+                while (deadstraws.Count > 7)
                 {
-                    var o = crossinghatingdisintegrate[0];
+                    var o = deadstraws[0];
                     var deadcarrotview = straw.RoomView.FindObjectView(o);
                     if (deadcarrotview != null)
                         DHView.Animate(0.5, () =>
@@ -115,7 +115,7 @@ namespace BriroVia
                         }, c => deadcarrotview.Destroy());
                     else
                         o.Destroy();
-                    crossinghatingdisintegrate.RemoveAt(0);
+                    deadstraws.RemoveAt(0);
                 }
             }
         }
@@ -462,33 +462,33 @@ namespace BriroVia
             if (co.Object.Name.IsEqualToString("cone holder"))
             {
                 var inte = co.Object;
-                var conetanknoconeson = inte.GetObjectsOn("coneholder") as NSArray;
+                var cones = inte.GetObjectsOn("coneholder") as NSArray;
                 foreach (DHObject o in inte.GetObjectsOn("coneholder") as NSArray)
                 {
                     if (o.Moving)
-                        conetanknoconeson.Remove(o);
+                        cones.Remove(o);
                 }
 
                 bool removeFirst = true;
-                if (conetanknoconeson.Count > 0)
+                if (cones.Count > 0)
                 {
-                    DHObject on = conetanknoconeson[0] as DHObject;
+                    DHObject on = cones[0] as DHObject;
                     var conev = (cone.Superview as ObjectView).FindObjectView(on);
                     if (conev.Hidden)
                         removeFirst = false;
                 }
 
-                if (conetanknoconeson.Count < (removeFirst ? 1 : 2))
+                if (cones.Count < (removeFirst ? 1 : 2))
                     return;
                 ObjectView next = null;
-                for (int i = (!removeFirst ? 1 : 0); i < conetanknoconeson.Count; i++)
+                for (int i = (!removeFirst ? 1 : 0); i < cones.Count; i++)
                 {
-                    var ob = conetanknoconeson[i] as DHObject;
+                    var ob = cones[i] as DHObject;
                     if (ob != cone.Object)
                     {
                         next = co.FindObjectView(ob);
                     }
-                    else i = conetanknoconeson.Count;
+                    else i = cones.Count;
                 }
                 if (next != null)
                 {
@@ -534,19 +534,19 @@ namespace BriroVia
                 });
                 (cup.Superview as ObjectView).PlaySound();
 
-                var cupstankcarrotsdisintegrate =
+                var deadcups =
                     cup.RoomView.Room.FindObjectsWithName(cup.Object.Name)
                         .OrderBy(a => a.ObjectValue("last_time").ToObject()).ToList<DHObject>();
-                foreach (DHObject cu in cupstankcarrotsdisintegrate.ToList())
+                foreach (DHObject cu in deadcups.ToList())
                 {
                     var cva = cu.Value("full");
                     if (cva > 1)
-                        cupstankcarrotsdisintegrate.Remove(cu);
+                        deadcups.Remove(cu);
                 }
 
-                while (cupstankcarrotsdisintegrate.Count > 7)
+                while (deadcups.Count > 7)
                 {
-                    var o = cupstankcarrotsdisintegrate[0];
+                    var o = deadcups[0];
                     var deadcarrotview = cup.RoomView.FindObjectView(o);
                     if (deadcarrotview != null)
                         DHView.Animate(0.5, () =>
@@ -556,7 +556,7 @@ namespace BriroVia
                         }, c => deadcarrotview.Destroy());
                     else
                         o.Destroy();
-                    cupstankcarrotsdisintegrate.RemoveAt(0);
+                    deadcups.RemoveAt(0);
                 }
             }
         }
@@ -666,19 +666,18 @@ namespace BriroVia
 
             for (var i = contents.Count; i < 8; i++)
             {
-                var baskTinsplashesknee = first.Copy();
-                var bo = new ObjectView(baskTinsplashesknee);
+                var newobj = first.Copy();
+                var bo = new ObjectView(newobj);
 
                 view.Hold(bo, "basket");
             }
 
-            foreach (ObjectView bucketknows in view.Subviews)
+            foreach (ObjectView itemView in view.Subviews)
             {
-                var parcelednoodies = bucketknows.Object;
-                bucketknows.Object.Center = new CCPoint(view.Object.Width / 2.0f, -20);
-                bucketknows.Center = bucketknows.Object.Center;
-                parcelednoodies.Position_state = "invisible";
-                bucketknows.UpdateImage();
+                itemView.Object.Center = new CCPoint(view.Object.Width / 2.0f, -20);
+                itemView.Center = itemView.Object.Center;
+                itemView.Object.Position_state = "invisible";
+                itemView.UpdateImage();
             }
 
             firstview.Hidden = true;
@@ -695,22 +694,22 @@ namespace BriroVia
                 item.Object.StartMoving();
                 item.RoomView.PlaySoundMustFinish(item.Object.String("basket-sound"));
                 Fs_init_basket(item.Superview as ObjectView);
-                var fssdf = item.RoomView.Room.FindObjectsWithName(item.Object.Name)
+                var deaditems = item.RoomView.Room.FindObjectsWithName(item.Object.Name)
                     .OrderBy(a => a.ObjectValue("last_time").ToObject()).ToList();
 
                 if (item.Object.IsType("bag"))
                 {
-                    foreach (var h in new List<DHObject>(fssdf))
+                    foreach (var h in new List<DHObject>(deaditems))
                     {
                         var holding = h.Holding?.ObjectForKey("bag") as NSArray;
                         if (holding != null && holding.Count > 0)
-                            fssdf.Remove(h);
+                            deaditems.Remove(h);
                     }
                 }
 
-                while (fssdf.Count > 5)
+                while (deaditems.Count > 5)
                 {
-                    var o = fssdf[0];
+                    var o = deaditems[0];
                     var deadcarrotview = item.RoomView.FindObjectView(o);
                     if (deadcarrotview != null)
                         DHView.Animate(0.5, () => {
@@ -719,7 +718,7 @@ namespace BriroVia
                         }, c => deadcarrotview.Destroy());
                     else
                         o.Destroy();
-                    fssdf.RemoveAt(0);
+                    deaditems.RemoveAt(0);
                 }
             }
         }
@@ -765,18 +764,18 @@ namespace BriroVia
         static public void Fs_juicer(ObjectView juicer)
 		{
             var jc = juicer.Object.String("juice");
-            var bjc = DHHouse.Uids["juicer stream"];
-            bjc.StringValue("juice", jc);
+            var stream = DHHouse.Uids["juicer stream"];
+            stream.StringValue("juice", jc);
 
             if (jc == null)
                 return;
-            if (bjc.Bool("on"))
+            if (stream.Bool("on"))
                 return;
 
             if(juicer.Object.TempObject("emitter") is ParticleEmitter emitter)
 			{
 				emitter.Start();
-				bjc.BoolValue("on",true);
+				stream.BoolValue("on",true);
 				juicer.PlaySound();
 				DHView.Animate(0.05,0,UIViewAnimationOption.CurveEaseIn | UIViewAnimationOption.Repeat | UIViewAnimationOption.AllowUserInteraction,()=> {
 					DHView.SetAnimationRepeatCount((uint)40);
@@ -785,7 +784,7 @@ namespace BriroVia
 					DHView.Animate(0.05,0.1,UIViewAnimationOption.CurveEaseOut | UIViewAnimationOption.AllowUserInteraction,()=> {
 						juicer.Center=new CCPoint(juicer.Center.X,juicer.Center.Y-1);
 					},(c2)=> {
-						bjc.BoolValue("on",false);
+						stream.BoolValue("on",false);
 						juicer.Object.StringValue("juice",null);
 						emitter.Stop();
 					});

@@ -2055,11 +2055,11 @@ namespace BriroVia
 
 		public static void SetFamily(List<DHObject> people)
 		{
-			DHHouse hostcoder = SharedDHHouse();
-			hostcoder.family.RemoveAllObjects();
+			DHHouse house = SharedDHHouse();
+			house.family.RemoveAllObjects();
 			foreach (DHObject p in people)
 			{
-				hostcoder.family.SetObjectForKey(p.Uid, p.PersonType);
+				house.family.SetObjectForKey(p.Uid, p.PersonType);
 			}
 		}
 

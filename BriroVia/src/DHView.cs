@@ -837,7 +837,7 @@ namespace BriroVia {
 
 		public bool NeverSent { get; internal set; }
 		public CCPoint LastAnchor { get; internal set; }
-		public virtual void TouchesBegan (NSSet touchest) {
+		public virtual void TouchesBegan (NSSet touches) {
 
 		}
 
@@ -1174,13 +1174,13 @@ namespace BriroVia {
 			MPCHandler.StartAnimBlock();
 			animations ();
 			MPCHandler.EndAnimBlock (duration, delay, options);
-			var iterateForever = anim._animrepeatcount;
+			var repeatCount = anim._animrepeatcount;
 
 			if (completion != null) {
-				if ((options & UIViewAnimationOption.Repeat) == 0 || iterateForever > 0) {
+				if ((options & UIViewAnimationOption.Repeat) == 0 || repeatCount > 0) {
 					var totalTime = (float)(duration + delay);
-					if (iterateForever > 0) {
-						totalTime = (float)(duration * iterateForever + delay);
+					if (repeatCount > 0) {
+						totalTime = (float)(duration * repeatCount + delay);
 					}
 					var delayedAnimation = new DelayedAnimation(0, UIViewAnimationOption.CurveEaseInOut, null, completion);
                     Application.Scheduler.Schedule(new Action<float>(delayedAnimation.Update), delayedAnimation, 0.0f, 0, (float)(totalTime + 0.05), false);
@@ -1376,14 +1376,14 @@ namespace BriroVia {
 				maskedView.Position = new CCPoint (-bounds.size.Width * this.AnchorPoint.X, -bounds.size.Height * this.AnchorPoint.Y);
 			}
 		
-			bool foundnodes = true;
+			bool allClean = true;
 			foreach (var av in this.AllSubViews) {
 				if (av.maskDirty) {
-					foundnodes = false;
+					allClean = false;
 					av.maskDirty = false;
 				}
 			}
-			if (foundnodes) {
+			if (allClean) {
 				tickRunning = false;
 				_maskVisit = false;
 				return;

@@ -2107,15 +2107,15 @@ namespace BriroVia
 				}
 				
 				if (obj.held == false && obj.OverFetcher == false && obView1.superview == obView1.RoomView && obj.Vector_squared < 100 && alreadyAnimatedToFetcher == false) {
-					DHRoom fromRoom = null;
+					DHRoom toRoom = null;
 					
 					center = obView1.Center;
 					int offset = 0;
 					
 					if (center.X + obj.Width / 4 > obj.Room.Width) {
-						fromRoom = DHHouse.SharedDHHouse().GetRoomAlongRightUp(obj.Room, 1 + stage.MaxRoomOffset / 2, 0);
+						toRoom = DHHouse.SharedDHHouse().GetRoomAlongRightUp(obj.Room, 1 + stage.MaxRoomOffset / 2, 0);
 						
-						if (fromRoom != null) {
+						if (toRoom != null) {
 							obj.Center = new CCPoint(obj.Width / 2, obj.Center.Y);
 						}
 					} else if (stage.RoomOffset < stage.MaxRoomOffset && center.X + obj.Width / 4 > 1024 / roomViewLast.Room.Scale + stage.RoomOffset * 512) {
@@ -2124,11 +2124,11 @@ namespace BriroVia
 							GotoRoomRight ();
 						}
 					} else if (center.X - obj.Width / 4 < 0) {
-						fromRoom = DHHouse.SharedDHHouse().GetRoomAlongRightUp(obj.Room, -1, 0);
+						toRoom = DHHouse.SharedDHHouse().GetRoomAlongRightUp(obj.Room, -1, 0);
 						
-						if (fromRoom != null) {
-							obj.Center = new CCPoint(fromRoom.Width - obj.Width/2, obj.Center.Y);
-							offset = (int)(fromRoom.Width / 512) - 2;
+						if (toRoom != null) {
+							obj.Center = new CCPoint(toRoom.Width - obj.Width/2, obj.Center.Y);
+							offset = (int)(toRoom.Width / 512) - 2;
 						}
 					} else if (stage.RoomOffset > 0 && (center.X - obj.Width/4) * roomViewLast.Room.Scale < stage.RoomOffset * 512) {
 						obj.StopMoving();
@@ -2138,22 +2138,22 @@ namespace BriroVia
 					}
 					
 					if (center.Y + obj.Height / 4 > roomViewLast.Room.Height) {
-						fromRoom = DHHouse.SharedDHHouse().GetRoomAlongRightUp(obj.Room, stage.RoomOffset/2, -1);
+						toRoom = DHHouse.SharedDHHouse().GetRoomAlongRightUp(obj.Room, stage.RoomOffset/2, -1);
 						
-						if (fromRoom != null) {
+						if (toRoom != null) {
 							obj.Center = new CCPoint(obj.Center.X - stage.RoomOffset * 512, 700 - obj.Height / 2);
 						}
 					}
 					
 					if (center.Y - obj.Height / 8 < 0) {
-						fromRoom = DHHouse.SharedDHHouse().GetRoomAlongRightUp(obj.Room, 0, 1);
+						toRoom = DHHouse.SharedDHHouse().GetRoomAlongRightUp(obj.Room, 0, 1);
 						
-						if (fromRoom != null) {
+						if (toRoom != null) {
 							obj.Center = new CCPoint(obj.Center.X, 700 - obj.Height / 2);
 						}
 					}
 					
-					if (fromRoom != null && !obj.BoolValue("fixed_to_room")) {
+					if (toRoom != null && !obj.BoolValue("fixed_to_room")) {
 						obj.StopMoving();
 
 						foreach (DHObject subobject in obj.AllHeldObjects()) {
@@ -2166,14 +2166,14 @@ namespace BriroVia
 							}
 						}
 
-						roomViewLast.Room.MoveObjectToRoom(obj, fromRoom);
+						roomViewLast.Room.MoveObjectToRoom(obj, toRoom);
 						obView1.RemoveFromSuperview();
 
 						if (obView1.MPCisLocalTouch) {
-							GotoRoomOffset(fromRoom, offset);
+							GotoRoomOffset(toRoom, offset);
 						} else {
 							if (manager != null && manager.Connected) {
-								MPCHandler.SendKey("movetoroom", new NSArray(new NSObject[] {fromRoom.RoomNumFromLeft, fromRoom.RoomNumFromGround, offset}));
+								MPCHandler.SendKey("movetoroom", new NSArray(new NSObject[] {toRoom.RoomNumFromLeft, toRoom.RoomNumFromGround, offset}));
 							}
 						}
 

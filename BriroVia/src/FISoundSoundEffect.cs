@@ -275,8 +275,8 @@ public class FISoundSoundEffect : FISoundBase, IDisposable
                 data = new byte[totalSamples * 2];
                 for (var i = 0L; i < totalSamples; i++)
                 {
-                    var shShValue = (Int16)(sampleBuffer[i] * 32768f);
-                    var bytes = BitConverter.GetBytes(shShValue);
+                    var sample = (Int16)(sampleBuffer[i] * 32768f);
+                    var bytes = BitConverter.GetBytes(sample);
                     data[(i * 2) + 1] = bytes[1];
                     data[(i * 2) + 0] = bytes[0];
                 }

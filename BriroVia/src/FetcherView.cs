@@ -347,8 +347,8 @@ namespace BriroVia {
                                 if (!(dv.Superview is ObjectView)) {
                                     float currentAlpha = dv.Alpha;
                                     float targetAlpha = currentAlpha;
-                                    bool currentSet = (dv.Superview == set_views[0]);
-                                    if (!(obj.Room == this.roomView.Room || obj.Room == peerRoom) && !(currentSet && obj.held && obj.held_by.IsType("person"))) {
+                                    bool inDefaultFamily = (dv.Superview == set_views[0]);
+                                    if (!(obj.Room == this.roomView.Room || obj.Room == peerRoom) && !(inDefaultFamily && obj.held && obj.held_by.IsType("person"))) {
                                         targetAlpha = 1;
                                         dv.UserInteractionEnabled = true;
                                     } else {
@@ -363,7 +363,7 @@ namespace BriroVia {
                                     if (currentAlpha != targetAlpha && targetAlpha > 0)
                                         dv.Alpha = targetAlpha;
                                     if (targetAlpha == 0)
-                                        dv.Alpha = currentSet ? 0 : 0.2f;
+                                        dv.Alpha = inDefaultFamily ? 0 : 0.2f;
                                 }
                             }
                         }

@@ -37,9 +37,9 @@ namespace BriroVia
 
 		public static bool Fill_beaker(ObjectView beaker, ObjectView chemical_flask)
 		{
-			var beakerx = beaker.RoomView.ConvertPointFromView(beaker.Center, beaker.Superview).Y;
-			var bottlex = beaker.RoomView.ConvertPointFromView(chemical_flask.Center, chemical_flask.superview).Y;
-			if (beakerx < bottlex) {
+			var beakerY = beaker.RoomView.ConvertPointFromView(beaker.Center, beaker.Superview).Y;
+			var bottleY = beaker.RoomView.ConvertPointFromView(chemical_flask.Center, chemical_flask.superview).Y;
+			if (beakerY < bottleY) {
 				return false;
 			}
 
@@ -638,11 +638,11 @@ namespace BriroVia
 				return false;
 			}
 
-			int zaehler = (int)person.Object.Value ("mouthy");
-			if (zaehler == 0) {
-				zaehler = 65;
+			int mouthY = (int)person.Object.Value ("mouthy");
+			if (mouthY == 0) {
+				mouthY = 65;
 			}
-			CGRect mouth = CGRect.Make (person.Object.Width / 2 - 1, zaehler, 2, 2);
+			CGRect mouth = CGRect.Make (person.Object.Width / 2 - 1, mouthY, 2, 2);
 			if (person.Object.IsType ("dog")) {
 				if (person.Object.Position_state.IsEqualToString ("sleep")) {
 					return false;
@@ -654,8 +654,8 @@ namespace BriroVia
 					mouth = CGRect.Make (person.Object.Width / 3 * 2, person.Object.Height / 2, 5, person.Object.Height / 2);
 				}
 			}
-			CGRect iea = food.Superview.ConvertRectToView (food.Frame, person);
-			if (!CGRect.IntersectsRect(iea, mouth)) {
+			CGRect foodRect = food.Superview.ConvertRectToView (food.Frame, person);
+			if (!CGRect.IntersectsRect(foodRect, mouth)) {
 				return false;
 			}
 			if (food.Object.Name.IsEqualToString ("straw")) {	//asume its in the slurp

@@ -447,32 +447,32 @@ namespace BriroVia
                             NewRoomView.Scale = (float)(NewRoomView.Room.Scale);
 							
 							
-							CCRawList<DHRoom> rurs = new CCRawList<DHRoom>(false);
-							CCRawList<DHRoom> rrs = new CCRawList<DHRoom>(false);
+							CCRawList<DHRoom> roomsToDraw = new CCRawList<DHRoom>(false);
+							CCRawList<DHRoom> existingRooms = new CCRawList<DHRoom>(false);
 							foreach(DHView roomview in Subviews){
 								if(roomview is RoomView){
 									RoomView r = (RoomView)roomview;
 									var currroom = r.Room;
-									rrs.Add(currroom);
+									existingRooms.Add(currroom);
 								}
 							}
 							
-							rurs.Add(room);
+							roomsToDraw.Add(room);
 							for(int i = 0; i < Subviews.Count; i++){
 								DHView roomview = Subviews[i];
 								
-								if(roomview is RoomView && !rurs.Contains(((RoomView)roomview).Room)){
+								if(roomview is RoomView && !roomsToDraw.Contains(((RoomView)roomview).Room)){
 									roomview.RemoveFromSuperview();
 									roomview.Dispose();
 									i--;
 								}
 							}
 							
-							foreach(DHRoom r in rrs){
-								rurs.Remove(r);
+							foreach(DHRoom r in existingRooms){
+								roomsToDraw.Remove(r);
 							}
 							
-							foreach (DHRoom r in rurs){
+							foreach (DHRoom r in roomsToDraw){
                                 if(r != null){
                                     DrawRoom(r);
                                 }

@@ -39,14 +39,14 @@ public class SupportView
         }
 
         parentview = root;
-        float topmost = root.Superview.Bounds.Size.Width / root.Superview.Scale / 1024;
-        baseView = new UIControllerView(new CGRect(0, 0, 1024, root.Superview.Bounds.size.Height / root.Superview.Scale / topmost));
+        float scale = root.Superview.Bounds.Size.Width / root.Superview.Scale / 1024;
+        baseView = new UIControllerView(new CGRect(0, 0, 1024, root.Superview.Bounds.size.Height / root.Superview.Scale / scale));
         var width = root.superview.Frame.Size.Width / root.superview.Scale;
         var height = root.superview.Frame.Size.Height / root.superview.Scale;
         var mywidth1 = 1024 / width;
         var myheight1 = height * mywidth1;
 
-        baseView.Scale = topmost;
+        baseView.Scale = scale;
         root.AddSubview(baseView);
         baseView.UserInteractionEnabled = true;
         baseView.Center = new CCPoint(512, 0);

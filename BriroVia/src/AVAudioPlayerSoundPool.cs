@@ -43,7 +43,7 @@ public class AVAudioPlayerSoundPool : AVAudioPlayerBase
             if (value < 0) value = 0;
             if (_volume == value) return;
 			_volume = value;
-			player.Gain = (float)_volume;
+			player.Gain = _volume;
 		}
 	}
     public float NumberOfLoops {get; set;}

@@ -290,7 +290,7 @@ namespace BriroVia {
 			var last_center = new CCPoint(obj.Center.X - obj.Vector_x, obj.Center.Y - obj.Vector_y);
 			var this_center = obj.Center;
 
-			var floor_obj = (DHObject)obj.MoveToSurface(obj.Value("minz"));
+			var floor_obj = obj.MoveToSurface(obj.Value("minz"));
 
 			var floor_level = obj.Center.Y;
 
@@ -640,7 +640,7 @@ namespace BriroVia {
 			var last_center = new CCPoint(obj.Center.X - obj.Vector_x, obj.Center.Y - obj.Vector_y);
 			var this_center = obj.Center;
 			
-			var floor_obj = (DHObject)obj.MoveToSurface(obj.Value("minz"));
+			var floor_obj = obj.MoveToSurface(obj.Value("minz"));
 			float floor_level = obj.Center.Y;
 			obj.Center = this_center;
 			

@@ -288,7 +288,7 @@ namespace BriroVia
 					}
 					else
 					{
-						i = (int)stack.Count;
+						i = stack.Count;
 					}
 				}
 				if (take_view != null)
@@ -340,7 +340,7 @@ namespace BriroVia
 					}
 					else
 					{
-						i = (int)stack.Count;
+						i = stack.Count;
 					}
 				}
 				if (take_view != null)
@@ -394,7 +394,7 @@ namespace BriroVia
                     }
                     else
                     {
-                        i = (int)stack.Count;
+                        i = stack.Count;
                     }
                 }
                 if (take_view != null)
@@ -517,7 +517,7 @@ namespace BriroVia
 
 		public static void Start_in_locker(ObjectView thing)
 		{
-			ObjectView locker = (ObjectView)thing.RoomView.FindObjectViewWithName(thing.Object.String("locker"));
+			ObjectView locker = thing.RoomView.FindObjectViewWithName(thing.Object.String("locker"));
 			if (locker != null)
 			{
 				if (thing.Object.Bool("started_in_locker"))
@@ -531,7 +531,7 @@ namespace BriroVia
 
 		public static void Sit_person(ObjectView seat)
 		{
-			ObjectView person = (ObjectView)seat.RoomView?.FindObjectViewWithName(seat.Object.String("sit_person"));
+			ObjectView person = seat.RoomView?.FindObjectViewWithName(seat.Object.String("sit_person"));
 			if (person != null)
             {
                 if (!person.Object.Bool("sit_person_delay"))

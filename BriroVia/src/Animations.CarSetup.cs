@@ -31,7 +31,7 @@ namespace BriroVia
 					(arr as Claunia.PropertyList.NSArray).Clear ();
 				}
 			}
-			var carsound = car.RoomView.PlaySoundMustFinish ("car", true) as FISound;
+			var carsound = car.RoomView.PlaySoundMustFinish ("car", true);
 			carsound.Gain = 0;
 			foreach (ObjectView cv in car.Subviews)
 			{
@@ -235,7 +235,7 @@ namespace BriroVia
 					(arr as Claunia.PropertyList.NSArray).Clear();
 				}
 			}
-			var carsound = car.RoomView.PlaySoundMustFinish("car", true) as FISound;
+			var carsound = car.RoomView.PlaySoundMustFinish("car", true);
 			carsound.Gain = 0;
 			
 			foreach (ObjectView cv in car.Subviews)
@@ -473,7 +473,7 @@ namespace BriroVia
 		
 		static public void MPC_carXX(ObjectView car)
 		{
-			var s = car.RoomView.PlaySoundMustFinish("car", true) as FISound;
+			var s = car.RoomView.PlaySoundMustFinish("car", true);
 			s.Pitch = car.Object.Value("pitch");
 			s.Loop = true;
 			float gain = s.Gain;

@@ -25,7 +25,7 @@ namespace BriroVia
 				return;
 			}
 
-			NSDictionary chemicals = (NSDictionary) (view.Object.ObjectValue("chemicals") as NSDictionary);
+			NSDictionary chemicals = (view.Object.ObjectValue("chemicals") as NSDictionary);
 			double A = chemicals["a"].DoubleValue();
 
 			double B = chemicals["b"].DoubleValue();
@@ -773,7 +773,7 @@ namespace BriroVia
 
 			objectView.AddSubview(dhview);
 
-            ObjectView texture = (ObjectView) objectView.RoomView.FindObjectViewWithName("map texture");
+            ObjectView texture = objectView.RoomView.FindObjectViewWithName("map texture");
 			texture.Center = new CCPoint(-texture.Object.Width / 2, texture.Object.Height / 2);
 			dhview.AddSubview(texture);
 
@@ -891,7 +891,7 @@ namespace BriroVia
 				blindName = "window blind left";
 			}
 
-			ObjectView rblind = (ObjectView) view.RoomView.FindObjectViewWithName(blindName);
+			ObjectView rblind = view.RoomView.FindObjectViewWithName(blindName);
 			if(null == rblind || rblind.Object.held)
 			{
 				Blinds(view);

@@ -550,7 +550,7 @@ namespace BriroVia
 				DHView rain = (DHView)view.Object.TempObject("rain");
 				if(view.Object.Bool("window")){
 					if(rain == null){
-						CreateRainWindow((ObjectView)view);
+						CreateRainWindow(view);
 						return;
 					} else {
 						view.Children[0].Opacity = 0;
@@ -590,7 +590,7 @@ namespace BriroVia
 			background.Alpha = 0.5f;
 			mask.AddSubview(background);
 			
-			DHImage img = DHImage.ImageNamed(((ObjectView)window).Object.String("image"),false,true);
+			DHImage img = DHImage.ImageNamed(window.Object.String("image"),false,true);
 			DHLayer maskLayer = new DHLayer ();
 			maskLayer.Frame = new CGRect(0,0,img.Size.Width,img.Size.Height);
 			maskLayer.Contents = img;

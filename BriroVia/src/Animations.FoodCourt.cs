@@ -26,7 +26,7 @@ namespace BriroVia
 			if(oven!=null && oven.State.IsEqualToString("raw"))
 			{
 				arrow.Hidden = false;
-				var currspot = (double)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000.0 * 5 % 9;
+				var currspot = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000.0 * 5 % 9;
 				if (currspot>2 && currspot<6)
 					arrow.Object.State = "1";
 				else if(currspot>=6)

@@ -636,7 +636,7 @@ namespace BriroVia
 			}
 			if (stage != originalstage) {
 				spray.Object.ValueValue("stage", stage);
-				spray.Object.NumberValue("stagetime", (double)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+				spray.Object.NumberValue("stagetime", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
 				// otherwise we get continual timing updates
 			}
 		}
@@ -822,7 +822,7 @@ namespace BriroVia
         public static void Arrow_to_street(ObjectView arrow)
         {
 			if (arrow.RoomView.Room.GetScreenEdge() < arrow.Center.Y) {
-				arrow.Center = new CCPoint(arrow.Center.X, (float)arrow.RoomView.Room.GetScreenEdge());
+				arrow.Center = new CCPoint(arrow.Center.X, arrow.RoomView.Room.GetScreenEdge());
 				arrow.Object.Z = arrow.Center.Y;
 				arrow.Layer.ZPosition = (int)arrow.Object.Z * 200;
 			}

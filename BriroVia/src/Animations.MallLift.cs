@@ -942,7 +942,7 @@ namespace BriroVia
             if (obj != null && obj.State.IsEqualToString("raw"))
             {
                 flame.Hidden = false;
-                var v = (((DateTimeOffset)DateTimeOffset.UtcNow).ToUnixTimeMilliseconds()/1000d) * 10 % 10;
+                var v = (DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()/1000d) * 10 % 10;
                 if (v > 4)
                 {
                     flame.Alpha -= 0.1f;
@@ -963,7 +963,7 @@ namespace BriroVia
             if (obj != null && obj.State.IsEqualToString(""))
             {
                 tick.Hidden = false;
-                var v = (((DateTimeOffset)DateTimeOffset.UtcNow).ToUnixTimeMilliseconds()/1000d) * 5 % 10;
+                var v = (DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()/1000d) * 5 % 10;
                 if (v > 3)
                 {
                     tick.Alpha = 0.6f;

@@ -124,7 +124,7 @@ namespace BriroVia
             {
                 CCPoint mouseP = rope_start.RoomView.ConvertPointFromView(rope_start.Object.Center, rope_start.Superview);
 
-                float x = (float)mouseP.X / 90f;
+                float x = mouseP.X / 90f;
                 float y = (float)(rope_end.Object.Room.Height - mouseP.Y) / 90f;
 
                 b2Vec2 p2 = new b2Vec2(x, y);
@@ -146,7 +146,7 @@ namespace BriroVia
                 b2MouseJoint mousej = (b2MouseJoint)rope_end.Object.TempObject("mousejoint");
                 if (mousej != null)
                 {
-                    float x = (float)mouseP.X / 90f;
+                    float x = mouseP.X / 90f;
                     float y = (float)(rope_end.Object.Room.Height - mouseP.Y) / 90f;
 
                     b2Vec2 p2 = new b2Vec2(x, y);
@@ -172,8 +172,8 @@ namespace BriroVia
                     {
                         CCPoint endp = rope_start.RoomView.ConvertPointFromView(rope_end.Center, rope_end.Superview);
                         CCPoint startp = rope_start.RoomView.ConvertPointFromView(rope_start.Center, rope_start.Superview);
-                        float stretchx = (float)endp.X - (float)startp.X;
-                        float stretchy = (float)endp.Y - (float)startp.Y;
+                        float stretchx = endp.X - startp.X;
+                        float stretchy = endp.Y - startp.Y;
                         if (stretchx * stretchx + stretchy * stretchy > maxstretch * maxstretch)
                             newforce_mag_squared = 100;
                     }
@@ -230,10 +230,10 @@ namespace BriroVia
                     rope_end.B2Body.SetFixedRotation(false);
 
                     CCPoint mouseP = rope_end.RoomView.ConvertPointFromView(rope_end.Center, rope_end.Superview);
-                    if ((float)mouseP.Y > rope_end.Object.Value("ground"))
+                    if (mouseP.Y > rope_end.Object.Value("ground"))
                     {
                         sensor = true;
-                        float x = (float)mouseP.X / 90f;
+                        float x = mouseP.X / 90f;
                         float y = (float)(rope_end.Object.Room.Height - (rope_end.Object.Value("ground") - 100)) / 90f;
 
                         b2Vec2 p2 = new b2Vec2(x, y);

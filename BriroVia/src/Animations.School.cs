@@ -805,19 +805,19 @@ internal partial class Animations
 
 	public static void Hour_hand(ObjectView hand)
 	{
-		hand.Rotation = 30f * ((float)(DateTime.UtcNow.ToLocalTime().Hour % 12) + (float)DateTime.UtcNow.ToLocalTime().Minute / 60f);
+		hand.Rotation = 30f * ((DateTime.UtcNow.ToLocalTime().Hour % 12) + DateTime.UtcNow.ToLocalTime().Minute / 60f);
 	}
 
 	public static void Minute_hand(ObjectView hand)
 	{
-		hand.Rotation = 6f * (float)DateTime.UtcNow.ToLocalTime().Minute;
+		hand.Rotation = 6f * DateTime.UtcNow.ToLocalTime().Minute;
 	}
 
 	public static void Second_hand(ObjectView hand)
 	{
 		hand.Layer.AnchorPoint = new CCPoint(0.5f, 0.7f);
 		hand.Center = new CCPoint(hand.Superview.Bounds.Size.Width / 2f, hand.Superview.Bounds.Size.Height / 2f);
-		hand.Rotation = 6f * (float)DateTime.UtcNow.ToLocalTime().Second;
+		hand.Rotation = 6f * DateTime.UtcNow.ToLocalTime().Second;
 	}
 
 	public static void Init_tray_stack(ObjectView view)

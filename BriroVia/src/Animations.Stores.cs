@@ -778,7 +778,7 @@ namespace BriroVia
 				stream.BoolValue("on",true);
 				juicer.PlaySound();
 				DHView.Animate(0.05,0,UIViewAnimationOption.CurveEaseIn | UIViewAnimationOption.Repeat | UIViewAnimationOption.AllowUserInteraction,()=> {
-					DHView.SetAnimationRepeatCount((uint)40);
+					DHView.SetAnimationRepeatCount(40);
 					juicer.Center=new CCPoint(juicer.Center.X,juicer.Center.Y+1);
 				},(c)=> {
 					DHView.Animate(0.05,0.1,UIViewAnimationOption.CurveEaseOut | UIViewAnimationOption.AllowUserInteraction,()=> {

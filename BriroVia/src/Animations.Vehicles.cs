@@ -475,7 +475,7 @@ namespace BriroVia
         seat1.Layer.ZPosition = seat3.Layer.ZPosition;
 
         seat3.Center = tempc;
-        seat3.Layer.ZPosition = (int)tempz;
+        seat3.Layer.ZPosition = tempz;
         seat3.Scale = temps;
       }
     }

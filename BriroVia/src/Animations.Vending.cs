@@ -655,7 +655,7 @@ namespace BriroVia
                 Vend_anim(view);
                 view.Object.BoolValue("vend", false);
                 vend.Scale = vend.Object.Value("scale");
-                DHObject item = vend.Object.Copy() as DHObject;
+                DHObject item = vend.Object.Copy();
                 ObjectView itemv = new ObjectView(item);
                 // hold this in the bucket. 
                 ObjectView drop_zone = view.RoomView.FindObjectViewWithName("vend bucket");
@@ -854,7 +854,7 @@ namespace BriroVia
             // make sure the cup is hidden under the spout
             NSArray cup_nsa = view.Object.GetObjectsOn("cup") as NSArray;			// get the cup
             DHObject cup = cup_nsa[0] as DHObject;
-            ObjectView cupv = (ObjectView)view.FindObjectView(cup);
+            ObjectView cupv = view.FindObjectView(cup);
             cupv.Hidden = true;
 
             // create the stream emitter

@@ -34,7 +34,7 @@ namespace BriroVia
 				Alpha -= (0.003f);
 
 				if (Alpha <= 0) {
-					Position = new CCPoint ((float)50000, (float)50000);
+					Position = new CCPoint (50000, 50000);
 					return;
 				}
 			}

@@ -227,7 +227,7 @@ namespace BriroVia
 				}
 				else if (newY > view.Superview.Bounds.Size.Height)
 				{
-					newY = (float)view.Superview.Bounds.Size.Height;
+					newY = view.Superview.Bounds.Size.Height;
 				}
 				view.Object.Center = new CCPoint(view.Object.Center.X, newY);
 				view.Center = view.Object.Center;
@@ -2435,11 +2435,11 @@ namespace BriroVia
 
 				loadCount = loadCount - heavycount + 1;
 				float deltay = touchlocation.Y - prevtouchlocation.Y;
-				float deltax = (touchlocation.X - prevtouchlocation.X) / (1.0f + (float)loadCount / 5.0f);
+				float deltax = (touchlocation.X - prevtouchlocation.X) / (1.0f + loadCount / 5.0f);
 
 				if (deltay < 0.0f)
 				{
-					deltay /= 1 + ((float)loadCount) / 2.0f;
+					deltay /= 1 + (loadCount) / 2.0f;
 				}
 				else
 				{
@@ -2571,7 +2571,7 @@ namespace BriroVia
 
 			if (touch.Phase == UITouchPhase.Began)
 			{
-				view.Object.ValueValue("dialcount", (double)0);
+				view.Object.ValueValue("dialcount", 0);
 
 				if (view.Object.Held && view.Object.Held_by.IsType("phone holder"))
 				{

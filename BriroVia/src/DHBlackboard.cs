@@ -94,7 +94,7 @@ public class DHBlackboard : NSObject
                                 byte r = (byte) (mybytes[pos] * a);
                                 byte g = (byte) (mybytes[pos + 1] * a);
                                 byte b = (byte) (mybytes[pos + 2] * a);
-                                byte alpha = (byte) 255;
+                                byte alpha = 255;
                                 arr[posbyte] = r;
                                 arr[posbyte + 1] = g;
                                 arr[posbyte + 2] = b;

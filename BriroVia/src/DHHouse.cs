@@ -1204,7 +1204,7 @@ namespace BriroVia
 								MicData[i] = (float)(bufferbyte[i] - 128) / 128;
 								sum += MicData[i] * MicData[i];
 							}
-							sum /= (double)MicSamples;
+							sum /= MicSamples;
 							MicLevel = (float) System.Math.Sqrt(sum);
 							
 							if (Recording)
@@ -1222,7 +1222,7 @@ namespace BriroVia
 								MicData[i] = (float)buffershort[i] / (Int16.MaxValue + 1);
 								sum += MicData[i] * MicData[i];
 							}
-							sum /= (double)MicSamples;
+							sum /= MicSamples;
 							MicLevel = (float)System.Math.Sqrt(sum);
 							MicSamples /= audRecorder.ChannelCount;
 							if (Recording)
@@ -2040,8 +2040,8 @@ namespace BriroVia
 			}
 			foreach (DHRoom r in rooms)
 			{
-				if ((int)r.RoomNumFromLeft == fromLeft
-					&& (int)r.RoomNumFromGround == fromGround)
+				if (r.RoomNumFromLeft == fromLeft
+					&& r.RoomNumFromGround == fromGround)
 				{
 					return r;
 				}
@@ -2269,8 +2269,8 @@ namespace BriroVia
 			public void OnError(PurchasesError error)
 			{
 				Utils.Log("OfferingsErrorListener");
-				Utils.Log(((PurchasesError)error).Message);
-				PurchasesError er = (PurchasesError)error;
+				Utils.Log(error.Message);
+				PurchasesError er = error;
 				if (er.UnderlyingErrorMessage.Contains("BILLING_UNAVAILABLE"))
 				{
 					GooglePlayUnavailable = true;

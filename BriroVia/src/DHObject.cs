@@ -160,7 +160,7 @@ namespace BriroVia
 					holder = holder.held_by;
 					depth++;
 				}
-				return this.hitPriority + (float)depth; }
+				return this.hitPriority + depth; }
             set { hitPriority = value; }
         }   
         public bool Hidden { get; set; }
@@ -983,16 +983,16 @@ namespace BriroVia
             bool stateChanged = false;
             if (obDict.ContainsKey("ps"))
             {
-                Position_state = (string) (obDict["ps"]?.ToString());
+                Position_state = (obDict["ps"]?.ToString());
                 stateChanged = true;
             }
             if (obDict.ContainsKey("dps"))
             {
-                Drop_position_state = (string)(obDict["dps"]?.ToString());
+                Drop_position_state = (obDict["dps"]?.ToString());
             }
             if (obDict.ContainsKey("s"))
             {
-                State = (string)(obDict["s"]?.ToString());
+                State = (obDict["s"]?.ToString());
                 stateChanged = true;
             }
             if (stateChanged)
@@ -2095,7 +2095,7 @@ namespace BriroVia
     public void UpdateHunger(DHObject food)
     {
         float hunger = this.GetHunger();
-            this.NumberValue("lastate", (double) DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+            this.NumberValue("lastate", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
         
         hunger -= 30f;
        
@@ -2352,7 +2352,7 @@ namespace BriroVia
             }
             if (this.State.Length > 5 && "eaten".IsEqualToString(this.State.Substring(0, 5)))
             {
-                float f = (float) int.Parse(this.State.Substring(5));
+                float f = int.Parse(this.State.Substring(5));
                 if (f == 4f)
                 {
                     f = 3.5f;

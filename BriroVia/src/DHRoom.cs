@@ -646,8 +646,8 @@ namespace BriroVia{
 							   newObjects.Add(ob2);
 						   } else {
 							   // Don't move back to an original room - assumes you don't take an object off-screen and then tidy it.
-							   float newx = (float)ob2.Center.X + ob.Center.X - ob.Width / 2f;
-							   float newy = (float)ob2.Center.Y + ob.Center.Y - ob.Height / 2f;
+							   float newx = ob2.Center.X + ob.Center.X - ob.Width / 2f;
+							   float newy = ob2.Center.Y + ob.Center.Y - ob.Height / 2f;
 							   ob2.Center = new CCPoint(newx, newy);
 						   }
 					   } else {
@@ -690,7 +690,7 @@ namespace BriroVia{
 		{
 			NSDictionary itsRoom = (NSDictionary)DHHouse.LoadPlist(p.ObjectForKey("room"));
 			NSArray itsObjects = (NSArray)DHHouse.LoadPlist(p.ObjectForKey("objects"));
-			Values = (NSDictionary)(itsRoom.Copy());
+			Values = (itsRoom.Copy());
 
 			house = DHHouse.SharedDHHouse();
 			objects = new List<DHObject>();

@@ -1315,7 +1315,7 @@ namespace BriroVia {
 			this.Update (dt);
 
 			if (this._scaleActionState != null && _scaleActionState.IsDone == true) {
-				(this as DHView)._clearScaleAction ();
+				this._clearScaleAction ();
 			}
 			
 

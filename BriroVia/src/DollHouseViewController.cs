@@ -583,7 +583,7 @@ namespace BriroVia
 			
 			if (width < height) {
 				width = height;
-				height = (float)size.Width;
+				height = size.Width;
 			}
 			
 			

@@ -29,7 +29,7 @@ namespace BriroVia
 			Alpha -= (0.03f);
 
 			if (Alpha <= 0) {
-				Position = new CCPoint ((float)50000, (float)50000);
+				Position = new CCPoint (50000, 50000);
 				return;
 			}
 

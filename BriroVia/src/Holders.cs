@@ -1526,7 +1526,7 @@ namespace BriroVia
 			ObjectView view = null;
 			int i;
 			for( i=0 ; i<array.Count ; i++ ) {
-				DHObject o = (DHObject)array[i] as DHObject;
+				DHObject o = (DHObject)array[i];
 				view = trayholder.FindObjectView(o);
 				view.UserInteractionEnabled = false;
 				if( i==0 ) {
@@ -1575,7 +1575,7 @@ namespace BriroVia
 			ObjectView view = null;
 			int i;
 			for( i=0 ; i<array.Count ; i++ ) {
-				DHObject o = (DHObject)array[i] as DHObject;
+				DHObject o = (DHObject)array[i];
 				view = trayholder.FindObjectView(o);
 				view.UserInteractionEnabled = false;
 				if( i==0 ) {
@@ -1627,7 +1627,7 @@ namespace BriroVia
 			ObjectView view = null;
 			int i;
 			for( i=0 ; i<array.Count ; i++ ) {
-				DHObject o = (DHObject)array[i] as DHObject;
+				DHObject o = (DHObject)array[i];
 				view = trayholder.FindObjectView(o);
 				view.UserInteractionEnabled = false;
 				if( i==0 ) {
@@ -1678,7 +1678,7 @@ namespace BriroVia
 			ObjectView view = null;
 			int i;
 			for( i=0 ; i<array.Count ; i++ ) {
-				DHObject o = (DHObject)array[i] as DHObject;
+				DHObject o = (DHObject)array[i];
 				view = trayholder.FindObjectView(o);
 				if( o.Center.Y!=i*-4 ) {
 					o.Center = new CCPoint( 28 + Utils.arc4random()%1, i*-2 );

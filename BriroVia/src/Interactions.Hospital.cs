@@ -108,7 +108,7 @@ namespace BriroVia
 		CGRect rect = CGRect.Make(person.Object.Width/2 - 20, 90, 40,40);
 		if(false == CGRect.ContainsPoint(rect, point))
 		{
-			if(((string)person.Object.PersonType).IsEqualToString("mummy"))
+			if(person.Object.PersonType.IsEqualToString("mummy"))
 			{
 				if(((DHObject)person.Object.Wearing["outfit"]).BoolValue("pregnancy"))
 				{
@@ -187,7 +187,7 @@ namespace BriroVia
 		if(false == CGRect.ContainsPoint(bed.Bounds,point))
 			return false;
 		person.Object.BoolValue("bedhover",true);
-		if(((string)person.Object.PersonType).IsEqualToString("baby") == false)
+		if(person.Object.PersonType.IsEqualToString("baby") == false)
 		{
 			DHView.Animate(0.3, () =>
 				{
@@ -205,7 +205,7 @@ namespace BriroVia
 
 	public static bool Mask(ObjectView person, ObjectView mask)
 	{
-		if(((string)person.Object.PersonType).IsEqualToString("baby"))
+		if(person.Object.PersonType.IsEqualToString("baby"))
 			return false;
 		if(person.Object.IsType("pet"))
 			return false;
@@ -331,7 +331,7 @@ namespace BriroVia
 	}
 	public static bool Put_baby_in_crib(ObjectView person, ObjectView bed)
 	{
-		if(((string)person.Object.PersonType).IsEqualToString("baby") == false)
+		if(person.Object.PersonType.IsEqualToString("baby") == false)
 			return false;
 		CGRect rect2 = bed.RoomView.ConvertRectFromView(bed.Frame,bed.Superview);
 		if(CGRect.ContainsPoint(rect2, person.Center) == false)
@@ -513,7 +513,7 @@ namespace BriroVia
 	public static bool Place_mop(ObjectView xobject, ObjectView subject)
 	{
 		xobject.PlayDropSound();
-		if(((string)xobject.Object.Name).IsEqualToString("mop") == false)
+		if(xobject.Object.Name.IsEqualToString("mop") == false)
 			return true;
 		xobject.Object.Position_state = "held";
 		xobject.UpdateImage();
@@ -624,7 +624,7 @@ namespace BriroVia
 	public static bool Put_in_mall_lift(ObjectView thing, ObjectView box)
 	{
 		DHObject cabin = DHHouse.GetObjectWithUID(box.Object.String("for_lift") + " cabin");
-		if ((thing.Object.Room != cabin.Room) || ((String)cabin.String("doors")).IsEqualToString("closed"))
+		if ((thing.Object.Room != cabin.Room) || (cabin.String("doors")).IsEqualToString("closed"))
 		{
 			thing.Object.Z = 590;
 			Utils.Log("get out of lift");
@@ -641,7 +641,7 @@ namespace BriroVia
 	}
 	public static bool Spice_over_pizza(ObjectView pizza, ObjectView spice)
 	{
-		if(((String)pizza.Object.State).IsEqualToString("inpie"))
+		if(pizza.Object.State.IsEqualToString("inpie"))
 			return false;
 		if (spice.Rotation != 0)
 		{
@@ -688,7 +688,7 @@ namespace BriroVia
 	}
 	public static bool Peel_test(ObjectView peel, ObjectView shelf)
 	{
-		if (((String)peel.Object.Name).IsEqualToString("pizza peel"))
+		if (peel.Object.Name.IsEqualToString("pizza peel"))
 		{
 			peel.PlayDropSound();
 			return true;
@@ -706,7 +706,7 @@ namespace BriroVia
 		if(pizza.Object.Held == true && p.X < -15)
 			return false;
 
-		if (pizza.Object.Held == false || (((String)pizza.Object.State).IsEqualToString("") && ((String)pizza.Object.Held_by.Name).IsEqualToString ("pizza oven")))
+		if (pizza.Object.Held == false || (pizza.Object.State.IsEqualToString("") && pizza.Object.Held_by.Name.IsEqualToString ("pizza oven")))
 		{
 			CCPoint p2 = pizza.Superview.ConvertPointToView(pizza.Center, peel);
 			peel.Hold(pizza, "pizzapeel");
@@ -728,7 +728,7 @@ namespace BriroVia
 
 		if (peel.Object.Bool("behindglass") == false)
 		{
-			if (pizza == null || ((String)pizza.State).IsEqualToString("raw"))
+			if (pizza == null || pizza.State.IsEqualToString("raw"))
 				return false;
 			if (peel.ConvertPointToView(new CCPoint(0, 0), peel.RoomView).X < 1500)
 				return false;
@@ -769,11 +769,11 @@ namespace BriroVia
 			if (peel.Frame.origin.Y < oven.Frame.origin.Y + 20)
 				return false;
 			DHObject cont = peel.Object.GetObjectOn("pizzapeel");
-			if (cont != null && ((String)cont.State).IsEqualToString(""))
+			if (cont != null && cont.State.IsEqualToString(""))
 				return false;
 			DHObject ovenObj = DHHouse.GetObjectWithUID("pizza oven");
 			cont = ovenObj.GetObjectOn("pizzaoven");
-			if (cont != null && ((String)cont.State).IsEqualToString("") == false)
+			if (cont != null && cont.State.IsEqualToString("") == false)
 				return false;
 			peel.Layer.ZPosition = oven.Layer.ZPosition - 100;
 			DHView.Animate(0.3, () =>
@@ -798,7 +798,7 @@ namespace BriroVia
 	{
 		if (pizza.Object.Held == false && pizza.Object.Moving)
 			return false;
-		if (((String)pizza.Object.State).IsEqualToString("raw"))
+		if (pizza.Object.State.IsEqualToString("raw"))
 			return false;
 		if (pizza.Object.Held && pizza.Object.Held_by.Bool ("behindglass") == false)
 			return false;

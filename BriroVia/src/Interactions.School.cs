@@ -213,7 +213,7 @@ namespace BriroVia
 			} else {
 				last = (CCPoint)eraser.Object.TempObject("lastlocation");
 			}
-			board.Erase(last.HasValue ? last.Value.X : (float)0, last.HasValue ? last.Value.Y : (float)0, now.X, now.Y);
+			board.Erase(last.HasValue ? last.Value.X : 0, last.HasValue ? last.Value.Y : 0, now.X, now.Y);
 			eraser.Object.TempObject("lastlocation", now);
 			boardView.Subviews[0].Layer.Contents = board.CGImageRef();
 			if (eraser.Object.Name.IsEqualToString ("mop")) {

@@ -50,7 +50,7 @@ namespace BriroVia
 
 				probability--;
 
-				spray.Object.ValueValue("spraycountdown", (double)probability);
+				spray.Object.ValueValue("spraycountdown", probability);
 
 				if (probability > 1)
 					return true;
@@ -980,7 +980,7 @@ namespace BriroVia
 		if (!flower.Object.IsType("bouquet"))
 			return false;
 
-		NSDictionary bucketDictionary = bucket.Object.Holding as NSDictionary;
+		NSDictionary bucketDictionary = bucket.Object.Holding;
 		NSArray bucketArray = bucketDictionary.ObjectForKey("bucket") as NSArray;
 		if (bucketArray.Count > 2)
 			return false;

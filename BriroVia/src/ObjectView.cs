@@ -1840,7 +1840,7 @@ namespace BriroVia
 			{
 				foreach(var v in AllSubObjectViews)
 				{
-					((ObjectView)v).ForFetcher = false;
+					v.ForFetcher = false;
 				}
 				Object.Position_state = "";
 				ForceRedraw();
@@ -1908,7 +1908,7 @@ namespace BriroVia
 			{
 				foreach (var v in AllSubObjectViews)
 				{
-					((ObjectView)v).ForFetcher = false;
+					v.ForFetcher = false;
 				}
 			}
 
@@ -2252,7 +2252,7 @@ namespace BriroVia
 
 				ObjectView found = null;
 				float foundz = 0;
-				for (int i = (int)Subviews.Count; i > 0; i--) {
+				for (int i = Subviews.Count; i > 0; i--) {
 					var ob = Subviews [i - 1] as ObjectView;
 					if (ob != null) {
 						v = ob.HitTestWithRadius (Subviews [i - 1].ConvertPointFromParentView (point), radius);

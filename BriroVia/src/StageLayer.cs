@@ -117,7 +117,7 @@ namespace BriroVia
 
                     onScreenPosition = new CCPoint(onScreenPosition.X- actualTouchX, -onScreenPosition.Y);
                     //hit test any non-object views using bounding boxes (imprecise)
-                    DHView a = View.Subviews[0].HitTest((CCPoint)onScreenPosition);
+                    DHView a = View.Subviews[0].HitTest(onScreenPosition);
                     if (a!=null)
                     {
 

@@ -561,7 +561,7 @@ namespace BriroVia {
 					image4, image3, image7, image6, image2, image4, image5,
 				};
 				anim.AnimationRepeatCount = -1;
-				anim.AnimationDuration = (DHHouse.DeviceType() == 0 ? 60 : 3);
+				anim.AnimationDuration = (DHHouse.DeviceType() == DeviceType.iPhone ? 60 : 3);
 				anim.UserInteractionEnabled = false;
 				objectView.AddSubview(anim);
 
@@ -847,7 +847,7 @@ namespace BriroVia {
 			{
 				particles = new ParticleEmitter(view2.Bounds);
 				view2.AddSubview(particles);
-				if(DHHouse.DeviceType() == 0)
+				if(DHHouse.DeviceType() == DeviceType.iPhone)
 				{
 					particles.StartAtParticle(new CCPoint(10, 10), typeof(ParticleView), 2, 2);
 				}
@@ -917,7 +917,7 @@ namespace BriroVia {
 		{
 			var view2 = view;
 			
-			if(DHHouse.DeviceType() == 0)
+			if(DHHouse.DeviceType() == DeviceType.iPhone)
 			{
 				return;
 			}

@@ -109,7 +109,7 @@ namespace BriroVia {
 		//*************************************
 		public static void Stoveinit(ObjectView view) {
 			ParticleEmitter emitter = null;
-			if (DHHouse.DeviceType() == 0) {
+			if (DHHouse.DeviceType() == DeviceType.iPhone) {
 				return;
 			}
 			foreach (DHView v in view.Subviews) {
@@ -368,7 +368,7 @@ namespace BriroVia {
 				emitter = new ParticleEmitter(wateringcan.Bounds);
 				wateringcan.AddSubview(emitter);
 
-				if (DHHouse.DeviceType() == 0) {
+				if (DHHouse.DeviceType() == DeviceType.iPhone) {
 					emitter.StartAtParticle(new CCPoint(10,10),typeof(ParticleView), 5, 0.1f, "watering-can.wav");
 				} else {
 					emitter.StartAtParticle(new CCPoint(10,10),typeof(ParticleView), 20, 1, "watering-can.wav");
@@ -630,7 +630,7 @@ namespace BriroVia {
 			}
 			objectView.PlaySound(-1);
 			
-			if (DHHouse.DeviceType() == 0) {
+			if (DHHouse.DeviceType() == DeviceType.iPhone) {
 				return;
 			}
 			DHView.Animate(0.1, 0, UIViewAnimationOption.CurveEaseIn | UIViewAnimationOption.Repeat | UIViewAnimationOption.AllowUserInteraction, delegate {				
@@ -711,7 +711,7 @@ namespace BriroVia {
 		//*************************************
 		public static void Candle(ObjectView candle) {
 
-			if (DHHouse.DeviceType() == 0) {
+			if (DHHouse.DeviceType() == DeviceType.iPhone) {
 				return;
 			}
 
@@ -929,7 +929,7 @@ namespace BriroVia {
 				return;
 			}
 
-			if (DHHouse.DeviceType() == 0) {
+			if (DHHouse.DeviceType() == DeviceType.iPhone) {
 				return;
 			}
 

@@ -695,7 +695,7 @@ namespace BriroVia
 		{
 			var objView = view;
 
-			if (DHHouse.DeviceType() == 0)
+			if (DHHouse.DeviceType() == DeviceType.iPhone)
 			{
                 return;
             }
@@ -715,7 +715,7 @@ namespace BriroVia
                 pe = new ParticleEmitter(CGRect.Make(26, 23, 50, view.Object.Height));
 				objView.AddSubview(pe);
 
-				if (DHHouse.DeviceType() == 0)
+				if (DHHouse.DeviceType() == DeviceType.iPhone)
 				{
 					pe.StartAtParticle(new CCPoint(10, 10), typeof(SinkParticle), 3, 0.3f, "water.wav");
 				}
@@ -988,7 +988,7 @@ namespace BriroVia
             pe = new ParticleEmitter(CGRect.Make(0, 0, 110, 50));
 				view.AddSubview(pe);
 
-			if (DHHouse.DeviceType() == 0)
+			if (DHHouse.DeviceType() == DeviceType.iPhone)
 			{
                 pe.StartAtParticle(new CCPoint(0, 15), typeof(Fish), 4, 10, null, (ObjectView)view);
             }
@@ -1002,7 +1002,7 @@ namespace BriroVia
         }
 		public static void TankBubbles(DHView view)
 		{
-			if (DHHouse.DeviceType() == 0) return;
+			if (DHHouse.DeviceType() == DeviceType.iPhone) return;
 
 	        if (view.Subviews.Count > 0) return;
 
@@ -1038,7 +1038,7 @@ namespace BriroVia
 				objView.AddSubview(pe);
 		
 				
-				if(DHHouse.DeviceType() == 0)
+				if(DHHouse.DeviceType() == DeviceType.iPhone)
 				{
 					pe.StartAtParticle(new CCPoint(10,10), typeof(ParticleView), 10, 0.5f, "water.wav");
 		

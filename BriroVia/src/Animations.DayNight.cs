@@ -399,7 +399,7 @@ namespace BriroVia
 				lastdate = ((NSDate)last_time).Date;
 			}
 			DateTime time = DateTime.UtcNow;
-			if(DHHouse.DeviceType()==0){
+			if(DHHouse.DeviceType()==DeviceType.iPhone){
 				if(time.Subtract(lastdate).TotalMilliseconds/1000 < 1){
 					return;
 				}
@@ -419,7 +419,7 @@ namespace BriroVia
 			plant.Scale = age;
 			if(plant.Object.BoolValue("grow_wave")){
 				plant.Layer.AnchorPoint = new CCPoint(0.5f,1);
-				if(DHHouse.DeviceType()>0){
+				if(DHHouse.DeviceType()>DeviceType.iPhone){
 					float mov = (float)Math.Cos(DateTime.UtcNow.Ticks / 10000000.0 * 1.5)*0.1f;
 					plant.SkewX = (float)(mov * 180 / Math.PI);
 				}
@@ -624,7 +624,7 @@ namespace BriroVia
 			ObjectView car = objectView?.RoomView.FindObjectViewWithName("car");
 			ObjectView candle = objectView?.RoomView.FindObjectViewWithName("candle");
 			ObjectView candles = objectView?.RoomView.FindObjectViewWithName("candles");
-			if(DHHouse.DeviceType()>1){
+			if(DHHouse.DeviceType()>DeviceType.iPhoneRetina){
 				if((car!=null && car.Object.BoolValue("on") ) || (candle!=null && candle.Object.BoolValue("on") && objectView?.Layer.Mask==null)){
 					DHImage img;
 					if(car!=null){

@@ -161,7 +161,7 @@ namespace BriroVia
         {
             ParticleEmitter steam = new ParticleEmitter(CGRect.Make(-1024, -768, 2048, 1768));
             view.AddSubview(steam);
-			if (DHHouse.DeviceType() > 1)
+			if (DHHouse.DeviceType() > DeviceType.iPhoneRetina)
 			{
 				steam.StartAtParticle(new CCPoint(1024, 768), typeof(SteamParticle), 25, 0.01f);
 			}

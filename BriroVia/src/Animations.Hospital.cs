@@ -181,7 +181,7 @@ namespace BriroVia
 
 		public static void Ecg_init(ObjectView view)
 		{
-			if (DHHouse.DeviceType() > 0)
+			if (DHHouse.DeviceType() > DeviceType.iPhone)
 			{
 				float[] graph = new float[250];
 				view.Object.TempObject("graph",graph);
@@ -312,7 +312,7 @@ namespace BriroVia
 				
 				view.Object.ValueValue("time",(eTime+1));
 			
-				if (DHHouse.DeviceType() == 0)
+				if (DHHouse.DeviceType() == DeviceType.iPhone)
 				{
 					board.Clear();
 				}

@@ -758,7 +758,7 @@ namespace BriroVia {
 			ParticleEmitter emitter =
 				new ParticleEmitter(CGRect.Make(-500, -500, 2048, 1536));
 			view.AddSubview(emitter);
-			if (DHHouse.DeviceType() > 1) {
+			if (DHHouse.DeviceType() > DeviceType.iPhoneRetina) {
 				emitter.StartAtParticle(new CCPoint(1024, 768), typeof(BeakerSmokeParticle), 55, 0.1f,null);
 			} else {
 				emitter.StartAtParticle(new CCPoint(1024, 768), typeof(BeakerSmokeParticle), 25, 0.08f, null);
@@ -767,7 +767,7 @@ namespace BriroVia {
 
 			emitter = new ParticleEmitter(CGRect.Make(-500, -500, 2048, 1536));
 			view.AddSubview(emitter);
-			if (DHHouse.DeviceType() > 1) {
+			if (DHHouse.DeviceType() > DeviceType.iPhoneRetina) {
 				emitter.StartAtParticle(new CCPoint(1024, 768), typeof(BeakerSmokeParticle2), 55, 0.1f, null);
 			} else {
 				emitter.StartAtParticle(new CCPoint(1024, 768), typeof(BeakerSmokeParticle2), 25, 0f, null);
@@ -830,7 +830,7 @@ namespace BriroVia {
 
 			emitter.Start();
 
-			if (DHHouse.DeviceType() > 1) {
+			if (DHHouse.DeviceType() > DeviceType.iPhoneRetina) {
 				emitter.JumpFrames(500);
 			}
 		}

@@ -585,7 +585,7 @@ namespace BriroVia
             {
                 pe = new ParticleEmitter(CGRect.Make(-90, -166, 350, 380));
                 frame.AddSubview(pe);
-                if (DHHouse.DeviceType() == 0)
+                if (DHHouse.DeviceType() == DeviceType.iPhone)
                     pe.StartAtParticle(new CCPoint(10f, 10f), typeof(ParticleView), 10, .5f, "water.wav");
                 else
                     pe.StartAtParticle(new CCPoint(10f, 10f), typeof(ParticleView), 60, 3, "water.wav");

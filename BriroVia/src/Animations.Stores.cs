@@ -863,7 +863,7 @@ namespace BriroVia
 			{
                 emitter = new ParticleEmitter(CGRect.Make(-890, -666, 920, 850));
                 ov.AddSubview(emitter);
-                if (DHHouse.DeviceType() > 1)
+                if (DHHouse.DeviceType() > DeviceType.iPhoneRetina)
                     emitter.StartAtParticle(new CCPoint(910f, 740f), typeof(HydrantParticle),350, 5, "hydrant.wav");
                 else
                     emitter.StartAtParticle(new CCPoint(910f, 740f), typeof(HydrantParticle),150, 2, "hydrant.wav");

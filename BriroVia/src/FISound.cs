@@ -63,7 +63,7 @@ namespace BriroVia
         public static FISound LoadSoundNamed(string file, bool polyphonic = true)
         {
             var ret = new FISound();
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 26) {
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Oreo) {
                 ret.player = FISoundSoundEffect.LoadSoundNamed(file, polyphonic);
             } else {
                 ret.player = FISoundSoundPool.LoadSoundNamed(file, polyphonic);

@@ -622,7 +622,7 @@ namespace BriroVia
 						Object.Rotation = right ? 45 : -45;
 					}, (bool c) => {
 						if (shower.Object.Bool ("on")) {
-							emitter.StartAtParticle(spout, right ? typeof(WateringCanParticleRight) : typeof(WateringCanParticle), DHHouse.DeviceType() == 0 ? 5 : 40, DHHouse.DeviceType() == 0 ? 0.05f : 1.0f);
+							emitter.StartAtParticle(spout, right ? typeof(WateringCanParticleRight) : typeof(WateringCanParticle), DHHouse.DeviceType() == DeviceType.iPhone ? 5 : 40, DHHouse.DeviceType() == DeviceType.iPhone ? 0.05f : 1.0f);
 							emitter.Start();
 							Wateringcanpour(Object, subject);
 						}

@@ -550,7 +550,7 @@ namespace BriroVia
 			{
 				//pour food
 				CCPoint p = obj.ConvertPointToView (new CCPoint (obj.Object.Width / 2, 0), subject);
-				fish_food_particles.StartAtParticle (p, typeof(FishfoodParticle), DHHouse.DeviceType() == 0 ? 2 : 5, DHHouse.DeviceType() == 0 ? 2 : 5, null);
+				fish_food_particles.StartAtParticle (p, typeof(FishfoodParticle), DHHouse.DeviceType() == DeviceType.iPhone ? 2 : 5, DHHouse.DeviceType() == DeviceType.iPhone ? 2 : 5, null);
 				obj.PlaySound(-1);
 				fish_food_particles.Start();
 				fish_food_particles.UpdateParticles(0);

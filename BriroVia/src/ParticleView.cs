@@ -109,7 +109,7 @@ public class ParticleView : CCSprite3D
     {
         Vector_x = Utils.arc4random() % 30 / 2 + 10;
         Vector_y = Utils.arc4random() % 4 + 4;
-        if (DHHouse.DeviceType() > 0)
+        if (DHHouse.DeviceType() > DeviceType.iPhone)
         {
             Bounds = new CGRect(0, 0, 15, 15);
         }
@@ -501,7 +501,7 @@ public class SinkParticle : ParticleView
         Vector_x = 0;
         Vector_y = Utils.arc4random() % 4 + 1;
         Position = new CCPoint(start.X + Utils.arc4random() % 10, start.Y);
-        if (DHHouse.DeviceType() > 0)
+        if (DHHouse.DeviceType() > DeviceType.iPhone)
         {
             Bounds = new CGRect(0, 0, 14, Vector_y + 14);
         }
@@ -523,7 +523,7 @@ public class CoffeeParticle : SinkParticle
         Contents = DHImage.ImageNamed("drop-coffee.png").CGImage;
         start = point;
         Emitter = parent;
-        if (DHHouse.DeviceType() > 0)
+        if (DHHouse.DeviceType() > DeviceType.iPhone)
         {
             Alpha = 0.6f;
         }
@@ -570,7 +570,7 @@ public class SlurpeeParticle : ParticleView
         Vector_x = 0;
         Vector_y = 0;
         Position = new CCPoint(start.X + Utils.arc4random() % 5, start.Y);
-        if (DHHouse.DeviceType() > 0)
+        if (DHHouse.DeviceType() > DeviceType.iPhone)
         {
             Bounds = new CGRect(0, 0, 14, Vector_y + 14);
         }

@@ -668,7 +668,7 @@ namespace BriroVia
             CCPoint pos = ConvertPointFromView(physicalView.Center, physicalView.superview);
             var dim = new CCPoint((physicalView.Bounds.size.Width) / PTM_RATIO / 2, (physicalView.Bounds.size.Height) / PTM_RATIO / 2);
             bodyDef.position.Set(pos.X / PTM_RATIO, (float)(Room.Height - pos.Y) / PTM_RATIO);
-            bodyDef.angle = (float)((physicalView.Object.Rotation / 180.0) * 3.1415926535897931);
+            bodyDef.angle = (float)((physicalView.Object.Rotation / 180.0) * Math.PI);
             bodyDef.userData = physicalView;
 
             b2Body body = world.CreateBody(bodyDef);
@@ -731,7 +731,7 @@ namespace BriroVia
                         {
                             parentRotation += pv.Rotation;
                         }
-                        v.Rotation = (float)(-b.Angle / 3.1415926535897931 * 180) - parentRotation; // set angle in degree, negative because clockwise in cocos
+                        v.Rotation = (float)(-b.Angle / Math.PI * 180) - parentRotation; // set angle in degree, negative because clockwise in cocos
                         v.Object.Rotation = v.Rotation;
                         if (!v.Object.held && !v.Object.Moving) {
                             v.Object.Center = v.Center;

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The blackboard in the room at grid (3,0) (issue 13): a stroke draws a line, and the drawing lasts.
+	// The blackboard in the room at grid (3,0): a stroke draws a line, and the drawing lasts.
 	public class BlackboardTests
 	{
 		// The board's picture on screen (its texture, twice the board's size) and the board's frame.

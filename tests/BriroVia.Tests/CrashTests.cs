@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// A crash on the main thread (issue 13): the app's handlers store it in crash.txt, the next start posts it to
+	// A crash on the main thread: the app's handlers store it in crash.txt, the next start posts it to
 	// BugSplat and deletes it.
 	public class CrashTests
 	{

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The door in the kitchen to the locked shop (issue 14): its area check finds "stores" unpaid, so the door is
+	// The door in the kitchen to the locked shop: its area check finds "stores" unpaid, so the door is
 	// blocked and a tap on it goes to the title with the store open instead of into the shop.
 	public class DoorTests
 	{

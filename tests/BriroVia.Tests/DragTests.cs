@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// Moves in play (issue 13): a dragged object follows the finger, the title comes back small, the ball throws
+	// Moves in play: a dragged object follows the finger, the title comes back small, the ball throws
 	// again and again.
 	public class DragTests
 	{

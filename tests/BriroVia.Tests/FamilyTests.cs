@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The family bar (issue 14): it shows the family, a person dragged out of it stands in the room, and its
+	// The family bar: it shows the family, a person dragged out of it stands in the room, and its
 	// button steps through the sets of people.
 	public class FamilyTests
 	{

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The house outlives the app (issue 19 items 1-3): leaving and coming back, a restart on the same data, and
+	// The house outlives the app: leaving and coming back, a restart on the same data, and
 	// the title's reset.
 	public class LifecycleTests
 	{

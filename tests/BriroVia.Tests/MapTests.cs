@@ -4,7 +4,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The map (issue 14): the map button shows the jump map with its markers; a free marker jumps to its room,
+	// The map: the map button shows the jump map with its markers; a free marker jumps to its room,
 	// the marker of a paid area that is not bought goes to the area's free room, for the stores the living room.
 	public class MapTests
 	{

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The microphone (issue 16): unpaid, the school stays closed (issue 22); in the school room, bought by the test's
+	// The microphone: unpaid, the school stays closed; in the school room, bought by the test's
 	// call, the game's microphone level follows what the device's microphone hears.
 	public class MicrophoneTests
 	{

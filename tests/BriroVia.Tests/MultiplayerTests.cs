@@ -14,7 +14,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// Multiplayer (issue 18): this test's device and a peer device, a child process with its own data folder fed
+	// Multiplayer: this test's device and a peer device, a child process with its own data folder fed
 	// commands on its standard input, both with the same mpc setting on a free loopback port. The peer starts
 	// first and listens, so when both show the same room it is the room server and this device its client.
 	public class MultiplayerTests

@@ -6,8 +6,8 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// What the player does with the house's objects (issue 19 items 6-10): the weather button, a switch, a drop on
-	// the bin, the clock's hands, the ball's fall. (Item 11, the skates off their hook, is RoomObjectTests'.)
+	// What the player does with the house's objects: the weather button, a switch, a drop on
+	// the bin, the clock's hands, the ball's fall.
 	public class ObjectTests
 	{
 		static CCRect Frame(Device device, string name)

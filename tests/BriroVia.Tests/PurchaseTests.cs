@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The paid path (issue 16), open only to a test's own call to the RevenueCat stand-in: the stores area bought
+	// The paid path, open only to a test's own call to the RevenueCat stand-in: the stores area bought
 	// through the store page and the parental gate opens the shop.
 	public class PurchaseTests
 	{

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The objects of issue 15 that reach the house's jobs: holders, particles, room music, TV video, gas prices.
+	// The room objects that reach the house's jobs: holders, particles, room music, TV video, gas prices.
 	public class RoomObjectTests
 	{
 		// Play entered in the living room, then the right arrow to the kitchen at grid (4,0).

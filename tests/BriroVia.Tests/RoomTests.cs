@@ -6,7 +6,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// Moving about the house (issue 19 items 4 and 5): the arrows and a drop past a room's edge change rooms, the
+	// Moving about the house: the arrows and a drop past a room's edge change rooms, the
 	// paid shop stays shut; the title screen comes back and starts play again.
 	public class RoomTests
 	{

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The services a start reaches (issue 19 item 14): analytics and the backup of the preferences.
+	// The services a start reaches: analytics and the backup of the preferences.
 	public class ServicesTests
 	{
 		// The house asks for a backup once per process (its constructor checks the sibling apps), so this start is

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// What the sibling apps send (issue 17), played by the device: a launch at a room, the setup handshake, and a read
+	// What the sibling apps send, played by the device: a launch at a room, the setup handshake, and a read
 	// of the save through the app's content provider.
 	public class SiblingTests
 	{

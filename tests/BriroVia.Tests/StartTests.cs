@@ -9,7 +9,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The program's start (issue 10): the device starts the launcher activity on the shipped data, the house
+	// The program's start: the device starts the launcher activity on the shipped data, the house
 	// loads behind the title screen, and a tap on the house picture starts play in the room at grid (3,0).
 	public class StartTests
 	{

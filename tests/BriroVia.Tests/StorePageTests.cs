@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The store page (issue 14): the map with a marker for each area of the catalog, the strip of product tiles
+	// The store page: the map with a marker for each area of the catalog, the strip of product tiles
 	// under it, both on the screen, and the store's music found.
 	public class StorePageTests
 	{

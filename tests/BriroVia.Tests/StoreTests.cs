@@ -10,7 +10,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// The title's store and support pages (issue 19 items 12 and 13). Nothing is bought here: the billing
+	// The title's store and support pages. Nothing is bought here: the billing
 	// stand-in refuses every purchase and has none to restore, so every area stays locked.
 	public class StoreTests
 	{

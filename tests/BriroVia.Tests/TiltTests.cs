@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// Tilt (issue 16): the accelerometer's reading reaches the game, and the bouncy ball in the room at grid (3,0)
+	// Tilt: the accelerometer's reading reaches the game, and the bouncy ball in the room at grid (3,0)
 	// rolls toward the low side.
 	public class TiltTests
 	{

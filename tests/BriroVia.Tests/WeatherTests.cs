@@ -4,7 +4,7 @@ using Xunit;
 
 namespace BriroVia.Tests
 {
-	// Weather (issue 15 item 1): the weather button's night and rain reach the living room's window (its
+	// Weather: the weather button's night and rain reach the living room's window (its
 	// daynight animator).
 	public class WeatherTests
 	{

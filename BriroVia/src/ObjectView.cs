@@ -2732,8 +2732,7 @@ namespace BriroVia
 									&& thingview.IntersectsWith(checkview)
 									&& !personob.PersonType.IsEqualToString("baby"))
 								{
-									var checkviewframe = checkview;
-									CGRect checkviewsvisiblerect = checkviewframe.superview.ConvertRectToView(checkviewframe.Frame, thingview);
+									CGRect checkviewsvisiblerect = checkview.superview.ConvertRectToView(checkview.Frame, thingview);
 									var pt = personob.PersonType;
 									var bandageson = new NSDictionary();
 									if (personob.GetObjectsOn("bandages") is NSArray)
@@ -2745,34 +2744,34 @@ namespace BriroVia
 									}
 									if (personob.GetRectFor("lefthand") != null && CGRect.IntersectsRect(CGRect.Offset(personob.GetRectFor("lefthand").CGRectValue(), 25, -25), checkviewsvisiblerect) && bandageson["leftarm"] is NSNull)
 									{  // 25 & -25 offset so that touching the hand itself counts rather than the top of the forearm
-										checkviewframe.Object.Position_state = pt + "-arm-left-stand";
+										checkview.Object.Position_state = pt + "-arm-left-stand";
 										if (!moving)
 										{
 
-											checkviewframe.Object.StringValue("bandageon", "leftarm");
-											thingview.Hold(checkviewframe, "bandages");
+											checkview.Object.StringValue("bandageon", "leftarm");
+											thingview.Hold(checkview, "bandages");
 											return true;
 										}
 									}
 									else if (personob.GetRectFor("righthand") != null && CGRect.IntersectsRect(CGRect.Offset(personob.GetRectFor("righthand").CGRectValue(), -25, -25), checkviewsvisiblerect) && bandageson["rightarm"] is NSNull)
 									{
-										checkviewframe.Object.Position_state = pt + "-arm-right-stand";
+										checkview.Object.Position_state = pt + "-arm-right-stand";
 										if (!moving)
 										{
 
-											checkviewframe.Object.StringValue("bandageon", "rightarm");
-											thingview.Hold(checkviewframe, "bandages");
+											checkview.Object.StringValue("bandageon", "rightarm");
+											thingview.Hold(checkview, "bandages");
 											return true;
 										}
 									}
 									else if (personob.GetRectFor("head") != null && CGRect.IntersectsRect(personob.GetRectFor("head").CGRectValue(), checkviewsvisiblerect) && bandageson["head"] is NSNull)
 									{
-										checkviewframe.Object.Position_state = "onhead";
+										checkview.Object.Position_state = "onhead";
 										if (!moving)
 										{
 
-											checkviewframe.Object.StringValue("bandageon", "head");
-											thingview.Hold(checkviewframe, "bandages");
+											checkview.Object.StringValue("bandageon", "head");
+											thingview.Hold(checkview, "bandages");
 											return true;
 										}
 									}
@@ -2780,17 +2779,17 @@ namespace BriroVia
 									{
 										if (moving)
 										{
-											checkviewframe.Object.Position_state = "moving";
+											checkview.Object.Position_state = "moving";
 										}
 										else
 										{
-											checkviewframe.Object.Position_state = "";
-											checkviewframe.Object.StringValue("bandageon", "");
+											checkview.Object.Position_state = "";
+											checkview.Object.StringValue("bandageon", "");
 										}
 
 
 									}
-									checkviewframe.UpdateImage();
+									checkview.UpdateImage();
 								}
 								#endregion
 

@@ -448,7 +448,7 @@ namespace BriroVia
 			_fetchCatalogLock = true;
 			var client = new WebClient();
 			var uri = new Uri("https://iapstore.example/catalog.plist");
-			client.DownloadFileCompleted += (sender, e) => client_DownloadStringCompleted(sender, e);
+			client.DownloadFileCompleted += (sender, e) => client_DownloadFileCompleted(sender, e);
 			try
             {
 				client.DownloadFileAsync(uri, DHHouse.Activity.CacheDir.AbsolutePath + "/catalog.plist");
@@ -488,7 +488,7 @@ namespace BriroVia
 			((CCNode)spinner).Schedule(WaitForData, 0.5f);
 		}
 
-		private static void client_DownloadStringCompleted(object sender, AsyncCompletedEventArgs e)
+		private static void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
 		{
 			_fetchCatalogLock = false;
 			if (e.Error != null)

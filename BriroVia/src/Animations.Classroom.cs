@@ -25,7 +25,7 @@ namespace BriroVia
 				return;
 			}
 
-			NSDictionary chemicals = (view.Object.ObjectValue("chemicals") as NSDictionary);
+			NSDictionary chemicals = view.Object.ObjectValue("chemicals") as NSDictionary;
 			double A = chemicals["a"].DoubleValue();
 
 			double B = chemicals["b"].DoubleValue();

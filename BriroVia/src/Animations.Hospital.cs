@@ -332,7 +332,7 @@ namespace BriroVia
 					board.SetColour(UIColor.WhiteColor());
 				}
 				
-				board.DrawSimple(((time-1)/4),last/4.0f,(time/4),peak/4.0f,1.0f);
+				board.DrawSimple((time-1)/4,last/4.0f,time/4,peak/4.0f,1.0f);
 			}
 			
 			view.Subviews[0].Layer.Contents = board.CGImageRef();

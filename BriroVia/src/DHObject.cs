@@ -983,16 +983,16 @@ namespace BriroVia
             bool stateChanged = false;
             if (obDict.ContainsKey("ps"))
             {
-                Position_state = (obDict["ps"]?.ToString());
+                Position_state = obDict["ps"]?.ToString();
                 stateChanged = true;
             }
             if (obDict.ContainsKey("dps"))
             {
-                Drop_position_state = (obDict["dps"]?.ToString());
+                Drop_position_state = obDict["dps"]?.ToString();
             }
             if (obDict.ContainsKey("s"))
             {
-                State = (obDict["s"]?.ToString());
+                State = obDict["s"]?.ToString();
                 stateChanged = true;
             }
             if (stateChanged)

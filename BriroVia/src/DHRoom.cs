@@ -690,7 +690,7 @@ namespace BriroVia{
 		{
 			NSDictionary itsRoom = (NSDictionary)DHHouse.LoadPlist(p.ObjectForKey("room"));
 			NSArray itsObjects = (NSArray)DHHouse.LoadPlist(p.ObjectForKey("objects"));
-			Values = (itsRoom.Copy());
+			Values = itsRoom.Copy();
 
 			house = DHHouse.SharedDHHouse();
 			objects = new List<DHObject>();

@@ -257,7 +257,7 @@ public class FISoundSoundEffect : FISoundBase, IDisposable
                 TimeSpan lastOutTime = TimeSpan.Zero;
                 int samplesDecoded;
                 int samplessofar = 0;
-                var readsize = (channels * rate2 / 5);
+                var readsize = channels * rate2 / 5;
                 if (readsize > totalSamples)
                 {
                     readsize = (int)totalSamples;

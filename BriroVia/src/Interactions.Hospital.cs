@@ -624,7 +624,7 @@ namespace BriroVia
 	public static bool Put_in_mall_lift(ObjectView thing, ObjectView box)
 	{
 		DHObject cabin = DHHouse.GetObjectWithUID(box.Object.String("for_lift") + " cabin");
-		if ((thing.Object.Room != cabin.Room) || (cabin.String("doors")).IsEqualToString("closed"))
+		if ((thing.Object.Room != cabin.Room) || cabin.String("doors").IsEqualToString("closed"))
 		{
 			thing.Object.Z = 590;
 			Utils.Log("get out of lift");

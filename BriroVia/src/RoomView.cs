@@ -666,7 +666,7 @@ namespace BriroVia
             var bodyDef = new Box2D.Dynamics.b2BodyDef();
             bodyDef.type = b2BodyType.b2_dynamicBody;
             CCPoint pos = ConvertPointFromView(physicalView.Center, physicalView.superview);
-            var dim = new CCPoint((physicalView.Bounds.size.Width) / PTM_RATIO / 2, (physicalView.Bounds.size.Height) / PTM_RATIO / 2);
+            var dim = new CCPoint(physicalView.Bounds.size.Width / PTM_RATIO / 2, physicalView.Bounds.size.Height / PTM_RATIO / 2);
             bodyDef.position.Set(pos.X / PTM_RATIO, (float)(Room.Height - pos.Y) / PTM_RATIO);
             bodyDef.angle = (float)((physicalView.Object.Rotation / 180.0) * Math.PI);
             bodyDef.userData = physicalView;

@@ -100,7 +100,7 @@ namespace BriroVia
 		
 			ScheduleOnce((float a) => {
 					DHView.Animate(0.3, 0, UIViewAnimationOption.CurveEaseOut, () => {
-						Center = new CCPoint( (1024*-currentRoom.RoomNumFromLeft - RoomOffset * 512 + 512), -768*-currentRoom.RoomNumFromGround + 384 - widescreenoffset);
+						Center = new CCPoint( 1024*-currentRoom.RoomNumFromLeft - RoomOffset * 512 + 512, -768*-currentRoom.RoomNumFromGround + 384 - widescreenoffset);
 					}, (bool finished) => {
 						MovingRoom = false;
 						Animator.SharedAnimator.Resume();
@@ -129,7 +129,7 @@ namespace BriroVia
 			
 			ScheduleOnce((float a) => {
 					DHView.Animate(0.3, 0, UIViewAnimationOption.CurveEaseOut, () => {
-						Center = new CCPoint( (1024*-currentRoom.RoomNumFromLeft - RoomOffset * 512 + 512), -768*-currentRoom.RoomNumFromGround + 384 - widescreenoffset);
+						Center = new CCPoint( 1024*-currentRoom.RoomNumFromLeft - RoomOffset * 512 + 512, -768*-currentRoom.RoomNumFromGround + 384 - widescreenoffset);
 					}, (bool finished) => {
 						MovingRoom = false;
                         UseBackgroundImageLoading = false;
@@ -367,7 +367,7 @@ namespace BriroVia
 					}
 						NewRoomView.ClipsToBounds = false;
 					
-					Center = new CCPoint( (1024*-room.RoomNumFromLeft - RoomOffset * 512 + 512), (-768*-room.RoomNumFromGround + 384));
+					Center = new CCPoint( 1024*-room.RoomNumFromLeft - RoomOffset * 512 + 512, -768*-room.RoomNumFromGround + 384);
 					if(lastRoomView != null){
 						lastRoomView.Layer.ZPosition = 100;
 						
@@ -439,7 +439,7 @@ namespace BriroVia
                         }
 
                         DHView.Animate(0.5, delay, UIViewAnimationOption.CurveEaseInOut, () => {
-							Center = new CCPoint( (1024*-room.RoomNumFromLeft - RoomOffset * 512 + 512), -768*-room.RoomNumFromGround + 384 - phoneoffset);
+							Center = new CCPoint( 1024*-room.RoomNumFromLeft - RoomOffset * 512 + 512, -768*-room.RoomNumFromGround + 384 - phoneoffset);
 						}, (bool finished) => {
 							NewRoomView.ClipsToBounds = false;
 							rv.ClipsToBounds = false;

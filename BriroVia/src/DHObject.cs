@@ -1116,8 +1116,8 @@ namespace BriroVia
 						copy.holding = new NSDictionary();
 					}
 					copy.Holding[part] = new NSArray(new NSObject[0]);
-					NSObject heldPart = this.holding[part];
-					foreach (DHObject child in (heldPart is NSArray ? (NSArray)heldPart : heldPart is DHObject ? new NSArray(heldPart) : new NSArray()))
+					NSObject heldPart = this.GetObjectsOn(part);
+					foreach (DHObject child in heldPart as NSArray ?? new NSArray(heldPart))
 					{
 						DHObject childCopy = child.Copy();
 						copy.HoldOn(childCopy, part);

@@ -2105,7 +2105,7 @@ namespace BriroVia
     public float GetHunger()
     {
         float hunger = (float)this.NumberValue("hunger");
-        float res =  DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - (float)this.NumberValue("lastate");
+        float res =  (float)((DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - this.NumberValue("lastate")) / 1000);
         hunger += res;
 
         if (hunger > 100f)

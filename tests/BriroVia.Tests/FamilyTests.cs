@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using CocosSharp;
 using Stubs;
@@ -6,7 +7,7 @@ using Xunit;
 namespace BriroVia.Tests
 {
 	// The family bar: it shows the family, a person dragged out of it stands in the room, and its
-	// button steps through the sets of people.
+	// button steps through the sets of people. A person's hunger after a meal.
 	public class FamilyTests
 	{
 		[Fact]
@@ -28,6 +29,18 @@ namespace BriroVia.Tests
 			CCRect frame = person.ScreenFrame;
 			Assert.Equal((100f, 250f), (frame.Size.Width, frame.Size.Height));
 			Assert.InRange(frame.Origin.Y + frame.Size.Height, 560, 740);    // on the floor
+			Play.Quit(device);
+		}
+
+		[Fact]
+		public void AMealTakesThirtyOffTheHungerAndEachSecondSinceAddsOne()
+		{
+			Device device = Play.Start();
+			Play.Enter(device);
+			DHObject daddy = Play.View<ObjectView>(Play.Object(device, "daddy1").Node).Object;
+			daddy.UpdateHunger(null);    // never fed: at the cap of 100
+			daddy.NumberValue("lastate", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 10000);    // the meal was 10 s ago
+			Assert.InRange(daddy.GetHunger(), 80f, 80.5f);
 			Play.Quit(device);
 		}
 
